@@ -1,0 +1,43 @@
+using System;
+
+namespace ZalriTec
+{
+    /// <summary>
+    /// Shared message IDs and window handles through which the editor's windows address each other.
+    /// Every ID must stay unique within this set, since a receiver tells messages apart only by
+    /// number.
+    /// </summary>
+    public static class Globals
+    {
+        // Custom window message constants
+        public const UInt32 WM_USER = 0x0400;
+        /// <summary>
+        /// Private messages must lie between WM_USER and WM_USER_END, so new IDs continue the
+        /// sequence above 0x040C without passing 0x7FFF.
+        /// </summary>
+        public const UInt32 WM_USER_END = 0x7fff;
+
+        public const UInt32 MSG_UPDATE = WM_USER + 1;
+        public const UInt32 MSG_PROGRESS = WM_USER + 2;
+        public const UInt32 MSG_PROG_ERROR = WM_USER + 3;
+        public const UInt32 MSG_LOG_TEXT = WM_USER + 4;
+        public const UInt32 MSG_TERM_HBEAT = WM_USER + 5;
+        public const UInt32 MSG_DISABLE_INSPECT = WM_USER + 6;
+        public const UInt32 MSG_CANCEL_TRANS = WM_USER + 7;
+        public const UInt32 MSG_COMMAND_LIST = WM_USER + 8;
+        public const UInt32 MSG_COMMAND_LIST1 = WM_USER + 9;
+        public const UInt32 MSG_LOG_TEXT_2 = WM_USER + 10;
+        public const UInt32 MSG_TERM_CMD = WM_USER + 11;
+        public const UInt32 MSG_LOADSAVE_PG = WM_USER + 12;
+
+        /// <summary>
+        /// Zero means the window is not registered yet; senders should check before posting.
+        /// </summary>
+        public static IntPtr MainformHandle = (IntPtr)0; // Form Window
+        public static IntPtr ProgErrorWinHandle = (IntPtr)0; // Prog Error Window
+
+        public static IntPtr SendWinHandle = (IntPtr)0; // Command Sender
+        public static IntPtr RecieveWinHandle = (IntPtr)0; // Command Receiver
+        public static IntPtr CommandWinHandle = (IntPtr)0; // Command Status Window
+    }
+}

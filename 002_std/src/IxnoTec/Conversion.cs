@@ -1,0 +1,7 @@
+namespace IxnoTec
+{
+    /// <summary>
+    /// Callback with two integers; callers that invoke it define what they mean.
+    /// </summary>
+    public delegate void Progress (int p0, int p1);
+}

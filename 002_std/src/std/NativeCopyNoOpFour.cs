@@ -1,0 +1,19 @@
+namespace std
+{
+  using System.Runtime.CompilerServices;
+  using Microsoft.VisualC;
+
+  [NativeCppClass]
+  [DebugInfoInPDB]
+  [MiscellaneousBits(64)]
+  internal struct NativeCopyNoOpFour
+  {
+    /// <summary>
+    /// The copy does nothing because this type carries no state to copy.
+    /// </summary>
+    [SpecialName]
+    public static unsafe void CopyNoOp(NativeCopyNoOpFour* target, NativeCopyNoOpFour* source)
+    {
+    }
+  }
+}

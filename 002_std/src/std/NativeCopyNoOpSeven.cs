@@ -1,0 +1,19 @@
+namespace std
+{
+  using System.Runtime.CompilerServices;
+  using Microsoft.VisualC;
+
+  [MiscellaneousBits(64)]
+  [DebugInfoInPDB]
+  [NativeCppClass]
+  internal struct NativeCopyNoOpSeven
+  {
+    /// <summary>
+    /// The copy does nothing because this type carries no state to copy.
+    /// </summary>
+    [SpecialName]
+    public static unsafe void CopyNoOp(NativeCopyNoOpSeven* target, NativeCopyNoOpSeven* source)
+    {
+    }
+  }
+}
