@@ -1,3 +1,4 @@
+using ZalriTec;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

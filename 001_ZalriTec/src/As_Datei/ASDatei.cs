@@ -8,7 +8,6 @@ using System.Drawing;
 using ZalriTec;
 using System.IO.Compression;
 using FastColoredTextBoxNS;
-using Krc;
 using System.Globalization;
 using System.Runtime.InteropServices;
 using System.IO;

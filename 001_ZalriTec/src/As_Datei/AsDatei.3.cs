@@ -22,6 +22,31 @@ namespace As_Datei
     }
 
     /// <summary>
+    /// Struktur-Schlüsselwörter für die Einrückung (FormatProg): Program bis Do öffnen einen Block,
+    /// ab End schließen sie einen.
+    /// </summary>
+    public enum ASStructTyp
+    {
+        None,
+        Program,
+        If,
+        While,
+        For,
+        Case,
+        SCase,
+        Do,
+        Value,
+        SValue,
+        Any,
+        Else,
+        ElseIf,
+        Label,
+        End,
+        Until,
+        PEnd
+    }
+
+    /// <summary>
     /// Entwicklungsumgebung-Kommentar-Codes
     /// </summary>
     public enum ASSubTypes
@@ -50,6 +75,8 @@ namespace As_Datei
         Strings,
         Integer,
         Program,
+        IDEPrj,
+        Undef,
         /// <summary>
         /// All follows Program implicitly, so new kinds must go before it to keep the named values
         /// in sequence.

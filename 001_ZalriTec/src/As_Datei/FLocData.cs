@@ -1,3 +1,4 @@
+using ZalriTec;
 using System;
 
 namespace As_Datei

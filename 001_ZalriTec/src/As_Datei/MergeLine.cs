@@ -246,10 +246,10 @@ namespace As_Datei
                 {
                     #region — Aehnlichkeit testen —
 
-                    // Identical SimpleText is an exact match (Equal2).
+                    // Identical SimpleText is an exact match (Equal).
                     if (SimpleText == md.Lines[i].SimpleText)
                     {
-                        CompareResult = md.Lines[i].CompareResult = MergeCompareResultType.Equal2;
+                        CompareResult = md.Lines[i].CompareResult = MergeCompareResultType.Equal;
                         last_pos = i + 1;
                         equal_found = true;
                         break;

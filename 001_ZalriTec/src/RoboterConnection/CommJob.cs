@@ -1,4 +1,3 @@
-using ZalriTec.Language.MessageResources;
 using As_Datei;
 
 namespace RoboterConnection

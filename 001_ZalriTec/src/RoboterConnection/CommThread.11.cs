@@ -1,3 +1,4 @@
+using ZalriTec;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -151,17 +152,13 @@ namespace RoboterConnection
                 // prompt onward.
                 _Commu.asInquiry = asi;
 
-                CmdInquiry cmdi = (string cmdstr) =>
-                {
-                    _ResetTimeout = true;
-                    return "";
-                };
+                CmdInquiry cmdi = ThrCmdInquiry;
                 _Commu.cmdInquiry = cmdi;
             }
             else
             {
-                // With auto response off, both handlers return null instead of a text but still
-                // keep the timeout alive.
+                // With auto response off, no prompt is answered, but the timeout is still kept
+                // alive.
                 ASInquiry asi = (string as_msg) =>
                 {
                     _ResetTimeout = true;
@@ -169,11 +166,7 @@ namespace RoboterConnection
                 };
                 _Commu.asInquiry = asi;
 
-                CmdInquiry cmdi = (string cmdstr) =>
-                {
-                    _ResetTimeout = true;
-                    return null;
-                };
+                CmdInquiry cmdi = ThrIgnoreInquiry;
                 _Commu.cmdInquiry = cmdi;
             }
         }

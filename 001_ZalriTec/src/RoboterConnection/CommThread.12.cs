@@ -243,7 +243,7 @@ namespace RoboterConnection
         /// Reinterprets text received from the controller in the code page of the robot language:
         /// the string is turned back into bytes with the system default code page, and those bytes
         /// are decoded again. Text that was decoded with the default page becomes readable in the
-        /// robot's encoding. Unknown, English, German and Russian all fall back to UTF-8.
+        /// robot's encoding. None, English, German and Russian all fall back to UTF-8.
         /// </summary>
         private string EncodeText(string txt)
         {
@@ -266,7 +266,7 @@ namespace RoboterConnection
                 case As_Datei.RobotLanguage.Spanish:
                     bytes = Encoding.Default.GetBytes(txt);
                     return System.Text.Encoding.GetEncoding("Windows-1252").GetString(bytes);
-                case As_Datei.RobotLanguage.Unknown:
+                case As_Datei.RobotLanguage.None:
                 case As_Datei.RobotLanguage.English:
                 case As_Datei.RobotLanguage.German:
                 case As_Datei.RobotLanguage.Russian:

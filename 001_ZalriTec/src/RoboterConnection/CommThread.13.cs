@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using SolneraCommon;
-using SolneraUnit;
 using IxnoTec;
 
 namespace RoboterConnection

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-using ixnotec;
+using IxnoTec;
 
 
 namespace RoboterConnection

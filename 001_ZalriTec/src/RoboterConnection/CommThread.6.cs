@@ -3,14 +3,6 @@ namespace RoboterConnection {
     using System.Collections;
 
     public partial class CommThread {
-        // Properties
-        public bool IsConnected { get; }
-
-        // Fields
-        private volatile dynamic _Commu;
-        private volatile bool _IsInspect;
-        private volatile string _LastLog;
-
         // Methods
         private int ThrValueCommand(string cmd) {
             ArrayList list;

@@ -1,6 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
-using ixnotec;
+using IxnoTec;
 using System.Runtime.InteropServices;
 using System.IO;
 using System.Threading;

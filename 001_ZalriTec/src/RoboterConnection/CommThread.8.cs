@@ -1,9 +1,9 @@
+using ZalriTec;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using ZalriTec.MainForm;
-using _MainForm = ZalriTec.MainForm.MainForm;
+using static ZalriTec.MainForm;
 
 namespace RoboterConnection
 {

@@ -42,7 +42,7 @@ namespace RoboterConnection
         private volatile CommJob _Job;
         private volatile CommJob _JobReady;
         private volatile CommJob _JobReserved;
-        private volatile object _Commu = null;
+        private volatile dynamic _Commu = null;
         /// <summary>Abstrakte Identifikation - bspw. Abfrage ElBlick = IDENTIFICATION_INFO + x</summary>
         private volatile IdentData _Ident;
         /// <summary>Abstrakte, applikationsspezifische Identifikation - bspw. Abfrage Socket = DISPLAY $IN_IPADR_S</summary>

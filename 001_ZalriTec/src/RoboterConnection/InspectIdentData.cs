@@ -1,3 +1,4 @@
+using ZalriTec;
 using As_Datei;
 
 namespace RoboterConnection

@@ -3,20 +3,14 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using ZalriTec.As_Datei;
-using ZalriTec.LaTeX;
+using As_Datei;
 using ZalriTec.TabEditors;
-using ZalriTec.Utilities;
 using RoboterConnection;
-using SUtils;
 using System.Linq;
 using System.Windows.Forms.VisualStyles;
 using AsConfig;
 using System.Resources;
-using ConfigDialogs;
-using static ZalriTec.Utilities.SIconHandlers;
 using ZalriTec.TabEditors.IFPBuilder;
-using static ZalriTec.CheckCodingHelper;
 
 namespace ZalriTec
 {

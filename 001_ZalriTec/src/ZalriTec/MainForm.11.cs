@@ -13,21 +13,10 @@ using System.IO;
 using System.Security;
 using System.Security.AccessControl;
 using System.Security.Principal;
-using ExpressionCalc;
 using FastColoredTextBoxNS;
-using Interop.BUF2UF;
 
-using Log;
-using MotionWin;
-using Jogger;
 using AsConfig;
 using As_Datei;
-using SigMonitor;
-using InspectSignal;
-using As_Trans;
-using GUI_Helpers;
-using HelpForm;
-using kr3r531_routines;
 
 namespace ZalriTec
 {

@@ -1,11 +1,6 @@
 using AsConfig;
 using As_Datei;
-using ZalriTec.Connect;
-using ZalriTec.DataEditors;
 using ZalriTec.Feedback;
-using ZalriTec.KRLEditors;
-using ZalriTec.Robot;
-using ZalriTec.RtfText;
 using ZalriTec.TabEditors;
 using Microsoft.Win32;
 using System;
@@ -23,12 +18,6 @@ namespace ZalriTec
 {
     public partial class MainForm : Form
     {
-        public static ASDatei AsDatei;
-        public static ResourceManager rm;
-        public static ResourceManager rmNames;
-
-        public static System.Globalization.CultureInfo cul;
-
         /// <summary>
         /// Builds the text for one project-tree node: a data block for the node's identifiers, an
         /// optional comment block, and for in/out/internal signals a leading .AUXDATA block. etype
@@ -663,7 +652,7 @@ namespace ZalriTec
             NodeData nd1 = new NodeData()
             {
                 ASTyp = ASTypes.Program,
-                Typ = prog.IsPC ? NodeDataTyp.Task : (prog.IsNumPg ? NodeDataTyp.NumPg : NodeDataTyp.Program),
+                Typ = prog.IsPC ? NodeDataTyp.Tasks : (prog.IsNumPg ? NodeDataTyp.NumPgs : NodeDataTyp.Progs),
                 Name = prog.Name
             };
 
@@ -873,11 +862,6 @@ namespace ZalriTec
         }
 
         #region NodeChangers
-
-        /// <summary>
-        /// Set by AddProgram before it marks the project dirty.
-        /// </summary>
-        public bool Changer { get; set; }
 
         /// <summary>
         /// Each *Changed method refreshes the editor for its data kind both as a docked tab and as
@@ -1093,31 +1077,5 @@ namespace ZalriTec
             SetDirty(true, BoolNode, set_sync);
         }
         #endregion
-
-        /// <summary>
-        /// Fixed tree nodes for each data kind; the *Changed methods mark these nodes dirty.
-        /// </summary>
-        public TreeNode TransNode;
-        public TreeNode JointNode;
-        public TreeNode RealsNode;
-        public TreeNode StringNode;
-        public TreeNode IntegerNode;
-        public TreeNode SignalOutNode;
-        public TreeNode SignalInNode;
-        public TreeNode SignalIntNode;
-        public TreeNode SignalSysNode;
-        public TreeNode BoolNode;
-
-        private SplashForm Splash;
-        private Thread UpdateThread;
-        private UpdateChecker UpdateChecker;
-        private System.Windows.Forms.Timer InspectionTimer;
-        private DataGridView DgvInspect;
-        private System.Windows.Forms.Timer TerminalInputTimer;
-        private DataGridViewTextBoxColumn Comment;
-        public string VersionString;
-
-        //static auto access
-        public static MainForm Instance;
     }
 }

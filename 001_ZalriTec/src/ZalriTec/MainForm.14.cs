@@ -5,14 +5,8 @@ using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using As_Datei;
 using FastColoredTextBoxNS;
-using IDE_Aktuell;
 using ZalriTec.TabEditors;
 using ZalriTec.TabEditors.IFPBuilder;
-using ZalriTec.TabEditors.MixEditor;
-using ZalriTec.TabEditors.MixEditor.Dockables;
-using ZalriTec.TabEditors.RCMLEditor;
-using ZalriTec.TabEditors.rControlEditor;
-using ZalriTec_Aktuell.KrcLib;
 using Microsoft.Win32;
 
 

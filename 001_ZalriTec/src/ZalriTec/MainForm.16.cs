@@ -1,5 +1,4 @@
-using ZalriTec.ExternalFile;
-using ZalriTec.RoboterConnection;
+using RoboterConnection;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

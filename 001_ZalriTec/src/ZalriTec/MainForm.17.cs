@@ -14,11 +14,8 @@ using System.Media;
 using IPAddressControlLib;
 
 using FastColoredTextBoxNS;
-using ZalriTec.Dialogs;
-using ZalriTec.Dialogs.IFPBuilder;
 using As_Datei;
 using AsSyntax;
-using PJob;
 using ZalriTec.TabEditors;
 using ZalriTec.TabEditors.IFPBuilder;
 

@@ -9,10 +9,6 @@ namespace ZalriTec
     {
         public static string projektName = "";
         private static string CmdInput = "";
-        /// <summary>
-        /// Shared window reference; stays null until assigned.
-        /// </summary>
-        public static MainForm Instance = null;
     }
 
     /// <summary>

@@ -2,10 +2,7 @@ namespace ZalriTec
 {
     using As_Datei;
     using FastColoredTextBoxNS;
-    using ZalriTec.Common_Classfiles;
     using Microsoft.CSharp.RuntimeBinder;
-    using Roboter_Kommunikation;
-    using Srv_Ethernet;
     using System;
     using System.Collections.Generic;
     using System.Drawing;

@@ -630,7 +630,7 @@ namespace ZalriTec
 			RebuildProgList();
 			// A file that already carries IDE comments keeps them as program comments. Otherwise
 			// IDE comments are generated.
-			AsDatei.Generate((AsDatei.HasIDE_CMT ? IDECmntType.ProgCmnt : IDECmntType.IDECmnt));
+			AsDatei.Generate((AsDatei.HasIDE_CMT ? IDECmntType.ProgCmnt : IDECmntType.ASCmnt));
 			try
 			{
 				StreamWriter sw = new StreamWriter(fname, false, AsEncoding);

@@ -59,7 +59,7 @@ namespace ZalriTec
                     RebuildProgList();
                     // This call's return value is discarded. It runs only for what Generate does
                     // to AsDatei before the selected programs are generated.
-                    AsDatei.Generate(AsDatei.HasIDE_CMT ? IDECmntType.HeaderCmnt : IDECmntType.ProgCmnt);
+                    AsDatei.Generate(AsDatei.HasIDE_CMT ? IDECmntType.ASCmnt : IDECmntType.ProgCmnt);
                     string data = AsDatei.Generate(asSel.SelList, IDECmntType.ProgCmnt);
                     try
                     {
@@ -463,7 +463,7 @@ namespace ZalriTec
                     // The program data is generated before any halt command is sent. The comment
                     // type follows the connected controller's HasIDE_CMT flag, not the project
                     // file's flag.
-                    data = AsDatei.Generate(asSel.SelList, CommThr.HasIDE_CMT ? IDECmntType.HeaderCmnt : IDECmntType.ProgCmnt);
+                    data = AsDatei.Generate(asSel.SelList, CommThr.HasIDE_CMT ? IDECmntType.ASCmnt : IDECmntType.ProgCmnt);
                     send = new List<string>();
                     sdesc = new List<string>();
 

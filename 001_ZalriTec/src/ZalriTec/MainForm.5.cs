@@ -1,15 +1,6 @@
-using ASEditor;
 using AsConfig;
 using As_Datei;
-using As_Printer;
-using Ide;
-using IPAdressInput;
-using QueryDialog;
-using AvalonEdit.AS;
 using FastColoredTextBoxNS;
-using IncrementalSearch;
-using ixnotec.New_Network;
-using ixnotec.Network;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
@@ -21,7 +12,6 @@ using System.Security.Permissions;
 using System.Text;
 using System.Windows.Forms;
 using ZalriTec.TabEditors;
-using ZalriTec.Utilities;
 
 
 namespace ZalriTec

@@ -4,8 +4,6 @@ using System.Drawing;
 using As_Datei;
 using ZalriTec.TabEditors;
 using ZalriTec.TabEditors.IFPBuilder;
-using ZalriTec.Transfer;
-using krcComm;
 
 namespace ZalriTec
 {

@@ -233,7 +233,7 @@ namespace ZalriTec {
 
             // Whether the IDE comment block includes CMT entries depends on what the connected
             // controller reports it supports.
-            AsDatei.GenerateIDEComments(CommThr.HasIDE_CMT ? IDECmntType.Include_CMT : IDECmntType.Exclude_CMT);
+            AsDatei.GenerateIDEComments(CommThr.HasIDE_CMT ? IDECmntType.ASCmnt : IDECmntType.ProgCmnt);
 
             // The trailing CRLF ends the last line of the comment block sent to the controller.
             r = SendToRobot(AsDatei.IDEComments.PrgCode + "\r\n");

@@ -864,7 +864,7 @@ namespace ZalriTec
                     // edited while the send runs is not included.
                     string daten = AsDatei.Generate(
                         selDlg.SelList,
-                        CommThr.HasIDE_CMT ? IDECmntType.Both : IDECmntType.Monitor
+                        CommThr.HasIDE_CMT ? IDECmntType.ASCmnt : IDECmntType.ProgCmnt
                     );
                     int result = 0;
                     List<string> sndCmds = new List<string>();

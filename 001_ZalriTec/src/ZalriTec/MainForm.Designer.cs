@@ -14,65 +14,7 @@ namespace ZalriTec
 	public partial class MainForm : Form
 	{
 		#region Member
-		public static ASDatei AsDatei = new ASDatei();
-		public static ResourceManager rmNames = new ResourceManager("ZalriTec.Lang.Lang", Assembly.GetExecutingAssembly());
 		public static CultureInfo cul = new CultureInfo("de-DE");
-		
-		private string quelltext;
-		private string robot_settings;
-		private string error_log;
-		private string operation_log;
-		private string progex_log;
-		private string programme;
-		private string tasks;
-		private string numpgs;
-		
-		private string projektkommentar;
-		private string signaloutdef;
-		private string signalindef;
-		private string signalintdef;
-		private string signalsysdef;
-		private string booldef;
-		private string praez;
-		private string trans;
-		private string base_name;
-		private string frames;
-		private string tools;
-		private string strings;
-		private string ints;
-		private string reals;
-		private string ifpanel;
-		
-		private TreeNode FileNode;
-		private TreeNode SourceNode;
-		private TreeNode SettingsNode;
-		private TreeNode ErrorlogNode;
-		private TreeNode OpLogNode;
-		private TreeNode ProgExNode;
-		private TreeNode CmntNode;
-		public TreeNode IFPNode;
-		public TreeNode TransNode;
-		public TreeNode JointNode;
-		public TreeNode RealsNode;
-		public TreeNode StringNode;
-		public TreeNode IntegerNode;
-		public TreeNode SignalOutNode;
-		public TreeNode SignalInNode;
-		public TreeNode SignalIntNode;
-		public TreeNode SignalSysNode;
-		public TreeNode BoolNode;
-		public TreeNode ToolNode;
-		public TreeNode BaseNode;
-		public TreeNode FrameNode;
-		private TreeNode ProgDirNode;
-		private TreeNode TaskDirNode;
-		private TreeNode NumPgDirNode;
-
-		private TabControl tabControlTree;
-		private TabPage tabPageKunden;
-		private TabPage tabPageFunktionen;
-
-		public TreeView treeViewASDatei;
 		#endregion
 		#region RefreshSingleNode
 		public void RefreshSingleNode(TreeNode node)

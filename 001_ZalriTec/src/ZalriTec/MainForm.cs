@@ -184,7 +184,6 @@ namespace ZalriTec
 
         public static ResourceManager rm;
         public static ResourceManager rmNames;
-        public static CultureInfo cul;
 
         /// <summary>
         /// Guards against handling the same Ctrl key press twice.

@@ -5,8 +5,8 @@ using System.IO;
 using System.Collections.Generic;
 using System.Linq;
 using FastColoredTextBoxNS;
-using ZalriTec.AsConfig;
-using ZalriTec.As_Datei;
+using AsConfig;
+using As_Datei;
 
 namespace ZalriTec
 {

@@ -5,14 +5,6 @@ using System.Collections.Generic;
 
 using RoboterConnection;
 using As_Datei;
-using DataConvert;
-using MotionCtrl;
-using DockingCtrl;
-using CommConfig;
-using GUI_Robot_CmdVal;
-using GUI_Robot_ProgCtrl;
-using SpecialEdit;
-using SIOHandling;
 
 namespace ZalriTec
 {
@@ -21,45 +13,6 @@ namespace ZalriTec
     /// </summary>
 	public partial class MainForm : Form
 	{
-		public static ASDatei			AsDatei;
-		public static CommThread		CommThr = new CommThread();
-
-		#region TreeViewKontextmenüs
-		private ContextMenuStrip		CmASFile;
-		private ToolStripMenuItem		MnuASImport;
-		private ToolStripMenuItem		MnuASExport;
-		private ToolStripMenuItem		MnuASAdd;
-		private ToolStripMenuItem		MnuASProgram;
-		private ToolStripMenuItem		MnuASGroup;
-		private ToolStripMenuItem		MnuASDelete;
-		private ToolStripMenuItem		MnuASRename;
-		private ToolStripSeparator		MnuASSeparator2;
-		private ToolStripMenuItem		MnuASWindow;
-		private ToolStripSeparator		MnuASSeparator1;
-		public  TreeView				treeViewASDatei;
-		private ToolStripMenuItem		MnuASGenerate;
-		private ToolStripMenuItem		MnuASRecieve;
-		private ToolStripMenuItem		MnuASSend;
-		private ToolStripSeparator		MnuASSeparator3;
-		private ToolStripMenuItem		MnuProgExec;
-		private ToolStripMenuItem		MnuSendDocu;
-		private ToolStripMenuItem		MnuPrjDocExport;
-		private ToolStripMenuItem		MnuProgPrime;
-		private ToolStripMenuItem		MnuDuplicate;
-		private ToolStripMenuItem		MnuCopy;
-		private ToolStripMenuItem		MnuPaste;
-		private ToolStripMenuItem		MnuSetMainProg;
-		private ToolStripMenuItem		MnuUnsetMainProg;
-		private ToolStripMenuItem		MnuLoadRobotData;
-		private ToolStripMenuItem		MnuSendUnsync;
-		private ToolStripSeparator		MnuASSeparator4;
-		private ToolStripMenuItem		MnuReformat;
-		private ToolStripMenuItem		MnuASProgHeader;
-		private ToolStripMenuItem		MnuProgPou;
-		private ToolStripMenuItem		MnuAbort;
-		private ToolStripMenuItem		MnuKill;
-		private ToolStripMenuItem		MnuProgMan;
-		#endregion
 		#region TreeViewKontextmenüClickHandler
 		/// <summary>
 		/// Kontextmenüöffner (enabled/visible, Kontextmenü aufrufen)

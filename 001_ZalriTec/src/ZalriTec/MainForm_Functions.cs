@@ -29,17 +29,17 @@ namespace ZalriTec
 			}
 			As_Datei.NodeDataTyp nt = ndata.Typ;
 			As_Datei.ASDatei newData = new As_Datei.ASDatei();
-			Dictionary<int, As_Datei.IdentData> lib = null;
-			Dictionary<int, As_Datei.IdentData> lib2 = null;
+			Dictionary<int, IdentData> lib = null;
+			Dictionary<int, IdentData> lib2 = null;
 			Dictionary<int, OverwriteIdents> exists = new Dictionary<int, OverwriteIdents>();
-			Dictionary<int, As_Datei.IdentData> list1 = null;
+			Dictionary<int, IdentData> list1 = null;
 			// iExists starts as a count of conflicting keys and is lowered for each one
 			// overwritten. What is left is the number the user skipped, and the summary reports
 			// that figure. gen_count is never raised here, so the summary always shows 0 in that
 			// slot.
 			int total_count, set_count = 0, gen_count = 0, mod_count = 0, con_count = 0, iExists = 0;
-			As_Datei.IdentData iSource;
-			As_Datei.IdentData iDest;
+			IdentData iSource;
+			IdentData iDest;
 			OverwriteIdents oi;
 			IdentExistsForm ifform;
 			switch(nt)
@@ -66,12 +66,12 @@ namespace ZalriTec
 					// signal types. A clipboard key therefore counts as existing even when the
 					// matching entry has a different subtype.
 					list1 = AsDatei.IdentList.FindAll(ndata.ASTyp, As_Datei.ASSubTypes.All, As_Datei.ASSigTypes.All);
-					foreach (KeyValuePair<int, As_Datei.IdentData> entry in lib)
+					foreach (KeyValuePair<int, IdentData> entry in lib)
 					{
 						// The copy is taken before entry.Value is disposed at the end of the loop,
 						// so the project list and the overwrite list never hold the disposed
 						// clipboard object.
-						iSource = new As_Datei.IdentData(entry.Value);
+						iSource = new IdentData(entry.Value);
 						if (list1.ContainsKey(entry.Key))
 						{
 							list1.TryGetValue(entry.Key, out iDest);
@@ -208,9 +208,9 @@ namespace ZalriTec
 						return;
 					}
 					list1 = AsDatei.IdentList.FindAll(ndata.ASTyp, As_Datei.ASSubTypes.All, As_Datei.ASSigTypes.All);
-					foreach (KeyValuePair<int, As_Datei.IdentData> entry in lib)
+					foreach (KeyValuePair<int, IdentData> entry in lib)
 					{
-						iSource = new As_Datei.IdentData(entry.Value);
+						iSource = new IdentData(entry.Value);
 						if (list1.ContainsKey(entry.Key))
 						{
 							list1.TryGetValue(entry.Key, out iDest);
@@ -315,7 +315,7 @@ namespace ZalriTec
 					// message or summary is shown.
 					if(list1.Count > 0)
 					{
-						KeyValuePair<int, As_Datei.IdentData> iTarget = list1.First();
+						KeyValuePair<int, IdentData> iTarget = list1.First();
 						// Only the first clipboard program is copied into the first match. Any
 						// further matches are ignored and never reach the conflict dialog.
 						iTarget.Value.CopyFrom(lib.First().Value);
@@ -344,9 +344,9 @@ namespace ZalriTec
 						return;
 					}
 					list1 = AsDatei.IdentList.FindAll(As_Datei.ASTypes.Program, As_Datei.ASSubTypes.All, As_Datei.ASSigTypes.All);
-					foreach (KeyValuePair<int, As_Datei.IdentData> entry in lib)
+					foreach (KeyValuePair<int, IdentData> entry in lib)
 					{
-						iSource = new As_Datei.IdentData(entry.Value);
+						iSource = new IdentData(entry.Value);
 						if (list1.ContainsKey(entry.Key))
 						{
 							list1.TryGetValue(entry.Key, out iDest);
@@ -388,11 +388,11 @@ namespace ZalriTec
 									// The tree node type follows from the flags: IsPC gives Task,
 									// otherwise IsNumPg gives NumPg, otherwise Prog. The name must
 									// match for the node, tab and window to be found.
-									TreeNode tn = FindNode(!iSource.IsPC ? (!iSource.IsNumPg ? As_Datei.NodeDataTyp.Prog : As_Datei.NodeDataTyp.NumPg) : As_Datei.NodeDataTyp.Task, iSource.Name);
+									TreeNode tn = FindNode(!iSource.IsPC ? (!iSource.IsNumPg ? As_Datei.NodeDataTyp.Progs : As_Datei.NodeDataTyp.NumPgs) : As_Datei.NodeDataTyp.Tasks, iSource.Name);
 									if(tn != null) { SetDirty(true, tn, set_sync); }
-									System.Windows.Forms.TabPage tpt = FindTab(!iSource.IsPC ? (!iSource.IsNumPg ? As_Datei.NodeDataTyp.Prog : As_Datei.NodeDataTyp.NumPg) : As_Datei.NodeDataTyp.Task, iSource.Name);
+									System.Windows.Forms.TabPage tpt = FindTab(!iSource.IsPC ? (!iSource.IsNumPg ? As_Datei.NodeDataTyp.Progs : As_Datei.NodeDataTyp.NumPgs) : As_Datei.NodeDataTyp.Tasks, iSource.Name);
 									if (tpt != null) { TextBoxForm f1 = (TextBoxForm)tpt.Controls[0]; f1.SetText(iSource.PrgCode); }
-									System.Windows.Forms.Form fmt = FindForm(!iSource.IsPC ? (!iSource.IsNumPg ? As_Datei.NodeDataTyp.Prog : As_Datei.NodeDataTyp.NumPg) : As_Datei.NodeDataTyp.Task, iSource.Name);
+									System.Windows.Forms.Form fmt = FindForm(!iSource.IsPC ? (!iSource.IsNumPg ? As_Datei.NodeDataTyp.Progs : As_Datei.NodeDataTyp.NumPgs) : As_Datei.NodeDataTyp.Tasks, iSource.Name);
 									if (fmt != null) { TextBoxForm f1 = (TextBoxForm)fmt.Controls[0]; f1.SetText(iSource.PrgCode); }
 									// Without set_sync the overwritten node is marked in sync
 									// right away and redrawn to show that state.

@@ -386,7 +386,7 @@ namespace ZalriTec
             {
                 // The comment type depends on whether the connection reports IDE comments; the
                 // comments are generated first because SaveASProgTyp writes AsDatei.IDEComments.
-                AsDatei.GenerateIDEComments(CommThr.HasIDE_CMT ? IDECmntType.PrjModCmnt : IDECmntType.ExportCmnt);
+                AsDatei.GenerateIDEComments(CommThr.HasIDE_CMT ? IDECmntType.ASCmnt : IDECmntType.ExportCmnt);
                 AsDatei.SaveASProgTyp(sFD.FileName, AsDatei.IDEComments);
             }
             sFD.Dispose();
@@ -614,7 +614,7 @@ namespace ZalriTec
                 AsDatei.NetConf2 = AsTmp.NetConf2;
                 // The project text is regenerated from the copied data, choosing the comment type
                 // from the project's own HasIDE_CMT flag.
-                AsDatei.Generate(AsDatei.HasIDE_CMT ? IDECmntType.PrjModCmnt : IDECmntType.ExportCmnt);
+                AsDatei.Generate(AsDatei.HasIDE_CMT ? IDECmntType.ASCmnt : IDECmntType.ExportCmnt);
                 SetDirty(true, NodeDataTyp.None, "", true);
 
                 // Disposing is safe at this point because the sections and comments were copied

@@ -39,7 +39,7 @@ namespace ZalriTec
                     Application.DoEvents();
                     // The controller's IDE_CMT capability decides whether comments are sent
                     // compressed or as full text.
-                    string xmlsend = AsDatei.Generate(selm.SelList, CommThr.HasIDE_CMT ? As_Datei.IDECmntType.Comprimiert : As_Datei.IDECmntType.Volltext);
+                    string xmlsend = AsDatei.Generate(selm.SelList, CommThr.HasIDE_CMT ? As_Datei.IDECmntType.ASCmnt : As_Datei.IDECmntType.ProgCmnt);
                     bool[] dofg = new bool[2] { false, false };
                     bool[] dobg = new bool[2] { false, false };
                     // 20 slots, one per background task number from 1 to 20. dopcg tracks PCKILL

@@ -299,4 +299,6 @@ namespace ZalriTec
             return ToCommand() != "";
         }
     }
+
+    public enum Movements { JMOVE, LMOVE, HMOVE, JAPPRO, LAPPRO, JDEPART, LDEPART, DRAW, TDRAW, DRIVE, HOME, ALIGN }
 }

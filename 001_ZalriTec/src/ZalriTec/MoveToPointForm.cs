@@ -362,7 +362,7 @@ namespace ZalriTec
                 // The designer entries are discarded, and base and tool points are left out.
                 CBoxFrame.Items.Add(MainForm.rm.GetString("movetopointform_noframe"));
 
-                KeyValuePair<int, IdentData>[] pairlist = MainForm.AsDatei.IdentList.FindAll(As_Datei.ASTypes.Trans, As_Datei.ASSubTypes.All, As_Datei.ASSigTypes.All);
+                Dictionary<int, IdentData> pairlist = MainForm.AsDatei.IdentList.FindAll(As_Datei.ASTypes.Trans, As_Datei.ASSubTypes.All, As_Datei.ASSigTypes.All);
                 foreach (KeyValuePair<int, IdentData> pair in pairlist)
                 {
                     if (!pair.Value.IsBase && !pair.Value.IsTool)

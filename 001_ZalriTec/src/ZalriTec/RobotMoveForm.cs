@@ -1,4 +1,3 @@
-using ZalriTec.RobotC;
 using System;
 using System.Collections.Generic;
 using System.Data;

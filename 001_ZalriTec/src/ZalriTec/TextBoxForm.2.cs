@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using AsConfig;
 using As_Datei;
 using FastColoredTextBoxNS;
-using ixnotec;
+using IxnoTec;
 
 namespace ZalriTec
 {

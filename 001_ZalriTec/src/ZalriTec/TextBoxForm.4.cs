@@ -1,11 +1,8 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using ZalriTec.EQ;
-using ZalriTec.SC;
 using ZalriTec.TabEditors;
 using System.Collections.Generic;
-using Korea3;
 
 namespace ZalriTec
 {

@@ -5,14 +5,11 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using As_Datei;
-using AsCommon;
 using AsAutocomplete;
 using AsConfig;
-using AsSyntaxHighliting;
 using FastColoredTextBoxNS;
 using ZalriTec.TabEditors;
-using ZalriTec.TabEditors.Snippets;
-using ZalriTec.TextBox;
+using ZalriTec.TextBoxTools;
 
 namespace ZalriTec
 {

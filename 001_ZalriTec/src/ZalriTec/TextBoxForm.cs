@@ -9,7 +9,6 @@ using As_Datei;
 using AsConfig;
 using AsSyntax;
 using FastColoredTextBoxNS;
-using krc;
 
 namespace ZalriTec
 {

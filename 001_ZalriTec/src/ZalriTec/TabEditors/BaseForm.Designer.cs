@@ -524,7 +524,7 @@ namespace ZalriTec.TabEditors {
             // 
             // BsArmOptions
             // 
-            this.BsArmOptions.DataSource = typeof(ZalriTec.TabEditors.ArmOptions);
+            this.BsArmOptions.DataSource = typeof(ArmOptions);
             // 
             // typDataGridViewTextBoxColumn
             // 

@@ -33,7 +33,7 @@ namespace ZalriTec.TabEditors
 
         public FramesForm(MainForm mainForm)
         {
-            Dictionary<Int32, As_Datei.IdentData> MyIDL = MainForm.AsDatei.IdentList.FindAll(As_Datei.ASTypes.Trans, As_Datei.ASSubTypes.Frame, As_Datei.ASSigTypes.All);
+            Dictionary<Int32, IdentData> MyIDL = MainForm.AsDatei.IdentList.FindAll(As_Datei.ASTypes.Trans, As_Datei.ASSubTypes.Frame, As_Datei.ASSigTypes.All);
 
             this.mainForm = mainForm;
             Nd = new As_Datei.NodeData();
@@ -175,14 +175,14 @@ namespace ZalriTec.TabEditors
 
         private void MnuUndef_Click(object sender, EventArgs e)
         {
-            As_Datei.IdentData MyID;
+            IdentData MyID;
             BindingSource MyBS = (BindingSource)this.DgvList.DataSource;
 
             // SelRow is checked against the current row count because rows may have been removed
             // since the right-click.
             if (SelRow > -1 && SelRow < DgvList.Rows.Count)
             {
-                MyID = (As_Datei.IdentData)MyBS[SelRow];
+                MyID = (IdentData)MyBS[SelRow];
                 if (MyID.IsArray == true)  // alle ArrayElemente auch löschen
                 {
                     // All elements sharing the array's name are looked up in the project list, not
@@ -220,12 +220,12 @@ namespace ZalriTec.TabEditors
         /// </summary>
         private void MnuAsTool_Click(object sender, EventArgs e)
         {
-            As_Datei.IdentData MyID;
+            IdentData MyID;
             BindingSource MyBS = (BindingSource)this.DgvList.DataSource;
 
             if (SelRow > -1 && SelRow < DgvList.Rows.Count)
             {
-                MyID = (As_Datei.IdentData)MyBS[SelRow];
+                MyID = (IdentData)MyBS[SelRow];
                 if (MyID.IsArray == true)  // alle ArrayElemente auch löschen
                 {
                     Dictionary<Int32, IdentData> MyIDL = MainForm.AsDatei.IdentList.FindAll(MyID.Typ, MyID.UName, As_Datei.ASSubTypes.All);
@@ -261,12 +261,12 @@ namespace ZalriTec.TabEditors
         /// </summary>
         private void MnuAsBase_Click(object sender, EventArgs e)
         {
-            As_Datei.IdentData MyID;
+            IdentData MyID;
             BindingSource MyBS = (BindingSource)this.DgvList.DataSource;
 
             if (SelRow > -1 && SelRow < DgvList.Rows.Count)
             {
-                MyID = (As_Datei.IdentData)MyBS[SelRow];
+                MyID = (IdentData)MyBS[SelRow];
                 if (MyID.IsArray == true)  // alle ArrayElemente auch löschen
                 {
                     Dictionary<Int32, IdentData> MyIDL = MainForm.AsDatei.IdentList.FindAll(MyID.Typ, MyID.UName, As_Datei.ASSubTypes.All);
@@ -298,18 +298,18 @@ namespace ZalriTec.TabEditors
 
         private void BtnUndef_Click(object sender, EventArgs e)
         {
-            As_Datei.IdentData MyID;
+            IdentData MyID;
             BindingSource MyBS = (BindingSource)this.DgvList.DataSource;
             Dictionary<Int32, IdentData> MyIDL;
-            List<As_Datei.IdentData> RemoveIdentList = new List<As_Datei.IdentData>();
-            Dictionary<string, As_Datei.IdentData> ArrayList = new Dictionary<string, As_Datei.IdentData>();
+            List<IdentData> RemoveIdentList = new List<IdentData>();
+            Dictionary<string, IdentData> ArrayList = new Dictionary<string, IdentData>();
 
             // Items are collected before anything is removed, because removing from the binding
             // source while walking SelectedRows changes the rows being walked. Array elements are
             // gathered by name so each array is handled once.
             foreach (DataGridViewRow Row in this.DgvList.SelectedRows)
             {
-                MyID = (As_Datei.IdentData)MyBS[Row.Index];
+                MyID = (IdentData)MyBS[Row.Index];
                 if (MyID.IsArray == true)  // alle ArrayElemente auch löschen
                 {
                     if (ArrayList.ContainsKey(MyID.UName) == false) ArrayList.Add(MyID.UName, MyID);
@@ -326,7 +326,7 @@ namespace ZalriTec.TabEditors
                 MyBS.Remove(pair);
             }
 
-            foreach (KeyValuePair<string, As_Datei.IdentData> pair in ArrayList)
+            foreach (KeyValuePair<string, IdentData> pair in ArrayList)
             {
                 MyIDL = MainForm.AsDatei.IdentList.FindAll(Nd.ASTyp, pair.Key, As_Datei.ASSubTypes.All);
                 foreach (KeyValuePair<int, IdentData> pair2 in MyIDL)
@@ -362,9 +362,9 @@ namespace ZalriTec.TabEditors
         {
             Int32 idx;
             var form = new EditIdentDataForm();
-            As_Datei.IdentData Id = null;
+            IdentData Id = null;
 
-            form.Id = new As_Datei.IdentData();
+            form.Id = new IdentData();
             form.Mode = IdentMode.New;
             form.NodeTyp = Nd.Typ;
             form.AllowTypEdit = false;
@@ -388,7 +388,7 @@ namespace ZalriTec.TabEditors
                 {
                     // A null Id together with OK means the dialog created several identifiers in
                     // NewIDs. All of them are added and the first one gets focus.
-                    foreach (As_Datei.IdentData newid in form.NewIDs)
+                    foreach (IdentData newid in form.NewIDs)
                     {
                         identDataBindingSource.Add(newid);
                     }
@@ -412,7 +412,7 @@ namespace ZalriTec.TabEditors
 
         private void BtnRemove_Click(object sender, EventArgs e)
         {
-            List<As_Datei.IdentData> MyIdList = new List<As_Datei.IdentData>();
+            List<IdentData> MyIdList = new List<IdentData>();
             Int32 notdeleted = 0;
 
             if (MessageBox.Show(MainForm.rm.GetString("delete_items_body"), MainForm.rm.GetString("delete_items"),
@@ -420,10 +420,10 @@ namespace ZalriTec.TabEditors
 
             foreach (DataGridViewRow Row in this.DgvList.SelectedRows)
             {
-                MyIdList.Add((As_Datei.IdentData)this.identDataBindingSource[Row.Index]);
+                MyIdList.Add((IdentData)this.identDataBindingSource[Row.Index]);
             }
 
-            foreach (As_Datei.IdentData Id in MyIdList)
+            foreach (IdentData Id in MyIdList)
             {
                 // Only identifiers that the project list actually removed leave the grid; the rest
                 // are counted in notdeleted.
@@ -451,7 +451,7 @@ namespace ZalriTec.TabEditors
         private void BtnEdit_Click(object sender, EventArgs e)
         {
             if (DgvList.CurrentRow == null) return;
-            As_Datei.IdentData MyCurrentRecord = (As_Datei.IdentData)DgvList.CurrentRow.DataBoundItem;
+            IdentData MyCurrentRecord = (IdentData)DgvList.CurrentRow.DataBoundItem;
 
             if (MyCurrentRecord != null)
             {
@@ -499,7 +499,7 @@ namespace ZalriTec.TabEditors
 
             Cursor.Current = Cursors.WaitCursor;
 
-            As_Datei.IdentData MyId;
+            IdentData MyId;
 
             StringBuilder SbCopyText = new StringBuilder();
             StringBuilder SbCmnttag = new StringBuilder();
@@ -510,7 +510,7 @@ namespace ZalriTec.TabEditors
 
             foreach (DataGridViewRow Row in this.DgvList.SelectedRows)
             {
-                MyId = (As_Datei.IdentData)this.identDataBindingSource[Row.Index];
+                MyId = (IdentData)this.identDataBindingSource[Row.Index];
                 SbCopyText.AppendLine(MyId.ContentToString());
                 SbCmnttag.AppendLine(MyId.ContentToComment(As_Datei.IDECmntType.ExportCmnt));
             }
@@ -529,12 +529,12 @@ namespace ZalriTec.TabEditors
 
             Cursor.Current = Cursors.WaitCursor;
 
-            As_Datei.IdentData MyId;
+            IdentData MyId;
 
             StringBuilder SbCopyText = new StringBuilder();
             StringBuilder SbCmnttag = new StringBuilder();
 
-            List<As_Datei.IdentData> MyCopyIdList = new List<As_Datei.IdentData>();
+            List<IdentData> MyCopyIdList = new List<IdentData>();
 
             SbCopyText.AppendLine(".TRANS");
             SbCmnttag.AppendLine(As_Datei.ASDatei.IDECmntExpHeader);
@@ -542,7 +542,7 @@ namespace ZalriTec.TabEditors
 
             foreach (DataGridViewRow Row in this.DgvList.SelectedRows)
             {
-                MyId = (As_Datei.IdentData)this.identDataBindingSource[Row.Index];
+                MyId = (IdentData)this.identDataBindingSource[Row.Index];
                 SbCopyText.AppendLine(MyId.ContentToString());
                 SbCmnttag.AppendLine(MyId.ContentToComment(As_Datei.IDECmntType.ExportCmnt));
                 MyCopyIdList.Add(MyId);
@@ -554,7 +554,7 @@ namespace ZalriTec.TabEditors
 
             // Removal waits until the clipboard is set and the selection walk is done. Each
             // removed identifier is disposed, so nothing may reference it afterwards.
-            foreach (As_Datei.IdentData id in MyCopyIdList)
+            foreach (IdentData id in MyCopyIdList)
             {
                 MainForm.AsDatei.IdentList.Remove(id);
                 this.identDataBindingSource.Remove(id);
@@ -581,7 +581,7 @@ namespace ZalriTec.TabEditors
             // changed by the merge below.
             MyData.LoadASData(InText, false, true, false, Nd.ASTyp);
 
-            Dictionary<Int32, As_Datei.IdentData> MyIDL = MyData.IdentList.FindAll(Nd.ASTyp, As_Datei.ASSubTypes.All, As_Datei.ASSigTypes.All);
+            Dictionary<Int32, IdentData> MyIDL = MyData.IdentList.FindAll(Nd.ASTyp, As_Datei.ASSubTypes.All, As_Datei.ASSigTypes.All);
 
             // Nothing usable in the clipboard, so the temporary document is released on this exit
             // as well.
@@ -600,9 +600,9 @@ namespace ZalriTec.TabEditors
             Int32 startindex = 1;
             Int32 aindex = 0;
             Int32 i;
-            As_Datei.IdentData Id_targ;
+            IdentData Id_targ;
 
-            foreach (KeyValuePair<Int32, As_Datei.IdentData> pair in MyIDL)
+            foreach (KeyValuePair<Int32, IdentData> pair in MyIDL)
             {
                 startindex = 1;
                 // Both lists are keyed the same way, so a matching key means the identifier
@@ -745,7 +745,7 @@ namespace ZalriTec.TabEditors
             if (SelRow > -1 && SelRow < DgvList.Rows.Count)
             {
                 BindingSource MyBS = (BindingSource)DgvList.DataSource;
-                As_Datei.IdentData MyID = (As_Datei.IdentData)MyBS[SelRow];
+                IdentData MyID = (IdentData)MyBS[SelRow];
                 mainForm.AddInspect(MyID);
             }
         }
@@ -755,7 +755,7 @@ namespace ZalriTec.TabEditors
             if (SelRow > -1 && SelRow < DgvList.Rows.Count)
             {
                 BindingSource MyBS = (BindingSource)DgvList.DataSource;
-                As_Datei.IdentData MyID = (As_Datei.IdentData)MyBS[SelRow];
+                IdentData MyID = (IdentData)MyBS[SelRow];
 
                 var form = new SearchIdentifierForm(mainForm);
                 form.Id = MyID;
@@ -769,7 +769,7 @@ namespace ZalriTec.TabEditors
             {
                 if (this.DgvList.Rows[i].Selected == true)
                 {
-                    As_Datei.IdentData MyId = (As_Datei.IdentData)identDataBindingSource[this.DgvList.Rows[i].Index];
+                    IdentData MyId = (IdentData)identDataBindingSource[this.DgvList.Rows[i].Index];
                     mainForm.AddInspect(MyId);
                 }
             }
@@ -788,7 +788,7 @@ namespace ZalriTec.TabEditors
 
         private void BtnDownload_Click(object sender, EventArgs e)
         {
-            As_Datei.IdentData MyId;
+            IdentData MyId;
 
             if (MainForm.CommThr.Started == false) return;
 
@@ -796,7 +796,7 @@ namespace ZalriTec.TabEditors
 
             for (int i = 0; i < this.DgvList.SelectedRows.Count; i++)
             {
-                MyId = (As_Datei.IdentData)identDataBindingSource[this.DgvList.SelectedRows[i].Index];
+                MyId = (IdentData)identDataBindingSource[this.DgvList.SelectedRows[i].Index];
                 // Reads the current values from the controller into the record; ResetItem then
                 // redraws the row.
                 MyId.GetAktValues(true);
@@ -815,7 +815,7 @@ namespace ZalriTec.TabEditors
 
         private void BtnUpload_Click(object sender, EventArgs e)
         {
-            As_Datei.IdentData MyId;
+            IdentData MyId;
             string cmd = ".TRANS\r\n";
             int cnt = 0;
 
@@ -827,7 +827,7 @@ namespace ZalriTec.TabEditors
 
             foreach (DataGridViewRow Row in this.DgvList.SelectedRows)
             {
-                MyId = (As_Datei.IdentData)identDataBindingSource[Row.Index];
+                MyId = (IdentData)identDataBindingSource[Row.Index];
                 cmd = cmd + MyId.ContentToString() + "\r\n";
                 cnt++;
             }
@@ -862,7 +862,7 @@ namespace ZalriTec.TabEditors
 
         private void BtnImport_Click(object sender, EventArgs e)
         {
-            As_Datei.IdentData MyId;
+            IdentData MyId;
             List<String> parts;
             // A fixed culture, so the dot is the decimal separator whatever the user's locale
             // settings are.
@@ -897,7 +897,7 @@ namespace ZalriTec.TabEditors
                 {
                     if (this.DgvList.Rows[i].Selected == true)
                     {
-                        MyId = (As_Datei.IdentData)identDataBindingSource[this.DgvList.Rows[i].Index];
+                        MyId = (IdentData)identDataBindingSource[this.DgvList.Rows[i].Index];
                         // The lookup is case-insensitive and takes the first place in the file
                         // where the name text occurs. From there up to the next CRLF is treated as
                         // the frame's line.
@@ -943,7 +943,7 @@ namespace ZalriTec.TabEditors
 
         private void BtnExport_Click(object sender, EventArgs e)
         {
-            As_Datei.IdentData MyId;
+            IdentData MyId;
             SaveFileDialog dialog = new SaveFileDialog();
             string cmd = ".TRANS\r\n";
             int cnt = 0;
@@ -959,7 +959,7 @@ namespace ZalriTec.TabEditors
                 {
                     if (this.DgvList.Rows[i].Selected == true)
                     {
-                        MyId = (As_Datei.IdentData)identDataBindingSource[this.DgvList.Rows[i].Index];
+                        MyId = (IdentData)identDataBindingSource[this.DgvList.Rows[i].Index];
                         cmd = cmd + MyId.ContentToString() + "\r\n";
                         cnt++;
                     }
@@ -1137,7 +1137,7 @@ namespace ZalriTec.TabEditors
                 MessageBox.Show(MainForm.rm.GetString("frameform_select_frame"), MainForm.rm.GetString("information_info"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            As_Datei.IdentData MyCurrentRecord = (As_Datei.IdentData)DgvList.CurrentRow.DataBoundItem;
+            IdentData MyCurrentRecord = (IdentData)DgvList.CurrentRow.DataBoundItem;
 
             if (MyCurrentRecord != null)
             {

@@ -1,4 +1,3 @@
-using ZalriTec.Language.MessageResources;
 using System.Windows.Forms;
 using RoboterConnection;
 using As_Datei;

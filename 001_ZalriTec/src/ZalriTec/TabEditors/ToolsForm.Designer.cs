@@ -453,7 +453,7 @@ namespace ZalriTec.TabEditors
             // 
             // BsArmOptions
             // 
-            this.BsArmOptions.DataSource = typeof(ZalriTec.ArmOptions);
+            this.BsArmOptions.DataSource = typeof(ArmOptions);
             // 
             // typDataGridViewTextBoxColumn
             // 

@@ -1,6 +1,4 @@
 using As_Datei;
-using SolneraC;
-using Krc;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

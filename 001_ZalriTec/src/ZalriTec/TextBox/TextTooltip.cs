@@ -1,6 +1,6 @@
 using FastColoredTextBoxNS;
 
-namespace ZalriTec.TextBox
+namespace ZalriTec.TextBoxTools
 {
     class TextTooltip
     {

@@ -1,0 +1,31 @@
+using As_Datei;
+using Xunit;
+
+namespace Tests
+{
+    // The interface-panel lines of an AS file (.INTER_PANEL_D) as the loader reads them.
+    public class IFPDataTests
+    {
+        [Fact]
+        public void PilotLampLineIsReadAndWrittenBack()
+        {
+            var ifp = new IFPData("3,1,\"OIL,LOW\",\"PUMP\",\"\",\"\",10,15,4,15,1002,1");
+            Assert.Equal(IFPType.PilotLamp, ifp.Typ);
+            Assert.Equal(3, ifp.FieldNo);
+            Assert.Equal("OIL,LOW", ifp.Label1);
+            Assert.Equal(1002, ifp.SignalOn);
+            // The writer leaves the field number to its caller (ASDatei), as the file puts it first.
+            Assert.Equal(",1,\"OIL,LOW\",\"PUMP\",\"\",\"\",10,15,4,15,1002,-1", ifp.ToString());
+            Assert.Equal(ifp.ToString(), new IFPData(ifp.FieldNo + ifp.ToString()).ToString());
+        }
+
+        [Fact]
+        public void LineWithWrongColumnCountOrFieldIsRejected()
+        {
+            Assert.Equal(IFPType.None, new IFPData("3,1,\"A\",\"\",\"\",\"\",10,15,4,15,1002").Typ);
+            var outOfRange = new IFPData("224,1,\"A\",\"\",\"\",\"\",10,15,4,15,1002,1");
+            Assert.Equal(IFPType.None, outOfRange.Typ);
+            Assert.Equal(-1, outOfRange.FieldNo);
+        }
+    }
+}
