@@ -335,6 +335,21 @@ namespace As_Datei
         NumPgDir,
         NumPgGroup,
         NumPgs,
+        // Punkte und Variablen je Programm/Task
+        Points,
+        Vars,
+        ProgPoints,
+        ProgVars,
+        TaskPoints,
+        TaskVars,
+        ProgPointsDir,
+        ProgPointsGroup,
+        ProgVarsDir,
+        ProgVarsGroup,
+        TaskPointsDir,
+        TaskPointsGroup,
+        TaskVarsDir,
+        TaskVarsGroup,
     }
 
     /// <summary>

@@ -1,3 +1,4 @@
+using RoboterConnection;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
