@@ -1,4 +1,6 @@
 using System;
+using System.Reflection;
+using System.Runtime.InteropServices;
 
 namespace ZalriTec
 {
@@ -39,5 +41,26 @@ namespace ZalriTec
         public static IntPtr SendWinHandle = (IntPtr)0; // Command Sender
         public static IntPtr RecieveWinHandle = (IntPtr)0; // Command Receiver
         public static IntPtr CommandWinHandle = (IntPtr)0; // Command Status Window
+
+        [DllImport("user32.dll", EntryPoint = "PostMessage")]
+        private static extern bool PostMessageWin(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
+
+        /// <summary>
+        /// Queues a message for a window from any thread. Mono has no user32; there the message goes
+        /// into the queue of its Windows Forms driver (XplatUI), which hands it to the window's
+        /// WndProc the same way.
+        /// </summary>
+        public static bool PostMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam)
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+                return PostMessageWin(hWnd, Msg, wParam, lParam);
+
+            Assembly swf = typeof(System.Windows.Forms.Control).Assembly;
+            Type msgType = swf.GetType("System.Windows.Forms.Msg");
+            MethodInfo post = swf.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic,
+                null, new Type[] { typeof(IntPtr), msgType, typeof(IntPtr), typeof(IntPtr) }, null);
+
+            return (bool)post.Invoke(null, new object[] { hWnd, Enum.ToObject(msgType, Msg), wParam, lParam });
+        }
     }
 }

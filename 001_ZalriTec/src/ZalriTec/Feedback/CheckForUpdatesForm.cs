@@ -81,17 +81,7 @@ namespace ZalriTec.Feedback
                             this.NewVersion[i] = n0;
                     }
 
-                    for(int i=0; i < 4; i++)
-                    {
-                        if(Version[i] > NewVersion[i])
-                            break;
-
-                        if(Version[i] < NewVersion[i])
-                        {
-                            n = true;
-                            break;
-                        }
-                    }
+                    n = IsNewer(Version, NewVersion);
 
                     BtnLoadSetup.Enabled = true;
                     BtnReleaseNotes.Visible = true;
@@ -117,6 +107,29 @@ namespace ZalriTec.Feedback
             	LbResult.Text      = MainForm.rm.GetString("update_error", MainForm.cul);
                 LbResult.ForeColor = Color.DarkRed;
             }
+        }
+
+        /// <summary>
+        /// The first of the four parts that differs decides. The automatic check (UpdateChecker)
+        /// compares by this rule too.
+        /// </summary>
+        internal static bool IsNewer(int[] Version, int[] NewVersion)
+        {
+            bool n = false;
+
+            for(int i=0; i < 4; i++)
+            {
+                if(Version[i] > NewVersion[i])
+                    break;
+
+                if(Version[i] < NewVersion[i])
+                {
+                    n = true;
+                    break;
+                }
+            }
+
+            return n;
         }
 
         private void BtnCancel_Click(object sender, EventArgs e)
