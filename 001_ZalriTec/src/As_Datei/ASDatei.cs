@@ -124,12 +124,10 @@ namespace As_Datei
         // Progress message to main form
         private const uint WM_LOAD_PROGRESS = 0x0400 + 12;
 
-        // WIN-API functions
-        [DllImport("user32.dll", SetLastError = false)]
-        static extern bool PostMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
+        // WIN-API functions (through Globals, which also serves them under Mono)
+        static bool PostMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam) => Globals.PostMessage(hWnd, Msg, wParam, lParam);
 
-        [DllImport("user32.dll", SetLastError = false)]
-        static extern IntPtr SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
+        static IntPtr SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam) => Globals.SendMessage(hWnd, Msg, wParam, lParam);
 
         // Number format of AS data
         public CultureInfo ASNumCulture = new CultureInfo("en-US");

@@ -45,6 +45,9 @@ namespace ZalriTec
         [DllImport("user32.dll", EntryPoint = "PostMessage")]
         private static extern bool PostMessageWin(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
 
+        [DllImport("user32.dll", EntryPoint = "SendMessage")]
+        private static extern IntPtr SendMessageWin(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
+
         /// <summary>
         /// Queues a message for a window from any thread. Mono has no user32; there the message goes
         /// into the queue of its Windows Forms driver (XplatUI), which hands it to the window's
@@ -54,13 +57,28 @@ namespace ZalriTec
         {
             if (Type.GetType("Mono.Runtime") == null)
                 return PostMessageWin(hWnd, Msg, wParam, lParam);
+            return (bool)XplatUI("PostMessage", hWnd, Msg, wParam, lParam);
+        }
 
+        /// <summary>
+        /// Delivers a message to a window and returns when its WndProc has handled it; under Mono
+        /// through its Windows Forms driver, as PostMessage.
+        /// </summary>
+        public static IntPtr SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam)
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+                return SendMessageWin(hWnd, Msg, wParam, lParam);
+            return (IntPtr)XplatUI("SendMessage", hWnd, Msg, wParam, lParam);
+        }
+
+        private static object XplatUI(string method, IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam)
+        {
             Assembly swf = typeof(System.Windows.Forms.Control).Assembly;
             Type msgType = swf.GetType("System.Windows.Forms.Msg");
-            MethodInfo post = swf.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic,
+            MethodInfo call = swf.GetType("System.Windows.Forms.XplatUI").GetMethod(method, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic,
                 null, new Type[] { typeof(IntPtr), msgType, typeof(IntPtr), typeof(IntPtr) }, null);
 
-            return (bool)post.Invoke(null, new object[] { hWnd, Enum.ToObject(msgType, Msg), wParam, lParam });
+            return call.Invoke(null, new object[] { hWnd, Enum.ToObject(msgType, Msg), wParam, lParam });
         }
     }
 }
