@@ -293,10 +293,8 @@ namespace RoboterConnection
         /// window has handled it, so calling SendMessage from this worker while the UI thread waits
         /// on the worker would deadlock.
         /// </summary>
-        [DllImport("user32.dll")]
-        private static extern bool PostMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
-        [DllImport("user32.dll")]
-        private static extern IntPtr SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
+        private static bool PostMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam) => WindowMessages.Post(hWnd, Msg, wParam, lParam);
+        private static IntPtr SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam) => WindowMessages.Send(hWnd, Msg, wParam, lParam);
         #endregion
 #region //-----------------------------------------------------------------
 #region Get/Set

@@ -11,7 +11,7 @@ namespace IxnoTec
     /// <summary>
     /// Public callback fields that the native side can invoke during transfers and inquiries.
     /// </summary>
-    public ASProgress progress;
+    public Progress progress;
     public ASInquiry asInquiry;
     public ASRawInquiry asRawInquiry;
     public CmdInquiry cmdInquiry;
