@@ -1,0 +1,134 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Resources;
+using System.Runtime.Serialization;
+using System.Text;
+using System.Threading;
+using RobotController;
+using RoboterConnection;
+using Xunit;
+using ZalriTec;
+
+namespace Tests
+{
+    // CommThread's jobs through its public calls, its worker started the way MainForm starts it, against the stand-in
+    // controller. The data folder is the test output (config.xml, Temp/); MainForm's texts come from a stand-in table.
+    public class CommThreadTests : IDisposable
+    {
+        private readonly Server server;
+        private readonly string port;
+        private readonly CommThread comm;
+        private readonly Thread worker;
+
+        // Gives each key back as its text.
+        private class KeyTexts : ResourceManager
+        {
+            public override string GetString(string name) => name;
+
+            public override string GetString(string name, CultureInfo culture) => name;
+        }
+
+        public CommThreadTests()
+        {
+            string data = AppDomain.CurrentDomain.BaseDirectory;
+            if (!File.Exists(Path.Combine(data, "config.xml"))) File.WriteAllText(Path.Combine(data, "config.xml"), "<Config />");
+            Directory.CreateDirectory(Path.Combine(data, "Temp"));
+            // ConfigManager looks for WinMerge under this folder, which only Windows names.
+            if (Environment.GetEnvironmentVariable("ProgramFiles(x86)") == null) Environment.SetEnvironmentVariable("ProgramFiles(x86)", data);
+            if (MainForm.Instance == null)
+            {
+                MainForm form = (MainForm)FormatterServices.GetUninitializedObject(typeof(MainForm));
+                GC.SuppressFinalize(form);
+                form.StartDateTime = "CommThreadTests";
+                MainForm.Instance = form;
+            }
+            MainForm.rm = MainForm.rmNames = new KeyTexts();
+            MainForm.AsEncoding = new UTF8Encoding(false);
+            MainForm.AsDatei = new As_Datei.ASDatei();
+
+            server = new Server(new Controller());
+            port = server.Start(0).ToString();
+            comm = new CommThread();
+            worker = new Thread(comm.DoThread) { IsBackground = true };
+            worker.Start();
+        }
+
+        public void Dispose()
+        {
+            comm.Disconnect();
+            worker.Abort();
+            server.Stop();
+        }
+
+        [Fact]
+        public void ConnectReadsRobotTypeFirmwareAndAxes()
+        {
+            Assert.Equal(0, comm.Connect("Stand-in", "127.0.0.1", port));
+
+            Assert.True(comm.IsConnected);
+            Assert.Equal("RS010N-A001", comm.RobotType);
+            Assert.Equal("RS010N", comm.RobotTypeShort);
+            Assert.Equal("E", comm.ControllerType);
+            Assert.Equal("010300X60", comm.Firmware);
+            Assert.Equal(6, comm.NumAxis);
+            Assert.Equal(As_Datei.RobotLanguage.English, comm.Language);
+            Assert.True(comm.HasIDE_CMT && comm.IsKRoset);
+
+            Assert.Equal(0, comm.Disconnect());
+            Assert.False(comm.IsConnected);
+        }
+
+        [Fact]
+        public void ACommandChangesWhatGetResultReads()
+        {
+            comm.Connect("Stand-in", "127.0.0.1", port);
+
+            Assert.Equal(0, comm.Command("speed_val = 75"));
+            Assert.Equal(0, comm.GetResult("TYPE speed_val", out string result));
+            Assert.Equal("75", result);
+            Assert.Equal(1, comm.GetResult("TYPE nothing", out result));
+            Assert.StartsWith("(E0102)", result);
+        }
+
+        [Fact]
+        public void SentProgramComesBack()
+        {
+            comm.Connect("Stand-in", "127.0.0.1", port);
+            string prog = ".PROGRAM t1()\r\n\tSPEED 10\r\n.END";
+
+            Assert.Equal(0, comm.SendToRobot(prog + "\r\n"));
+            Assert.Equal(0, comm.RecieveFromRobot(out string data, "t1", "/P/SEL", true));
+            Assert.Equal(prog, data);
+        }
+
+        // ThrChkError reads the controller's load messages from the log: each error with program, step and column.
+        [Fact]
+        public void LoadErrorsBecomeProgramErrors()
+        {
+            comm.Connect("Stand-in", "127.0.0.1", port);
+
+            Assert.Equal(-6, comm.SendToRobot(".PROGRAM t2()\r\n\tSPEED 10\r\n\tJMOVE (#a\r\n.END\r\n"));
+            ProgErrorMessage error = Assert.Single(comm.ProgErrors).Value;
+            Assert.Equal("P1001", error.ErrNo);
+            Assert.Equal("t2", error.ProgName);
+            Assert.Equal(2, error.LineNo);
+            Assert.Equal(6, error.ColNo);
+        }
+
+        // SetTool loads the tool, selects it and compares the values the controller shows after the log's header.
+        [Fact]
+        public void SetToolSendsTheToolAndReadsItBack()
+        {
+            comm.Connect("Stand-in", "127.0.0.1", port);
+            IdentData tool = new IdentData { Name = "grip", Typ = As_Datei.ASTypes.Trans };
+            new[] { 10.0, 0, 150, 0, 90, 180 }.CopyTo(tool.Values, 0);
+
+            IdentData back = comm.SetTool(tool);
+
+            Assert.NotNull(back);
+            Assert.Equal(150, back.Values[2]);
+            Assert.Equal(180, back.Values[5]);
+        }
+    }
+}
