@@ -293,8 +293,8 @@ namespace RoboterConnection
         /// window has handled it, so calling SendMessage from this worker while the UI thread waits
         /// on the worker would deadlock.
         /// </summary>
-        private static bool PostMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam) => WindowMessages.Post(hWnd, Msg, wParam, lParam);
-        private static IntPtr SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam) => WindowMessages.Send(hWnd, Msg, wParam, lParam);
+        private static bool PostMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam) => Globals.PostMessage(hWnd, Msg, wParam, lParam);
+        private static IntPtr SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam) => Globals.SendMessage(hWnd, Msg, wParam, lParam);
         #endregion
 #region //-----------------------------------------------------------------
 #region Get/Set

@@ -51,13 +51,13 @@ namespace ZalriTec
         /// <summary>
         /// Queues a message for a window from any thread. Mono has no user32; there the message goes
         /// into the queue of its Windows Forms driver (XplatUI), which hands it to the window's
-        /// WndProc the same way.
+        /// WndProc the same way. A window that is not open yet (handle 0) gets nothing there.
         /// </summary>
         public static bool PostMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam)
         {
             if (Type.GetType("Mono.Runtime") == null)
                 return PostMessageWin(hWnd, Msg, wParam, lParam);
-            return (bool)XplatUI("PostMessage", hWnd, Msg, wParam, lParam);
+            return hWnd != IntPtr.Zero && (bool)XplatUI("PostMessage", hWnd, Msg, wParam, lParam);
         }
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace ZalriTec
         {
             if (Type.GetType("Mono.Runtime") == null)
                 return SendMessageWin(hWnd, Msg, wParam, lParam);
-            return (IntPtr)XplatUI("SendMessage", hWnd, Msg, wParam, lParam);
+            return hWnd == IntPtr.Zero ? IntPtr.Zero : (IntPtr)XplatUI("SendMessage", hWnd, Msg, wParam, lParam);
         }
 
         private static object XplatUI(string method, IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam)
