@@ -152,6 +152,8 @@ namespace FastColoredTextBoxNS
         /// <summary>Sets the style on each match of the regex inside the range.</summary>
         public void SetStyle(Style style, Regex regex)
         {
+            // The style joins the table even without a match, so the table keeps the order of the callers' styles.
+            tb.StyleBit(style, true);
             foreach (Range r in GetRanges(regex))
                 r.SetStyle(style);
         }
