@@ -9,6 +9,8 @@ using Xunit;
 namespace Tests
 {
     // The AS editor's folding and indenting rules (AsSyntax) on the editor control, as TextBoxForm joins them.
+    // WinForms under Mono is not thread-safe: tests that make controls share one collection, so they run one at a time.
+    [Collection("WinForms")]
     public class AsSyntaxTests
     {
         // A text box whose keys the test presses as the user would.

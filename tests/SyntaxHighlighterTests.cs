@@ -12,6 +12,8 @@ using ZalriTec;
 namespace Tests
 {
     // The AS editor's colouring (AsSyntax.SyntaxHighlighter with the keyword groups of SyntaxManager) on the editor control.
+    // WinForms under Mono is not thread-safe: tests that make controls share one collection, so they run one at a time.
+    [Collection("WinForms")]
     public class SyntaxHighlighterTests
     {
         static readonly Color CommentColor = Color.FromArgb(255, 0, 128, 0);

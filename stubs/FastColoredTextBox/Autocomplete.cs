@@ -81,8 +81,12 @@ namespace FastColoredTextBoxNS
         internal AutocompleteListView(AutocompleteMenu menu)
         {
             this.menu = menu;
-            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
+            // The keys stay with the text box, which passes the list's keys on.
+            SetStyle(ControlStyles.Selectable, false);
             Size = new Size(200, 100);
+            Visible = false;
+            Cursor = Cursors.Default;
         }
 
         public void SetAutocompleteItems(IEnumerable<AutocompleteItem> items)
@@ -147,12 +151,15 @@ namespace FastColoredTextBoxNS
         }
     }
 
-    /// <summary>The drop-down under the caret. It opens when the fragment reaches MinFragmentLength (Show(true): always).</summary>
+    /// <summary>
+    /// The drop-down under the caret. It opens when the fragment reaches MinFragmentLength (Show(true): always).
+    /// Its list is a child of the text box rather than a window of its own: under Mono a shown drop-down window
+    /// takes all keys, and the typing must go on in the text box.
+    /// </summary>
     public class AutocompleteMenu : ToolStripDropDown
     {
         private readonly FastColoredTextBox tb;
         private readonly AutocompleteListView list;
-        private readonly ToolStripControlHost host;
         private Regex searchRegex;
         private string searchPattern;
         private Place fragmentStart;
@@ -162,22 +169,18 @@ namespace FastColoredTextBoxNS
         public AutocompleteMenu(FastColoredTextBox tb)
         {
             this.tb = tb;
-            AutoClose = false;
-            AutoSize = false;
-            Margin = Padding.Empty;
-            Padding = Padding.Empty;
             list = new AutocompleteListView(this);
-            host = new ToolStripControlHost(list) { AutoSize = false, Margin = Padding.Empty, Padding = Padding.Empty };
-            base.Items.Add(host);
+            tb.Controls.Add(list);
             ToolTip = new ToolTip();
             MinFragmentLength = 2;
             SearchPattern = @"[\w\.]";
             SelectedColor = Color.Orange;
             tb.UserTyped += (s, e) => Show(false);
             tb.KeyDown += Tb_KeyDown;
-            // Checked once the focus has settled, since showing the drop-down may pass it on for a moment.
-            tb.LostFocus += (s, e) => { if (Visible && tb.IsHandleCreated) tb.BeginInvoke((Action)(() => { if (!tb.Focused && !list.Focused) Close(); })); };
-            tb.MouseDown += (s, e) => Close();
+            tb.LostFocus += (s, e) => CloseList();
+            tb.MouseDown += (s, e) => CloseList();
+            // Disposed with its text box on the window thread (Mono's finalizer thread cannot free a control's buffers).
+            tb.Disposed += (s, e) => Dispose();
         }
 
         public new AutocompleteListView Items { get { return list; } }
@@ -209,13 +212,13 @@ namespace FastColoredTextBoxNS
             fragmentStart = new Place(i, caret.iLine);
             if (!tb.Selection.IsEmpty || (!forced && fragment.Length < MinFragmentLength))
             {
-                Close();
+                CloseList();
                 return;
             }
             list.Filter(fragment);
             if (list.Shown.Count == 0)
             {
-                Close();
+                CloseList();
                 return;
             }
             list.BackColor = BackColor;
@@ -224,12 +227,13 @@ namespace FastColoredTextBoxNS
             int width = list.Width > 0 ? list.Width : 200;
             int height = Math.Min(list.Shown.Count, 10) * list.ItemHeight + 2;
             if (list.MaximumSize.Height > 0) height = Math.Min(height, list.MaximumSize.Height);
-            list.Size = host.Size = new Size(width, height);
-            Size = new Size(width + 2, height + 2);
-            Point at = tb.CaretScreenBottom();
-            if (!Visible) Show(at);
-            else Location = at;
-            tb.Focus();
+            list.Size = new Size(width, height);
+            // Under the caret, or above it where the box ends.
+            Point at = tb.PointToClient(tb.CaretScreenBottom());
+            if (at.Y + height > tb.ClientSize.Height && at.Y - tb.CharHeight - height >= 0) at.Y -= tb.CharHeight + height;
+            list.Location = new Point(Math.Max(0, Math.Min(at.X, tb.ClientSize.Width - width)), at.Y);
+            list.Visible = true;
+            list.BringToFront();
             ShowItemToolTip();
         }
 
@@ -242,41 +246,46 @@ namespace FastColoredTextBoxNS
                 return;
             }
             ToolTip.ToolTipTitle = item.ToolTipTitle ?? "";
-            Point p = tb.PointToClient(new Point(Right + 3, Top));
-            ToolTip.Show(item.ToolTipText, tb, p.X, p.Y, 5000);
+            ToolTip.Show(item.ToolTipText, tb, list.Right + 3, list.Top, 5000);
         }
 
         private void Tb_KeyDown(object sender, KeyEventArgs e)
         {
-            if (!Visible) return;
+            if (!list.Visible) return;
             switch (e.KeyData)
             {
                 case Keys.Up: list.MoveSelection(-1); break;
                 case Keys.Down: list.MoveSelection(1); break;
                 case Keys.PageUp: list.MoveSelection(-list.RowsShown); break;
                 case Keys.PageDown: list.MoveSelection(list.RowsShown); break;
-                case Keys.Escape: Close(); break;
+                case Keys.Escape: CloseList(); break;
                 case Keys.Enter: Apply(); break;
                 case Keys.Tab:
-                    if (!AllowTabKey) { Close(); return; }
+                    if (!AllowTabKey) { CloseList(); return; }
                     Apply();
                     break;
                 default:
                     if ((e.KeyData & Keys.KeyCode) == Keys.Left || (e.KeyData & Keys.KeyCode) == Keys.Right
                         || (e.KeyData & Keys.KeyCode) == Keys.Home || (e.KeyData & Keys.KeyCode) == Keys.End)
-                        Close();
+                        CloseList();
                     return;
             }
             e.Handled = true;
             e.SuppressKeyPress = true;
         }
 
+        private void CloseList()
+        {
+            if (!list.Visible) return;
+            list.Visible = false;
+            ToolTip?.Hide(tb);
+        }
+
         /// <summary>Puts the selected item in place of the fragment and raises Selected.</summary>
         internal void Apply()
         {
             AutocompleteItem item = list.SelectedItem;
-            Close();
-            ToolTip?.Hide(tb);
+            CloseList();
             if (item == null) return;
             int caretOffset;
             string text = item.InsertText(out caretOffset);

@@ -26,6 +26,9 @@ namespace FastColoredTextBoxNS
             public Place Start;
             public string Removed;
             public string Inserted;
+            // Set for edits that undo takes back as one step, with the caret place after them.
+            public List<Edit> Parts;
+            public Place After;
         }
 
         private void Touch()
@@ -159,7 +162,7 @@ namespace FastColoredTextBoxNS
                 redo.Clear();
                 Edit lastEdit = undo.Count > 0 ? undo[undo.Count - 1] : null;
                 // Typing goes back as one step: a plain insertion right after the previous one joins it.
-                if (lastEdit != null && removed.Length == 0 && parts.Length == 1 && lastEdit.Inserted.IndexOf('\n') < 0
+                if (lastEdit != null && lastEdit.Parts == null && removed.Length == 0 && parts.Length == 1 && lastEdit.Inserted.IndexOf('\n') < 0
                     && lastEdit.Start.iLine == from.iLine && lastEdit.Start.iChar + lastEdit.Inserted.Length == from.iChar
                     && (lastEdit.Removed.Length == 0 || lastEdit.Inserted.Length > 0))
                     lastEdit.Inserted += newText;
@@ -189,20 +192,46 @@ namespace FastColoredTextBoxNS
 
         internal bool CanRedo { get { return redo.Count > 0; } }
 
-        /// <summary>Takes back the last edit (or does it again) and returns the changed stretch as from and to.</summary>
-        internal bool Step(bool back, out Place from, out Place to)
+        internal int UndoCount { get { return undo.Count; } }
+
+        /// <summary>Makes the edits recorded since the count was taken one undo step.</summary>
+        internal void JoinUndo(int since, Place after)
+        {
+            if (undo.Count - since < 2) return;
+            var parts = undo.GetRange(since, undo.Count - since);
+            undo.RemoveRange(since, parts.Count);
+            undo.Add(new Edit { Parts = parts, After = after });
+        }
+
+        /// <summary>Takes back the last edit (or does it again); gives the lines it touched and the place after it.</summary>
+        internal bool Step(bool back, out int fromLine, out int toLine, out Place caret)
         {
             List<Edit> source = back ? undo : redo, target = back ? redo : undo;
-            from = to = new Place();
+            fromLine = int.MaxValue;
+            toLine = 0;
+            caret = new Place();
             if (source.Count == 0) return false;
             Edit e = source[source.Count - 1];
             source.RemoveAt(source.Count - 1);
-            string now = back ? e.Inserted : e.Removed, then = back ? e.Removed : e.Inserted;
-            Place nowEnd = EndOf(e.Start, now);
-            to = Replace(e.Start, nowEnd, then, false);
-            from = e.Start;
+            caret = Apply(e, back, ref fromLine, ref toLine);
             target.Add(e);
             return true;
+        }
+
+        private Place Apply(Edit e, bool back, ref int fromLine, ref int toLine)
+        {
+            Place end = e.Start;
+            if (e.Parts != null)
+            {
+                for (int i = 0; i < e.Parts.Count; i++)
+                    end = Apply(e.Parts[back ? e.Parts.Count - 1 - i : i], back, ref fromLine, ref toLine);
+                return back ? end : e.After;
+            }
+            string now = back ? e.Inserted : e.Removed, then = back ? e.Removed : e.Inserted;
+            end = Replace(e.Start, EndOf(e.Start, now), then, false);
+            fromLine = Math.Min(fromLine, e.Start.iLine);
+            toLine = Math.Max(toLine, end.iLine);
+            return end;
         }
 
         internal static Place EndOf(Place start, string s)

@@ -473,11 +473,12 @@ namespace FastColoredTextBoxNS
 
         private void Undo(bool back)
         {
-            Place from, to;
-            if (!ReadOnly && Doc.Step(back, out from, out to))
+            int fromLine, toLine;
+            Place caret;
+            if (!ReadOnly && Doc.Step(back, out fromLine, out toLine, out caret))
             {
-                NotifyChanged(from.iLine, to.iLine);
-                selection.Set(to, to);
+                NotifyChanged(fromLine, toLine);
+                selection.Set(caret, caret);
             }
         }
 
@@ -783,6 +784,7 @@ namespace FastColoredTextBoxNS
         /// <summary>Splits the line at the caret; with AutoIndentNeeded handlers the line left and the new line are indented by their rules.</summary>
         private void NewLine()
         {
+            int undoCount = Doc.UndoCount;
             if (!UserReplace(selection.From, selection.To, Document.NewLine)) return;
             int cur = Caret.iLine, left = cur - 1;
             int leftShift;
@@ -791,6 +793,7 @@ namespace FastColoredTextBoxNS
             SetIndent(cur, NeededIndent(cur, out leftShift));
             Place p = new Place(IndentOf(Doc.Lines[cur].Text), cur);
             selection.Set(p, p);
+            Doc.JoinUndo(undoCount, p);
         }
 
         /// <summary>
