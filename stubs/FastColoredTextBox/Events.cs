@@ -111,13 +111,13 @@ namespace FastColoredTextBoxNS
         private Color markerBorderColor = Color.Silver;
 
         /// <summary>The plus sign on a collapsed fold.</summary>
-        public Color FoldedSignColor { get { return foldedSignColor; } set { foldedSignColor = value; } }
+        internal Color FoldedSignColor { get { return foldedSignColor; } }
 
         /// <summary>The minus sign on an open fold.</summary>
-        public Color OpenSignColor { get { return openSignColor; } set { openSignColor = value; } }
+        internal Color OpenSignColor { get { return openSignColor; } }
 
-        public Color MarkerBackColor { get { return markerBackColor; } set { markerBackColor = value; } }
+        internal Color MarkerBackColor { get { return markerBackColor; } }
 
-        public Color MarkerBorderColor { get { return markerBorderColor; } set { markerBorderColor = value; } }
+        internal Color MarkerBorderColor { get { return markerBorderColor; } }
     }
 }

@@ -149,7 +149,7 @@ namespace FastColoredTextBoxNS
         /// <summary>Replaces a stretch as the user's edit: refused when read-only or when a TextChanging handler cancels.</summary>
         private bool UserReplace(Place from, Place to, string text)
         {
-            if (ReadOnly) return false;
+            if (ReadOnly || (text.Length == 0 && Place.Compare(ClampPlace(from), ClampPlace(to)) == 0)) return false;
             var args = new TextChangingEventArgs();
             TextChanging?.Invoke(this, args);
             if (args.Cancel) return false;
@@ -730,8 +730,9 @@ namespace FastColoredTextBoxNS
                 case Keys.Delete:
                     if (shift) { Cut(); break; }
                     if (!selection.IsEmpty) UserReplace(selection.From, selection.To, "");
-                    else UserReplace(caret, ctrl ? WordStep(caret, 1) : caret.iChar < Doc.Lines[caret.iLine].Text.Length
-                                     ? new Place(caret.iChar + 1, caret.iLine) : new Place(0, caret.iLine + 1), "");
+                    else if (caret.iChar < Doc.Lines[caret.iLine].Text.Length || caret.iLine + 1 < LinesCount)
+                        UserReplace(caret, ctrl ? WordStep(caret, 1) : caret.iChar < Doc.Lines[caret.iLine].Text.Length
+                                    ? new Place(caret.iChar + 1, caret.iLine) : new Place(0, caret.iLine + 1), "");
                     break;
                 case Keys.Enter:
                     NewLine();
