@@ -109,7 +109,7 @@ namespace ZalriTec
                 {
                     // This holds every signal number already in use, keyed by number, and is used
                     // for clash checks.
-                    Dictionary<int, IdentData> sd = MainForm.AsDatei.IdentList.GetAllSignals();
+                    Dictionary<int, IdentData> sd = new Dictionary<int, IdentData>(MainForm.AsDatei.IdentList.GetSignals());
                     // These are all elements of this array (same type and upper-case name).
                     Dictionary<int, IdentData> AllIDs = MainForm.AsDatei.IdentList.FindAll(Id.Typ, Id.UName, As_Datei.ASSubTypes.All);
                     Dictionary<int, IdentData> NewIDs = new Dictionary<int, IdentData>();

@@ -101,7 +101,7 @@ namespace ZalriTec.TabEditors
             if (id.Typ != As_Datei.ASTypes.Reals) return;
             if (id.IsArray)
             {
-                sigDict = MainForm.AsDatei.IdentList.GetAllSignals();
+                sigDict = new Dictionary<int, IdentData>(MainForm.AsDatei.IdentList.GetSignals());
                 arrayDict = MainForm.AsDatei.IdentList.FindAll(id.Typ, id.UName, As_Datei.ASSubTypes.All);
                 _OtherList = new Dictionary<int, IdentData>();
 
