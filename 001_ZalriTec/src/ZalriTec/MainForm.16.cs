@@ -157,7 +157,7 @@ namespace ZalriTec
                             }
                             for (int i = 0; i < psf.To.Order.Count; i++)
                             {
-                                if (AllowAbortB[i] || AllowKillB[i])
+                                if (AllowAbortB[psf.To.Order[i] - 1] || AllowKillB[psf.To.Order[i] - 1])
                                 {
                                     msg += String.Format("- Background task {0}", psf.To.Order[i]) + "\r\n";
                                 }
@@ -396,7 +396,7 @@ namespace ZalriTec
                         }
                         for (i = 0; i < epf.To.Order.Count; i++)
                         {
-                            if (AllowAbortB[i] || AllowKillB[i])
+                            if (AllowAbortB[epf.To.Order[i] - 1] || AllowKillB[epf.To.Order[i] - 1])
                             {
                                 msg += string.Format("- Background task {0}", epf.To.Order[i]) + "\r\n";
                             }

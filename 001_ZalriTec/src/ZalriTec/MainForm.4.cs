@@ -568,7 +568,7 @@ namespace ZalriTec
                                 }
                                 for (int i = 0; i < asSel.To.Order.Count; i++)
                                 {
-                                    if (bkPC1[i] || bkPC2[i])
+                                    if (bkPC1[asSel.To.Order[i] - 1] || bkPC2[asSel.To.Order[i] - 1])
                                         MsgStr += string.Format("- Background task {0}", asSel.To.Order[i]) + "\r\n";
                                 }
                                 if (bknum1 || bknum2)

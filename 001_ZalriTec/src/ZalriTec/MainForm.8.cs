@@ -181,7 +181,7 @@ namespace ZalriTec {
                                         }
                                     }
                                     for (i = 0; i < loadProg.To.Order.Count; i++) {
-                                        if (abortBack[i] || killBack[i]) {
+                                        if (abortBack[loadProg.To.Order[i] - 1] || killBack[loadProg.To.Order[i] - 1]) {
                                             s += String.Format("- Background task {0}", loadProg.To.Order[i]) + "\r\n";
                                         }
                                     }
@@ -367,7 +367,7 @@ namespace ZalriTec {
                                 }
                             }
                             for (i = 0; i < execProg.To.Order.Count; i++) {
-                                if (abortBack[i] || killBack[i]) {
+                                if (abortBack[execProg.To.Order[i] - 1] || killBack[execProg.To.Order[i] - 1]) {
                                     s += String.Format("- Background task {0}", execProg.To.Order[i]) + "\r\n";
                                 }
                             }

@@ -164,7 +164,7 @@ namespace ZalriTec
                                 }
                                 for (i = 0; i < selm.To.Order.Count; i++)
                                 {
-                                    if (dopebg[i] || dopcg[i])
+                                    if (dopebg[selm.To.Order[i] - 1] || dopcg[selm.To.Order[i] - 1])
                                         tt += string.Format("- Background task {0}", selm.To.Order[i]) + "\r\n";
                                 }
                                 if (dopg || dolg)
@@ -297,7 +297,7 @@ namespace ZalriTec
                                 }
                                 for (i = 0; i < lpf.To.Order.Count; i++)
                                 {
-                                    if (dopebg[i] || dopcg[i])
+                                    if (dopebg[lpf.To.Order[i] - 1] || dopcg[lpf.To.Order[i] - 1])
                                         tt += string.Format("- Background task {0}", lpf.To.Order[i]) + "\r\n";
                                 }
                                 if (dopg || dolg)
@@ -470,7 +470,7 @@ namespace ZalriTec
                                         }
                                         for (i = 0; i < lpf.To.Order.Count; i++)
                                         {
-                                            if (dopebg[i] || dopcg[i])
+                                            if (dopebg[lpf.To.Order[i] - 1] || dopcg[lpf.To.Order[i] - 1])
                                                 tt += string.Format("- Background task {0}", lpf.To.Order[i]) + "\r\n";
                                         }
                                         if (dopg || dolg)

@@ -359,12 +359,11 @@ namespace ZalriTec
                                         if (doKill[idx] || doAbort[idx])
                                             progl = progl + String.Format("- Foreground task {0}", idx + 1) + "\r\n";
                                     }
-                                    // Background tasks are listed by their position in the dialog
-                                    // order, which is not the same as the task-number index used
-                                    // when the flags were set.
+                                    // Background tasks are listed in the dialog order; each one's
+                                    // flags sit at its task number minus one, as they were set.
                                     for (idx = 0; idx < dlg.To.Order.Count; idx++)
                                     {
-                                        if (doPcKill[idx] || doPcAbort[idx])
+                                        if (doPcKill[dlg.To.Order[idx] - 1] || doPcAbort[dlg.To.Order[idx] - 1])
                                             progl = progl + String.Format("- Background task {0}", dlg.To.Order[idx]) + "\r\n";
                                     }
                                     if (doNumKill || doNumAbort)

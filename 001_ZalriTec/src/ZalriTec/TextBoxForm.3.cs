@@ -202,11 +202,11 @@ namespace ZalriTec
                                         s += String.Format("- Foreground task {0}", i + 1) + "\r\n";
                                     }
                                 }
-                                // The background flags are read at slot i, but the message shows
-                                // Order[i]. These two match only when Order[i] equals i + 1.
+                                // The background flags of task Order[i] sit at slot Order[i] - 1,
+                                // as they were set.
                                 for (i = 0; i < ef.To.Order.Count; i++)
                                 {
-                                    if (kill_back[i] || abort_back[i])
+                                    if (kill_back[ef.To.Order[i] - 1] || abort_back[ef.To.Order[i] - 1])
                                     {
                                         s += String.Format("- Background task {0}", ef.To.Order[i]) + "\r\n";
                                     }
