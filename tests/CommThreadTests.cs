@@ -13,7 +13,7 @@ using ZalriTec;
 namespace Tests
 {
     // CommThread's jobs through its public calls, its worker started the way MainForm starts it, against the stand-in
-    // controller. The data folder is the test output (config.xml, Temp/); MainForm's texts come from a stand-in table.
+    // controller. The data folder is the test output (the shipped config.xml, Temp/); MainForm's texts are its tables.
     public class CommThreadTests : IDisposable
     {
         private readonly Server server;
@@ -21,21 +21,8 @@ namespace Tests
         private readonly CommThread comm;
         private readonly Thread worker;
 
-        // Gives each key back as its text.
-        private class KeyTexts : ResourceManager
-        {
-            public override string GetString(string name) => name;
-
-            public override string GetString(string name, CultureInfo culture) => name;
-        }
-
         public CommThreadTests()
         {
-            string data = AppDomain.CurrentDomain.BaseDirectory;
-            if (!File.Exists(Path.Combine(data, "config.xml"))) File.WriteAllText(Path.Combine(data, "config.xml"), "<Config />");
-            Directory.CreateDirectory(Path.Combine(data, "Temp"));
-            // ConfigManager looks for WinMerge under this folder, which only Windows names.
-            if (Environment.GetEnvironmentVariable("ProgramFiles(x86)") == null) Environment.SetEnvironmentVariable("ProgramFiles(x86)", data);
             if (MainForm.Instance == null)
             {
                 MainForm form = (MainForm)FormatterServices.GetUninitializedObject(typeof(MainForm));
@@ -43,7 +30,8 @@ namespace Tests
                 form.StartDateTime = "CommThreadTests";
                 MainForm.Instance = form;
             }
-            MainForm.rm = MainForm.rmNames = new KeyTexts();
+            MainForm.rm = new ResourceManager("ZalriTec.Resources.Messages.Messages", typeof(MainForm).Assembly);
+            MainForm.rmNames = new ResourceManager("ZalriTec.Resources.Name", typeof(MainForm).Assembly);
             MainForm.AsEncoding = new UTF8Encoding(false);
             MainForm.AsDatei = new As_Datei.ASDatei();
 

@@ -1,13 +1,8 @@
 using System;
 using System.Drawing;
-using System.IO;
-using System.Reflection;
-using System.Runtime.Serialization;
-using AsConfig;
 using AsSyntax;
 using FastColoredTextBoxNS;
 using Xunit;
-using ZalriTec;
 
 namespace Tests
 {
@@ -16,34 +11,10 @@ namespace Tests
     [Collection("WinForms")]
     public class SyntaxHighlighterTests
     {
+        // The keyword groups and colours that SyntaxManager reads from the shipped Syntax.xml and Color.xml of the
+        // data folder: group i takes colour group i of the active scheme.
         static readonly Color CommentColor = Color.FromArgb(255, 0, 128, 0);
         static readonly Color KeywordColor = Color.FromArgb(255, 0, 0, 255);
-
-        // The keyword groups and colours that SyntaxManager reads from the data folder (Syntax.xml, Color.xml):
-        // group i of Syntax.xml takes colour group i of the active scheme.
-        static SyntaxHighlighterTests()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "zalritec-syntax-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "Syntax.xml"),
-                "<Keywords>\n" +
-                "  <KeywordGroup name_en=\"Comment\" wordlist=\"0\">;.*$</KeywordGroup>\n" +
-                "  <KeywordGroup name_en=\"Instruction\" wordlist=\"1\" prefix=\"\" postfix=\"\">IF THEN ELSE END WHILE DO</KeywordGroup>\n" +
-                "</Keywords>\n");
-            File.WriteAllText(Path.Combine(dir, "Color.xml"),
-                "<ColorSchemes>\n  <ActualScheme>Test</ActualScheme>\n" +
-                "  <Scheme name=\"Test\" fontname=\"DejaVu Sans Mono\" size=\"10\" style=\"0\" forecolor=\"" + Color.Black.ToArgb() + "\" backcolor=\"" + Color.White.ToArgb() + "\">\n" +
-                "    <ColorGroup01 forecolor=\"" + CommentColor.ToArgb() + "\" backcolor=\"" + Color.White.ToArgb() + "\" style=\"2\" />\n" +
-                "    <ColorGroup02 forecolor=\"" + KeywordColor.ToArgb() + "\" backcolor=\"" + Color.White.ToArgb() + "\" style=\"1\" />\n" +
-                "  </Scheme>\n</ColorSchemes>\n");
-            // The settings object finds its folder beside the running program (here the test runner); the test puts its
-            // own data folder in its place.
-            var config = FormatterServices.GetUninitializedObject(typeof(ConfigManager));
-            typeof(ConfigManager).GetField("_DataPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(config, dir + Path.DirectorySeparatorChar);
-            typeof(ConfigManager).GetField("language", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(config, "en");
-            typeof(ConfigManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, config);
-            typeof(SyntaxManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        }
 
         [Fact]
         public void KeywordsAndCommentsAreColouredAndAnEditRecoloursItsLine()

@@ -17,19 +17,15 @@ namespace Tests
     public class TransferDialogsTests
     {
         // The connected controller as the dialogs read it (its robot type; "WD" = dual-arm), and
-        // the program's settings with the given stored connections and no stored task order.
+        // the program's settings (read from the shipped data files of the test's data folder) with the
+        // given stored connections and no stored task order.
         static void Connect(string robotType, params string[] connections)
         {
             var ct = (CommThread)FormatterServices.GetUninitializedObject(typeof(CommThread));
             typeof(CommThread).GetField("_RobotType", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ct, robotType);
             MainForm.CommThr = ct;
-            Type imt = typeof(MainForm).Assembly.GetType("ZalriTec.InitManager");
-            FieldInfo instance = imt.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
-            if (instance.GetValue(null) == null)
-                instance.SetValue(null, FormatterServices.GetUninitializedObject(imt));
-            object im = instance.GetValue(null);
-            imt.GetField("TOrderList").SetValue(im, new Dictionary<int, TaskOrder>());
-            imt.GetField("savedConnections", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(im, connections.ToList());
+            InitManager.Instance.TOrderList = new Dictionary<int, TaskOrder>();
+            InitManager.Instance.SavedConnections = connections.ToList();
         }
 
         static T Get<T>(Form f, string name) where T : Control

@@ -24,14 +24,6 @@ namespace Tests
         [Fact]
         public void UnreachableServerEndsTheCheckSilently()
         {
-            // The program's data folder (config.xml) is the folder of the running exe, as ConfigManager finds it;
-            // its default compare path needs ProgramFiles(x86), which Windows always sets.
-            string data = Path.GetDirectoryName(Environment.GetCommandLineArgs()[0]);
-            if (!File.Exists(Path.Combine(data, "config.xml")))
-                File.WriteAllText(Path.Combine(data, "config.xml"), "<Config/>");
-            if (Environment.GetEnvironmentVariable("ProgramFiles(x86)") == null)
-                Environment.SetEnvironmentVariable("ProgramFiles(x86)", Path.GetTempPath());
-
             // A loopback port that nothing listens on stands for the server that can't be reached.
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
