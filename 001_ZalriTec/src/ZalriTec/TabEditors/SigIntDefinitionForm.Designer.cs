@@ -578,7 +578,6 @@ namespace ZalriTec.TabEditors
             // identDataBindingSource
             // 
             this.identDataBindingSource.DataSource = typeof(IdentData);
-            this.identDataBindingSource.Sort = "NameArray,Value01";
             // 
             // CMListe
             // 

@@ -570,7 +570,6 @@ namespace ZalriTec.TabEditors {
 			// identDataBindingSource
 			// 
 			this.identDataBindingSource.DataSource = typeof(IdentData);
-			this.identDataBindingSource.Sort = "NameArray,Value01";
 			// 
 			// CMListe
 			// 
