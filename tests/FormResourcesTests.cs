@@ -31,6 +31,9 @@ namespace Tests
             string connections = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Environment.GetCommandLineArgs()[0]), "Connections.xml");
             if (!System.IO.File.Exists(connections))
                 System.IO.File.WriteAllText(connections, "<ConnectionListe />");
+            // The program's own settings from its folder, as at start, not a stand-in another test left behind.
+            typeof(AsConfig.ConfigManager).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            typeof(SyntaxManager).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             main = new MainForm();
             // The constructor starts the communication worker; it must not keep the test run alive.
             var worker = (Thread)typeof(MainForm).GetField("CommunicationThread", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(main);
