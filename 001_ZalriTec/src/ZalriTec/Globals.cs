@@ -19,7 +19,6 @@ namespace ZalriTec
         /// </summary>
         public const UInt32 WM_USER_END = 0x7fff;
 
-        public const UInt32 MSG_UPDATE = WM_USER + 1;
         public const UInt32 MSG_PROGRESS = WM_USER + 2;
         public const UInt32 MSG_PROG_ERROR = WM_USER + 3;
         public const UInt32 MSG_LOG_TEXT = WM_USER + 4;
@@ -31,6 +30,8 @@ namespace ZalriTec
         public const UInt32 MSG_LOG_TEXT_2 = WM_USER + 10;
         public const UInt32 MSG_TERM_CMD = WM_USER + 11;
         public const UInt32 MSG_LOADSAVE_PG = WM_USER + 12;
+        // Not WM_USER + 1: Mono's Windows Forms driver sends that number (its mouse enter) to every window.
+        public const UInt32 MSG_UPDATE = WM_USER + 13;
 
         /// <summary>
         /// Zero means the window is not registered yet; senders should check before posting.
@@ -41,6 +42,9 @@ namespace ZalriTec
         public static IntPtr SendWinHandle = (IntPtr)0; // Command Sender
         public static IntPtr RecieveWinHandle = (IntPtr)0; // Command Receiver
         public static IntPtr CommandWinHandle = (IntPtr)0; // Command Status Window
+
+        /// <summary>Running under Mono, which has no user32.</summary>
+        public static readonly bool OnMono = Type.GetType("Mono.Runtime") != null;
 
         [DllImport("user32.dll", EntryPoint = "PostMessage")]
         private static extern bool PostMessageWin(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
@@ -55,7 +59,7 @@ namespace ZalriTec
         /// </summary>
         public static bool PostMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam)
         {
-            if (Type.GetType("Mono.Runtime") == null)
+            if (!OnMono)
                 return PostMessageWin(hWnd, Msg, wParam, lParam);
             return hWnd != IntPtr.Zero && (bool)XplatUI("PostMessage", hWnd, Msg, wParam, lParam);
         }
@@ -66,7 +70,7 @@ namespace ZalriTec
         /// </summary>
         public static IntPtr SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam)
         {
-            if (Type.GetType("Mono.Runtime") == null)
+            if (!OnMono)
                 return SendMessageWin(hWnd, Msg, wParam, lParam);
             return hWnd == IntPtr.Zero ? IntPtr.Zero : (IntPtr)XplatUI("SendMessage", hWnd, Msg, wParam, lParam);
         }

@@ -620,9 +620,9 @@ namespace ZalriTec
                 return;
 
             wf=new WeddingForm();
-            // The project directory is the part of asPath before the last backslash; with no
-            // backslash it stays empty.
-            int i=asPath.LastIndexOf("\\");
+            // The project directory is the part of asPath before the last backslash (or '/' under
+            // Mono); with none it stays empty.
+            int i=asPath.LastIndexOfAny(new[] { '\\', '/' });
             if(i > -1)
                 asDir=asPath.Remove(i);
 

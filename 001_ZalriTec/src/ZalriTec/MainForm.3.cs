@@ -593,12 +593,12 @@ namespace ZalriTec
 			Application.DoEvents();
 			txt = "";
 
-			string[] s = fname.Split('\\');
+			string[] s = fname.Split('\\', '/');
 			if (!is_template)
 			{
 				asPath = fname;
-				// Assumes fname contains a '\\'. Remove throws when LastIndexOf returns -1.
-				ProjectDir = asPath.Remove(asPath.LastIndexOf("\\"));
+				// Assumes fname contains a '\\' (or '/' under Mono). Remove throws when LastIndexOfAny returns -1.
+				ProjectDir = asPath.Remove(asPath.LastIndexOfAny(new[] { '\\', '/' }));
 				FileNode.ToolTipText = fname;
 				projektName = s[s.Length - 1];
 			}
@@ -646,10 +646,10 @@ namespace ZalriTec
 			}
 
 			asPath = fname;
-			ProjectDir = asPath.Remove(asPath.LastIndexOf("\\"));
+			ProjectDir = asPath.Remove(asPath.LastIndexOfAny(new[] { '\\', '/' }));
 			if (new_file)
 			{
-				string[] s = fname.Split('\\');
+				string[] s = fname.Split('\\', '/');
 				projektName = s[s.Length - 1];
 				ProjectTitel = "";
 				RobotName = "";

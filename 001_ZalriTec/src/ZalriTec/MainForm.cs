@@ -19,7 +19,19 @@ namespace ZalriTec
     public partial class MainForm : Form
     {
         [DllImport("user32.dll", EntryPoint = "mouse_event", CharSet = CharSet.Auto, CallingConvention = CallingConvention.StdCall)]
-        public static extern void mouse_event(UInt32 dwFlags, int dx, int dy, UInt32 cButtons, UInt32 dwExtraInfo);
+        private static extern void MouseEventWin(UInt32 dwFlags, int dx, int dy, UInt32 cButtons, UInt32 dwExtraInfo);
+
+        /// <summary>
+        /// Mono has no user32: there a relative move moves the cursor, and no click is replayed, because its
+        /// driver hands the first click on an inactive window to the control itself.
+        /// </summary>
+        public static void mouse_event(UInt32 dwFlags, int dx, int dy, UInt32 cButtons, UInt32 dwExtraInfo)
+        {
+            if (!Globals.OnMono)
+                MouseEventWin(dwFlags, dx, dy, cButtons, dwExtraInfo);
+            else if ((dwFlags & MOUSEEVENTF_MOVE) != 0)
+                Cursor.Position = new Point(Cursor.Position.X + dx, Cursor.Position.Y + dy);
+        }
         private const int MOUSEEVENTF_MOVE = 0x0001;
         private const int MOUSEEVENTF_LEFTDOWN = 0x0002;
         private const int MOUSEEVENTF_LEFTUP = 0x0004;
@@ -29,7 +41,7 @@ namespace ZalriTec
         private const int WM_LBUTTONDOWN = 0x201;
 
         // Windows-Meldungen der Anwendung (WM_USER + n)
-        private const int MSG_END_UPDATE_CHECK = 0x401;
+        private const int MSG_END_UPDATE_CHECK = (int)Globals.MSG_UPDATE;
         private const int MSG_EXCEPTION = 0x404;
         private const int MSG_UPDATE_CYCLE = 0x405;
         private const int MSG_LOADING = 0x407;

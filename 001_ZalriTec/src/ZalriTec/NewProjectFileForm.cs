@@ -100,9 +100,9 @@ namespace ZalriTec
 				{
 					//Dateiname
 					string path = ofd.FileName;
-					// Only backslashes separate path parts here. "C:\prj\robot.as" gives "robot",
-					// and "a.b.as" gives "a.b" because the last dot is used.
-					string[] segments = path.Split('\\');
+					// Backslashes (and '/' under Mono) separate path parts here. "C:\prj\robot.as" gives
+					// "robot", and "a.b.as" gives "a.b" because the last dot is used.
+					string[] segments = path.Split('\\', '/');
 					// get filename
 					string filename = segments[segments.Length - 1];
 					//remove extension
