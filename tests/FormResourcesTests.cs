@@ -16,29 +16,13 @@ namespace Tests
     // Every designer form reads its layout and texts from its .resx (ComponentResourceManager). A key that
     // InitializeComponent unboxes or adds to a list throws when missing; a form without its layout keys
     // opens with its controls stacked at (0,0) and unlabelled. Each form is built the way the program
-    // builds it, on one MainForm that its constructor sets up from the data files beside the exe.
+    // builds it, on the program's one MainForm.
     [Collection("MainForm.AsDatei")]
     public class FormResourcesTests
     {
-        private static MainForm main;
-
         private static MainForm Main()
         {
-            if (main != null) return main;
-            if (Environment.GetEnvironmentVariable("ProgramFiles(x86)") == null)
-                Environment.SetEnvironmentVariable("ProgramFiles(x86)", System.IO.Path.GetTempPath());
-            // The saved connections; without the file the constructor stops on an error box.
-            string connections = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Environment.GetCommandLineArgs()[0]), "Connections.xml");
-            if (!System.IO.File.Exists(connections))
-                System.IO.File.WriteAllText(connections, "<ConnectionListe />");
-            // The program's own settings from its folder, as at start, not a stand-in another test left behind.
-            typeof(AsConfig.ConfigManager).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-            typeof(SyntaxManager).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-            main = new MainForm();
-            // The constructor starts the communication worker; it must not keep the test run alive.
-            var worker = (Thread)typeof(MainForm).GetField("CommunicationThread", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(main);
-            if (worker != null) worker.IsBackground = true;
-            return main;
+            return TheProgram.Main;
         }
 
         private static readonly Dictionary<string, Func<Control>> Forms = new Dictionary<string, Func<Control>>

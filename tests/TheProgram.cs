@@ -1,0 +1,68 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using ZalriTec;
+
+namespace Tests
+{
+    // The program as Program.Main starts it: MainForm from the shipped data files of the test's data folder (the
+    // runner's folder, see tests/run), shown, with the first-start consent answered the way a user answers it.
+    // The tests that need the main window share this one.
+    internal static class TheProgram
+    {
+        private static MainForm main;
+
+        public static MainForm Main
+        {
+            get
+            {
+                if (main == null)
+                {
+                    main = new MainForm();
+                    // The constructor starts the communication worker; it must not keep the test run alive.
+                    main.CommunicationThread.IsBackground = true;
+                    // Any other dialog of the start (an update notice, where an update server answers) is closed.
+                    UI.Answer(f => { if (f is LicenseForm) UI.Click(f, "Accept"); else f.Close(); }, main.Show);
+                }
+                return main;
+            }
+        }
+    }
+
+    // Modal dialogs, answered while the code that opens them runs: a timer on the UI thread hands each dialog that
+    // shows up to the answer, once.
+    internal static class UI
+    {
+        public static void Answer(Action<Form> answer, Action run)
+        {
+            var answered = new System.Collections.Generic.HashSet<Form>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && answered.Add(f)).ToList())
+                    answer(f);
+            };
+            timer.Start();
+            try { run(); }
+            finally { timer.Dispose(); }
+        }
+
+        // Clicks the button of the form whose text is the given one.
+        public static void Click(Form form, string text)
+        {
+            Find<Button>(form, b => b.Text == text).PerformClick();
+        }
+
+        public static T Find<T>(Control parent, Func<T, bool> match) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                var t = c as T;
+                if (t != null && match(t)) return t;
+                t = Find(c, match);
+                if (t != null) return t;
+            }
+            return null;
+        }
+    }
+}
