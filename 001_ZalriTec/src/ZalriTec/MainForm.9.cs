@@ -670,8 +670,7 @@ namespace ZalriTec
                 if (GNFDlg.ShowDialog(this.treeViewASDatei) == DialogResult.OK)
                 {
                     // Keeping the old name counts as a clash, because the group still exists under
-                    // that name. Confirming without changing the name shows the warning. Node.Text
-                    // changes but nodeData.Name does not.
+                    // that name. Confirming without changing the name shows the warning.
                     foreach (TreeNode item in ProgDirNode.Nodes)
                     {
                         if (item.Tag is NodeData && ((NodeData)item.Tag).Typ == NodeDataTyp.ProgGroup
@@ -712,7 +711,8 @@ namespace ZalriTec
                     }
                     else
                     {
-                        node.Text = GNFDlg.GroupName;
+                        // RebuildProgList saves the group under nodeData.Name.
+                        node.Text = nodeData.Name = GNFDlg.GroupName;
                     }
                 }
                 GNFDlg.Dispose();

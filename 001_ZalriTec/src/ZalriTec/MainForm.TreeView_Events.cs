@@ -127,6 +127,10 @@ namespace ZalriTec
 
             #endregion SameParents
 
+            // The blocks below take the node from its parent by that parent's Nodes.Remove, which under Mono leaves a
+            // node that the block above has moved elsewhere (.NET takes it from wherever it is).
+            tnParent = tnSelected.Parent;
+
             #region Progs
 
             // A program dropped on another program collection is converted to that kind. Its Ident

@@ -1,0 +1,327 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using As_Datei;
+using FastColoredTextBoxNS;
+using Xunit;
+using ZalriTec;
+
+namespace Tests
+{
+    // The jobs on the programs of an open AS file (the tree's context menu, the program manager, drag and drop,
+    // the searches) and the program editor's own editing jobs, each through the handler the user's action reaches.
+    [Collection("MainForm.AsDatei")]
+    public class JobsProgramsTests : IDisposable
+    {
+        const string Sample =
+            ".PROGRAM main() ;Main program\r\n" +
+            "\tCALL pick\r\n" +
+            "\tSPEED speed_val\r\n" +
+            ".END\r\n" +
+            ".PROGRAM pick(.cnt) ;Pick part\r\n" +
+            "\tLMOVE place\r\n" +
+            "\t.cnt = .cnt + 1\r\n" +
+            ".END\r\n" +
+            ".PROGRAM autostart.pc() ;Background\r\n" +
+            "\tTWAIT 1\r\n" +
+            ".END\r\n" +
+            ".PROGRAM Comment___ () ; Comments for IDE. Do not use.\r\n" +
+            "\t; @@@ PROGRAM @@@\r\n" +
+            "\t; MainProg:main\r\n" +
+            "\t; Group:Handling:1\r\n" +
+            "\t; 1:pick:F\r\n" +
+            "\t; 0:main:F\r\n" +
+            "\t; 0:autostart.pc:B\r\n" +
+            ".END\r\n" +
+            ".TRANS\r\n" +
+            "place 500.000000 0.000000 300.000000 0.000000 180.000000 0.000000\r\n" +
+            ".END\r\n" +
+            ".REALS\r\n" +
+            "speed_val = 50\r\n" +
+            ".END\r\n";
+
+        readonly MainForm main = TheProgram.Main;
+        readonly string file = Path.Combine(Path.GetTempPath(), "jobs-programs-" + Guid.NewGuid().ToString("N") + ".as");
+
+        public JobsProgramsTests()
+        {
+            File.WriteAllText(file, Sample);
+            Call(main, "CloseASFile");
+            main.OpenASFile(file, "");
+        }
+
+        public void Dispose()
+        {
+            main.Changer = false;
+            Call(main, "CloseASFile");
+            File.Delete(file);
+        }
+
+        static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public,
+                null, args.Select(a => a.GetType()).ToArray(), null).Invoke(target, args);
+        }
+
+        static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        // A handler of the tree's context menu, opened on the node.
+        void Menu(string handler, TreeNode node)
+        {
+            Field<ContextMenuStrip>(main, "CmASFile").Tag = node;
+            Call(main, handler, main, EventArgs.Empty);
+        }
+
+        TreeNode Node(NodeDataTyp typ, string name = "")
+        {
+            return main.FindNode(typ, name);
+        }
+
+        static void Set(Form f, string control, string text)
+        {
+            f.Controls.Find(control, true).Single().Text = text;
+        }
+
+        static void Press(Form f, string button)
+        {
+            ((Button)f.Controls.Find(button, true).Single()).PerformClick();
+        }
+
+        // The words of the editor the selected tab holds.
+        TextBoxForm Editor()
+        {
+            return (TextBoxForm)main.MainTabCntrl.SelectedTab.Controls[0];
+        }
+
+        static FastColoredTextBox Box(TextBoxForm editor)
+        {
+            return Field<FastColoredTextBox>(editor, "TextBox");
+        }
+
+        string Saved()
+        {
+            main.SaveASFile(file);
+            return File.ReadAllText(file);
+        }
+
+        static IEnumerable<TreeNode> Children(TreeNode node)
+        {
+            return node.Nodes.Cast<TreeNode>();
+        }
+
+        IdentData Program(string name)
+        {
+            return MainForm.AsDatei.IdentList.FindAll(ASTypes.Program, name, ASSubTypes.None).Values.Single();
+        }
+
+        TreeNode Pick { get { return Node(NodeDataTyp.Progs, "pick"); } }
+
+        T Shown<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().Single();
+        }
+
+        [Fact]
+        public void AddingAProgramPutsItInTheTreeAndOpensItsEditor()
+        {
+            UI.Answer(f =>
+            {
+                Set(f, "tBName", "place2");
+                Set(f, "tBKommentar", "place a part");
+                Set(f, "tBParameter", "pos");
+                Press(f, "btnAddParam");
+                Press(f, "btnOK");
+            }, () => Menu("programmToolStripMenuItem_Click", Node(NodeDataTyp.ProgDir)));
+
+            Assert.Contains("place2", Children(Node(NodeDataTyp.ProgDir)).Select(n => n.Text));
+            Assert.Equal("place2", main.MainTabCntrl.SelectedTab.Text);
+            Assert.StartsWith(".PROGRAM place2(.pos) ; place a part", Box(Editor()).Text);
+            Assert.Contains(".PROGRAM place2(.pos) ; place a part", Saved());
+        }
+
+        [Fact]
+        public void AddingAGroupPutsItFirstUnderItsDirectoryAndRefusesATakenName()
+        {
+            UI.Answer(f => { Set(f, "TbGroupName", "Welding"); Press(f, "btnOK"); },
+                () => Menu("gruppeToolStripMenuItem_Click", Node(NodeDataTyp.TaskDir)));
+            TreeNode group = Node(NodeDataTyp.TaskDir).Nodes[0];
+            Assert.Equal("Welding", group.Text);
+            Assert.Equal(NodeDataTyp.TaskGroup, ((NodeData)group.Tag).Typ);
+
+            string warning = null;
+            UI.Answer(f =>
+            {
+                if (f is GroupNameForm) { Set(f, "TbGroupName", "Handling"); Press(f, "btnOK"); }
+                else { warning = f.Text; f.Close(); }
+            }, () => Menu("gruppeToolStripMenuItem_Click", Node(NodeDataTyp.ProgDir)));
+            Assert.NotNull(warning);
+            Assert.Single(Children(Node(NodeDataTyp.ProgDir)).Where(n => n.Text == "Handling"));
+        }
+        [Fact]
+        public void DeletingAProgramRemovesItsNodeAndIdentifier()
+        {
+            UI.Answer(f => UI.Click(f, "Yes"), () => Menu("MnuASDelete_Click", Pick));
+
+            Assert.Null(Pick);
+            Assert.Empty(MainForm.AsDatei.IdentList.FindAll(ASTypes.Program, "pick", ASSubTypes.None));
+            Assert.DoesNotContain(".PROGRAM pick", Saved());
+        }
+
+        [Fact]
+        public void RenamingAGroupKeepsTheNewNameInTheSavedFile()
+        {
+            TreeNode group = Node(NodeDataTyp.ProgGroup, "Handling");
+            UI.Answer(f => { Set(f, "TbGroupName", "Gripping"); Press(f, "btnOK"); }, () => Menu("MnuASRename_Click", group));
+
+            Assert.Equal("Gripping", group.Text);
+            Assert.Contains("Group:Gripping:1", Saved());
+        }
+
+        [Fact]
+        public void RenamingAProgramInItsHeaderRenamesItsCalls()
+        {
+            UI.Answer(f =>
+            {
+                if (f is NewProgramForm) { Set(f, "tBName", "fetch"); Set(f, "tBKommentar", "Fetch part"); Press(f, "btnOK"); }
+                else if (f is SearchAndReplaceIdentifierForm) Press(f, "BtnOk");
+            }, () => Menu("MnuASProgHeader_Click", Pick));
+
+            Assert.NotNull(Node(NodeDataTyp.Progs, "fetch"));
+            Assert.StartsWith(".PROGRAM fetch (.cnt) ; Fetch part\r\n", Program("fetch").PrgCode);
+            Assert.Contains("CALL fetch", Program("main").PrgCode);
+        }
+
+        [Fact]
+        public void DuplicatingAProgramAddsTheCopyBesideItAndOpensIt()
+        {
+            UI.Answer(f => Press(f, "btnOK"), () => Menu("MnuDuplicate_Click", Pick));
+
+            TreeNode copy = Node(NodeDataTyp.Progs, "pick_new");
+            Assert.Same(Pick.Parent, copy.Parent);
+            Assert.Equal("pick_new", main.MainTabCntrl.SelectedTab.Text);
+            Assert.Contains(".PROGRAM pick_new (.cnt) ; Pick part", Saved());
+            Assert.Contains(".PROGRAM pick(.cnt)", Saved());
+        }
+
+        [Fact]
+        public void SettingTheMainProgramMovesTheMarkAndUnsettingClearsIt()
+        {
+            Menu("MnuSetMainProg_Click", Pick);
+
+            Assert.True(Program("pick").IsMain);
+            Assert.False(Program("main").IsMain);
+            Assert.Equal(12, Pick.ImageIndex);
+            Assert.Equal(0, Node(NodeDataTyp.Progs, "main").ImageIndex);
+            Assert.Contains("MainProg:pick", Saved());
+
+            Menu("MnuUnsetMainProg_Click", Pick);
+            Assert.Null(MainForm.AsDatei.IdentList.GetMainProgram());
+        }
+
+        [Fact]
+        public void ReformattingADirectoryIndentsItsProgramsAndThoseOfItsGroups()
+        {
+            Program("pick").PrgCode = ".PROGRAM pick(.cnt) ;Pick part\r\nIF .cnt THEN\r\nLMOVE place\r\nEND\r\n.END";
+
+            Menu("MnuReformat_Click", Node(NodeDataTyp.ProgDir));
+
+            string[] lines = Program("pick").PrgCode.Split(new[] { "\r\n" }, StringSplitOptions.None);
+            Assert.Equal("LMOVE place", lines[2].Trim());
+            Assert.True(lines[2].Length - lines[2].TrimStart().Length > lines[1].Length - lines[1].TrimStart().Length);
+        }
+
+        [Fact]
+        public void FindingWhereAProgramIsUsedListsTheCallingLines()
+        {
+            Menu("MnuProgPou_Click", Pick);
+
+            var search = Shown<SearchIdentifierForm>();
+            try
+            {
+                TreeNode caller = Field<TreeView>(search, "TvLocations").Nodes.Cast<TreeNode>().Single(n => n.Text.EndsWith(": main"));
+                Assert.Contains(caller.Nodes.Cast<TreeNode>(), n => n.Text.EndsWith("CALL pick"));
+            }
+            finally { search.Close(); }
+        }
+
+        [Fact]
+        public void RegeneratingTheSourceShowsTheProgramsAsTheyAreNow()
+        {
+            main.SourceDblClick(Node(NodeDataTyp.Source));
+            Program("pick").PrgCode = ".PROGRAM pick(.cnt) ;Pick part\r\n\tLMOVE place\r\n\tBREAK\r\n.END";
+
+            Menu("generierenToolStripMenuItem_Click", Node(NodeDataTyp.Source));
+
+            Assert.Contains("\tBREAK", Box(Editor()).Text);
+        }
+
+        [Fact]
+        public void TheProgramManagerMovesAProgramIntoANewGroup()
+        {
+            main.treeViewASDatei.SelectedNode = Node(NodeDataTyp.ProgDir);
+            UI.Answer(f =>
+            {
+                // The group's name dialog opens from within this answer.
+                UI.Answer(g => { if (g is GroupNameForm) { Set(g, "TbGroupName", "Motion"); Press(g, "btnOK"); } }, () => Press(f, "BtnAddDir"));
+                var dirs = Field<TreeView>(f, "TvDirs");
+                var progs = Field<ListView>(f, "LvProgs");
+                TreeNode motion = dirs.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Motion");
+                progs.Items.Cast<ListViewItem>().Single(i => i.Text == "main").Selected = true;
+                Point at = dirs.PointToScreen(new Point(motion.Bounds.X + 2, motion.Bounds.Y + 2));
+                Call(f, "TvDirs_DragDrop", dirs, new DragEventArgs(new DataObject(progs.SelectedItems[0]), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move));
+                Press(f, "BtnOk");
+            }, () => Menu("MnuProgMan_Click", Node(NodeDataTyp.ProgDir)));
+
+            Assert.Equal("Motion", Node(NodeDataTyp.Progs, "main").Parent.Text);
+            Assert.Equal("Handling", Pick.Parent.Text);
+        }
+
+        [Fact]
+        public void DraggingAProgramOntoAGroupMovesItThere()
+        {
+            TreeView tree = main.treeViewASDatei;
+            TreeNode group = Node(NodeDataTyp.ProgGroup, "Handling");
+            TreeNode prog = Node(NodeDataTyp.Progs, "main");
+            Point at = tree.PointToScreen(new Point(group.Bounds.X + 2, group.Bounds.Y + 2));
+            var drop = new DragEventArgs(new DataObject(prog), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move);
+
+            Call(main, "treeViewASDatei_DragEnter", tree, drop);
+            Call(main, "treeViewASDatei_DragOver", tree, drop);
+            Assert.Equal(DragDropEffects.Move, drop.Effect);
+            Call(main, "treeViewASDatei_DragDrop", tree, drop);
+
+            Assert.Same(group, prog.Parent);
+            Assert.Contains("1:main:F", Saved());
+        }
+
+        [Fact]
+        public void F5RepaintsTheTreeWithTheNodesState()
+        {
+            ((NodeData)Pick.Tag).IsDirty = true;
+
+            Call(main, "treeViewASDatei_KeyDown", main.treeViewASDatei, new KeyEventArgs(Keys.F5));
+
+            Assert.Equal(Color.Blue, Pick.ForeColor);
+            Assert.True(Pick.NodeFont.Italic);
+        }
+
+        [Fact]
+        public void ClearingTheUnsynchronisedMarksClearsThemOnEveryProgram()
+        {
+            main.SetDirty(true, Pick);
+            Assert.Equal(0, Pick.StateImageIndex);
+
+            Call(main, "MnuUnmarkSync_Click", main, EventArgs.Empty);
+
+            Assert.True(((NodeData)Pick.Tag).IsSync);
+            Assert.Equal(-1, Pick.StateImageIndex);
+        }
+    }
+}
