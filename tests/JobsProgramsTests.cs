@@ -123,6 +123,17 @@ namespace Tests
 
         TreeNode Pick { get { return Node(NodeDataTyp.Progs, "pick"); } }
 
+        // A right click in the editor on the first place of the word, as TextBox_MouseClick takes it; the menu it
+        // opens is closed again.
+        static void RightClick(TextBoxForm editor, string word)
+        {
+            FastColoredTextBox box = Box(editor);
+            Place place = box.PositionToPlace(box.Text.IndexOf(word) + 1);
+            var at = (Point)typeof(FastColoredTextBox).GetMethod("PlaceToPoint", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { place });
+            Call(box, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, at.X + 1, at.Y + 1, 0));
+            Field<ContextMenuStrip>(editor, "CmRechtsKlick").Close();
+        }
+
         T Shown<T>() where T : Form
         {
             return Application.OpenForms.OfType<T>().Single();
@@ -322,6 +333,67 @@ namespace Tests
 
             Assert.True(((NodeData)Pick.Tag).IsSync);
             Assert.Equal(-1, Pick.StateImageIndex);
+        }
+        [Fact]
+        public void SearchingAnIdentifierListsWhereItIsUsedAndOpensTheLine()
+        {
+            Call(main, "MnuSearchIdent_Click", main, EventArgs.Empty);
+            var search = Shown<SearchIdentifierForm>();
+            try
+            {
+                UI.Answer(f => { Set(f, "TbSuchen", "speed_val"); Press(f, "BtnOk"); }, () => Press(search, "BtnSelIdent"));
+
+                TreeView locations = Field<TreeView>(search, "TvLocations");
+                TreeNode use = locations.Nodes.Cast<TreeNode>().Single(n => n.Text.EndsWith(": main")).Nodes[0];
+                Assert.EndsWith("SPEED speed_val", use.Text);
+                locations.SelectedNode = use;
+                Call(search, "TvLocations_NodeMouseDoubleClick", locations, new TreeNodeMouseClickEventArgs(use, MouseButtons.Left, 2, 0, 0));
+            }
+            finally { search.Close(); }
+
+            Assert.Equal("main", main.MainTabCntrl.SelectedTab.Text);
+            FastColoredTextBox box = Box(Editor());
+            Assert.Equal(2, box.PositionToPlace(box.SelectionStart).iLine);
+        }
+
+        [Fact]
+        public void SearchingTextFindsItInEveryProgram()
+        {
+            Call(main, "MnuSearchText_Click", main, EventArgs.Empty);
+            var search = Shown<SearchTextForm>();
+            try
+            {
+                Set(search, "TbText", "TWAIT");
+                Call(search, "TbText_KeyDown", search, new KeyEventArgs(Keys.Return));
+
+                TreeNode found = Field<TreeView>(search, "TvLocations").Nodes.Cast<TreeNode>().Single();
+                Assert.EndsWith("autostart.pc", found.Text);
+                Assert.EndsWith("TWAIT 1", found.Nodes[0].Text);
+            }
+            finally { search.Close(); }
+        }
+
+        [Fact]
+        public void RenamingAnIdentifierInTheEditorRenamesItEverywhere()
+        {
+            main.ProgsDblClick(Node(NodeDataTyp.Progs, "main"));
+            TextBoxForm editor = Editor();
+            RightClick(editor, "speed_val");
+            Assert.True(Field<ToolStripMenuItem>(editor, "MnuIdentEdit").Available);
+
+            UI.Answer(f =>
+            {
+                // The editor's own rename list follows the dialog's; it finds nothing left to rename.
+                if (f is SearchAndReplaceIdentifierForm) Press(f, "BtnOk");
+                if (!(f is ZalriTec.TabEditors.EditIdentDataForm)) return;
+                Set(f, "TbName", "velocity");
+                // Its OK opens the list of the uses to rename.
+                UI.Answer(g => { if (g is SearchAndReplaceIdentifierForm) Press(g, "BtnOk"); }, () => Press(f, "BtnOk"));
+            }, () => Call(editor, "MnuIdentEdit_Click", editor, EventArgs.Empty));
+
+            Assert.Contains("SPEED velocity", Program("main").PrgCode);
+            Assert.Contains("SPEED velocity", Box(editor).Text);
+            Assert.Contains("velocity = 50", Saved());
         }
     }
 }
