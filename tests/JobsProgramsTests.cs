@@ -25,6 +25,9 @@ namespace Tests
             ".PROGRAM pick(.cnt) ;Pick part\r\n" +
             "\tLMOVE place\r\n" +
             "\t.cnt = .cnt + 1\r\n" +
+            "\tIF b_done THEN\r\n" +
+            "\t  $msg = \"done\"\r\n" +
+            "\tEND\r\n" +
             ".END\r\n" +
             ".PROGRAM autostart.pc() ;Background\r\n" +
             "\tTWAIT 1\r\n" +
@@ -42,6 +45,10 @@ namespace Tests
             ".END\r\n" +
             ".REALS\r\n" +
             "speed_val = 50\r\n" +
+            "b_done = 0\r\n" +
+            ".END\r\n" +
+            ".STRINGS\r\n" +
+            "$msg = \"hi\"\r\n" +
             ".END\r\n";
 
         readonly MainForm main = TheProgram.Main;
@@ -132,6 +139,48 @@ namespace Tests
             var at = (Point)typeof(FastColoredTextBox).GetMethod("PlaceToPoint", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { place });
             Call(box, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, at.X + 1, at.Y + 1, 0));
             Field<ContextMenuStrip>(editor, "CmRechtsKlick").Close();
+        }
+
+        // The program's editor, opened as a double click in the tree opens it, on the given code.
+        TextBoxForm Open(string program, string code = null)
+        {
+            if (code != null) Program(program).PrgCode = code;
+            main.ProgsDblClick(Node(NodeDataTyp.Progs, program));
+            return Editor();
+        }
+
+        static void Type(TextBoxForm editor, string text)
+        {
+            foreach (char c in text)
+                Call(Box(editor), "OnKeyPress", new KeyPressEventArgs(c));
+        }
+
+        static void Key(TextBoxForm editor, Keys key)
+        {
+            Call(Box(editor), "OnKeyDown", new KeyEventArgs(key));
+        }
+
+        static void Button(TextBoxForm editor, string button)
+        {
+            Field<ToolStripButton>(editor, button).PerformClick();
+        }
+
+        static void Item(TextBoxForm editor, string item)
+        {
+            Field<ToolStripMenuItem>(editor, item).PerformClick();
+        }
+
+        static bool Offered(TextBoxForm editor, string item)
+        {
+            return Field<ToolStripMenuItem>(editor, item).Available;
+        }
+
+        // Puts the caret (and selection) in the editor's text.
+        static void Select(TextBoxForm editor, string text, int length = 0)
+        {
+            FastColoredTextBox box = Box(editor);
+            box.SelectionStart = box.Text.IndexOf(text);
+            box.SelectionLength = length;
         }
 
         T Shown<T>() where T : Form
@@ -394,6 +443,267 @@ namespace Tests
             Assert.Contains("SPEED velocity", Program("main").PrgCode);
             Assert.Contains("SPEED velocity", Box(editor).Text);
             Assert.Contains("velocity = 50", Saved());
+        }
+        [Fact]
+        public void ReplacingInTheEditorReplacesEveryMatch()
+        {
+            TextBoxForm editor = Open("pick");
+            Button(editor, "BtnReplace");
+            Form replace = Application.OpenForms.Cast<Form>().Single(f => f.Text == "Replace");
+            try
+            {
+                List<TextBox> fields = replace.Controls.OfType<TextBox>().ToList();
+                fields[0].Text = "place";
+                fields[1].Text = "spot";
+                UI.Click(replace, "Replace all");
+            }
+            finally { replace.Dispose(); }
+
+            Assert.Contains("LMOVE spot", Box(editor).Text);
+        }
+
+        [Fact]
+        public void UndoAndRedoTakeBackAnEditAndDoItAgain()
+        {
+            TextBoxForm editor = Open("pick");
+            Select(editor, "LMOVE");
+            Type(editor, "X");
+            Assert.Contains("XLMOVE", Box(editor).Text);
+
+            Button(editor, "BtnRueck");
+            Assert.DoesNotContain("XLMOVE", Box(editor).Text);
+            Button(editor, "BtnWieder");
+            Assert.Contains("XLMOVE", Box(editor).Text);
+        }
+
+        [Fact]
+        public void CutCopyAndPasteGoThroughTheClipboard()
+        {
+            TextBoxForm editor = Open("pick");
+            Select(editor, "LMOVE place", 11);
+            Button(editor, "BtnCut");
+            Assert.Equal("LMOVE place", Clipboard.GetText());
+            Assert.DoesNotContain("LMOVE", Box(editor).Text);
+
+            Select(editor, "IF b_done");
+            Button(editor, "BtnPaste");
+            Assert.Contains("LMOVE placeIF b_done", Box(editor).Text);
+
+            Select(editor, ".cnt + 1", 8);
+            Button(editor, "BtnCopy");
+            Assert.Equal(".cnt + 1", Clipboard.GetText());
+        }
+
+        [Fact]
+        public void TheCommentButtonCommentsTheSelectedLinesAndTakesTheCommentOffAgain()
+        {
+            TextBoxForm editor = Open("pick");
+            FastColoredTextBox box = Box(editor);
+            Select(editor, "LMOVE", box.Text.IndexOf("+ 1") - box.Text.IndexOf("LMOVE"));
+
+            Button(editor, "BtnComment");
+            Assert.StartsWith(";", box.Lines[1].TrimStart());
+            Assert.StartsWith(";", box.Lines[2].TrimStart());
+            Assert.StartsWith(".PROGRAM", box.Lines[0]);
+
+            Button(editor, "BtnComment");
+            Assert.Equal("LMOVE place", box.Lines[1].Trim());
+        }
+
+        [Fact]
+        public void TheHeaderButtonPutsTheConfiguredHeaderBelowTheProgramLine()
+        {
+            FieldInfo comment = typeof(AsConfig.ConfigManager).GetField("programComment", BindingFlags.Instance | BindingFlags.NonPublic);
+            comment.SetValue(AsConfig.ConfigManager.Instance, "\t; $NAME: $BESCHREIBUNG");
+            try
+            {
+                TextBoxForm editor = Open("pick");
+                Button(editor, "BtnKopf");
+                Assert.Equal("\t; pick: Pick part", Box(editor).Lines[1]);
+            }
+            finally { comment.SetValue(AsConfig.ConfigManager.Instance, ""); }
+        }
+
+        [Fact]
+        public void TheFormatButtonIndentsTheProgramAndKeepsIt()
+        {
+            TextBoxForm editor = Open("pick", ".PROGRAM pick(.cnt) ;Pick part\r\nIF .cnt THEN\r\nLMOVE place\r\nEND\r\n.END");
+
+            Button(editor, "BtnFormat");
+
+            string[] lines = Box(editor).Lines.ToArray();
+            Assert.True(lines[2].Length - lines[2].TrimStart().Length > lines[1].Length - lines[1].TrimStart().Length);
+            Assert.Equal(Box(editor).Text, Program("pick").PrgCode);
+        }
+
+        [Fact]
+        public void AMacroPlaysTheRecordedKeysAgain()
+        {
+            TextBoxForm editor = Open("pick");
+            Select(editor, "LMOVE");
+            Button(editor, "BtnMacRec");
+            Type(editor, "ab");
+            Button(editor, "BtnMacRec");
+            Assert.True(Field<ToolStripButton>(editor, "BtnMacRun").Enabled);
+
+            Button(editor, "BtnMacRun");
+
+            Assert.Contains("ababLMOVE", Box(editor).Text);
+        }
+
+        [Fact]
+        public void LocalVariablesAreTakenFromTheCodeAndTheirCommentsEditedAndSaved()
+        {
+            TextBoxForm editor = Open("pick", ".PROGRAM pick(.cnt) ;Pick part\r\n\t.tmp = .cnt\r\n.END");
+            Button(editor, "BtnAddLocalVars");
+            Assert.True(Program("pick").LocalVars.ContainsKey(".tmp"));
+
+            UI.Answer(f =>
+            {
+                if (!(f is LocalVarsForm)) return;
+                var vars = Field<ListView>(f, "LvVars");
+                vars.Items.Cast<ListViewItem>().Single(i => i.Text == ".tmp").Selected = true;
+                UI.Answer(g => { if (g is EditLocalVarForm) { Set(g, "TbComment", "scratch value"); Press(g, "BtnOk"); } }, () => Press(f, "BtnEdit"));
+                Assert.Equal("scratch value", vars.Items.Cast<ListViewItem>().Single(i => i.Text == ".tmp").SubItems[1].Text);
+                f.Close();
+            }, () => Button(editor, "BtnLocalVars"));
+
+            Assert.Equal("scratch value", Program("pick").LocalVars[".tmp"].Comment);
+            Assert.Contains(".tmp scratch value", Saved());
+        }
+
+        [Fact]
+        public void ALocalVariableIsAddedFromTheEditorsMenu()
+        {
+            TextBoxForm editor = Open("pick", ".PROGRAM pick(.cnt) ;Pick part\r\n\t.tmp = .cnt\r\n.END");
+            RightClick(editor, ".tmp");
+            Assert.True(Offered(editor, "MnuAddLocal"));
+
+            UI.Answer(f => { Set(f, "TbComment", "scratch"); Press(f, "BtnOk"); }, () => Item(editor, "MnuAddLocal"));
+
+            Assert.Equal("scratch", Program("pick").LocalVars[".tmp"].Comment);
+            RightClick(editor, ".tmp");
+            Assert.True(Offered(editor, "MnuEditLocal"));
+            Assert.False(Offered(editor, "MnuAddLocal"));
+        }
+
+        [Fact]
+        public void RegeneratingFromTheSourceEditorReadsTheEditedSource()
+        {
+            main.SourceDblClick(Node(NodeDataTyp.Source));
+            TextBoxForm editor = Editor();
+            Box(editor).Text = Box(editor).Text.Replace("speed_val = 50", "speed_val = 75");
+
+            UI.Answer(f => UI.Click(f, "Yes"), () => Button(editor, "BtnRegenerate"));
+
+            Assert.Equal(75, MainForm.AsDatei.IdentList.FindAll(ASTypes.Reals, "speed_val", ASSubTypes.All).Values.Single().Value01);
+        }
+
+        [Fact]
+        public void KeywordHelpIsAddedShownEditedAndDeleted()
+        {
+            TextBoxForm editor = Open("pick");
+            RightClick(editor, "THEN");
+            Assert.True(Offered(editor, "MnuKwHelpAdd"));
+            UI.Answer(f => { Set(f, "TbHelptext", "Then the block"); Press(f, "BtnOk"); }, () => Item(editor, "MnuKwHelpAdd"));
+            Assert.Equal("Then the block", InitManager.Instance.HelpList["THEN"]);
+
+            var tip = (ToolTipNeededEventArgs)typeof(ToolTipNeededEventArgs).GetConstructors(BindingFlags.Instance | BindingFlags.NonPublic)[0]
+                .Invoke(new object[] { new Place(12, 3), "THEN" });
+            Call(editor, "TextBox_ToolTipNeeded", Box(editor), tip);
+            Assert.Equal("Then the block", tip.ToolTipText);
+
+            RightClick(editor, "THEN");
+            Assert.True(Offered(editor, "MnuKwHelpEdit"));
+            UI.Answer(f => { Set(f, "TbHelptext", "Then the block follows"); Press(f, "BtnOk"); }, () => Item(editor, "MnuKwHelpEdit"));
+            Assert.Equal("Then the block follows", InitManager.Instance.HelpList["THEN"]);
+
+            UI.Answer(f => UI.Click(f, "Yes"), () => Item(editor, "MnuKwHelpDelete"));
+            Assert.False(InitManager.Instance.HelpList.ContainsKey("THEN"));
+        }
+
+        [Fact]
+        public void APointIsDefinedAsToolFromTheEditorsMenu()
+        {
+            TextBoxForm editor = Open("pick");
+            RightClick(editor, "place");
+            Assert.True(Offered(editor, "MnuToolDef") && Offered(editor, "MnuBaseDef") && Offered(editor, "MnuFrameDef"));
+
+            Item(editor, "MnuToolDef");
+
+            Assert.True(MainForm.AsDatei.IdentList.FindAll(ASTypes.Trans, "place", ASSubTypes.All).Values.Single().IsTool);
+            Assert.True(((NodeData)Node(NodeDataTyp.Tools).Tag).IsDirty);
+        }
+
+        [Fact]
+        public void ARealIsDefinedAsSignalByItsNumberOrAsBoolean()
+        {
+            TextBoxForm editor = Open("main");
+            RightClick(editor, "speed_val");
+            Assert.True(Offered(editor, "MnuSigDef") && Offered(editor, "MnuBoolDef"));
+            Item(editor, "MnuSigDef");
+            IdentData speed = MainForm.AsDatei.IdentList.FindAll(ASTypes.Reals, "speed_val", ASSubTypes.All).Values.Single();
+            Assert.True(speed.IsSignal && speed.IsSigOutput);
+
+            editor = Open("pick");
+            RightClick(editor, "b_done");
+            Item(editor, "MnuBoolDef");
+            Assert.True(MainForm.AsDatei.IdentList.FindAll(ASTypes.Reals, "b_done", ASSubTypes.All).Values.Single().IsBool);
+        }
+
+        [Fact]
+        public void AnUndeclaredNameIsAddedAsTheTypesItsPrefixAllows()
+        {
+            TextBoxForm editor = Open("pick", ".PROGRAM pick(.cnt) ;Pick part\r\n\tLMOVE spot\r\n\t$note = \"x\"\r\n.END");
+            RightClick(editor, "$note");
+            Assert.True(Offered(editor, "MnuAddAsString"));
+            Assert.False(Offered(editor, "MnuAddAsTrans") || Offered(editor, "MnuAddAsReal"));
+
+            RightClick(editor, "spot");
+            Assert.True(Offered(editor, "MnuAddAsTrans") && Offered(editor, "MnuAddAsReal"));
+            UI.Answer(f => Press(f, "BtnOk"), () => Item(editor, "MnuAddAsTrans"));
+
+            Assert.Single(MainForm.AsDatei.IdentList.FindAll(ASTypes.Trans, "spot", ASSubTypes.All));
+            Assert.Contains("\r\nspot ", Saved());
+        }
+
+        [Fact]
+        public void AVariableIsAddedToTheInspectionListFromTheEditorsMenu()
+        {
+            TextBoxForm editor = Open("main");
+            RightClick(editor, "speed_val");
+
+            Item(editor, "MnuInspectionAdd");
+
+            Assert.Contains(MainForm.AsDatei.InspLists["*Standard*"], id => id.Name == "speed_val");
+        }
+
+        [Fact]
+        public void AutocompleteCompletesATypedFragment()
+        {
+            TextBoxForm editor = Open("main");
+            Select(editor, "SPEED");
+            Key(editor, Keys.End);
+            Key(editor, Keys.Enter);
+            Type(editor, "speed_");
+            Key(editor, Keys.Enter);
+
+            Assert.Equal("speed_val", Box(editor).Lines[3].Trim());
+        }
+
+        [Fact]
+        public void KeywordsAreColouredAndProgramsFoldAsTheEditorShowsThem()
+        {
+            TextBoxForm editor = Open("pick");
+            FastColoredTextBox box = Box(editor);
+            // LMOVE in its keyword group's colour, the point's name in the text colour.
+            Assert.NotEqual(box.ForeColor, SyntaxHighlighterTests.ColorAt(box, 1, 1));
+            Assert.Equal(box.ForeColor, SyntaxHighlighterTests.ColorAt(box, 1, 7));
+
+            Key(editor, Keys.Control | Keys.Shift | Keys.OemMinus);
+            Assert.True(box[0].Collapsed);
+            Key(editor, Keys.Control | Keys.Shift | Keys.Oemplus);
+            Assert.False(box[0].Collapsed);
         }
     }
 }

@@ -39,7 +39,7 @@ namespace Tests
         }
 
         // The colour the editor draws a character in: the first text style (in table order) that covers it.
-        static Color ColorAt(FastColoredTextBox box, int iLine, int iChar)
+        internal static Color ColorAt(FastColoredTextBox box, int iLine, int iChar)
         {
             ulong mask = box[iLine].Masks[iChar];
             for (int i = 0; i < box.Doc.Styles.Count; i++)

@@ -35,8 +35,6 @@ namespace FastColoredTextBoxNS
         private bool keepColumn;
         private bool mouseSelecting;
         private Point lastMouse;
-        private List<object> macro = new List<object>();
-        private bool recording;
         private FindReplaceForm findForm;
         private int charWidth = 8, charHeight = 15, zoom = 100;
         private Color caretColor = Color.Black, selectionColor = Color.FromArgb(60, Color.Blue), currentLineColor = Color.Transparent;
@@ -66,6 +64,7 @@ namespace FastColoredTextBoxNS
             ownDoc = Doc = new Document();
             Doc.Views.Add(this);
             selection = new Range(this) { IsSelection = true };
+            MacrosManager = new MacrosManager(this);
             vbar.Dock = DockStyle.Right;
             hbar.Dock = DockStyle.Bottom;
             vbar.Scroll += (s, e) => { Invalidate(); OnViewChanged(); };
@@ -471,6 +470,22 @@ namespace FastColoredTextBoxNS
                 UserReplace(selection.From, selection.To, Clipboard.GetText());
         }
 
+        /// <summary>Takes back the last edit, as Ctrl+Z.</summary>
+        public void Undo() { Undo(true); }
+
+        /// <summary>Does the last edit taken back again, as Ctrl+R and Ctrl+Y.</summary>
+        public void Redo() { Undo(false); }
+
+        /// <summary>The recorder of typed keys that Ctrl+M switches and Ctrl+E plays.</summary>
+        public MacrosManager MacrosManager { get; }
+
+        /// <summary>Plays one recorded step: a typed character or an editing key.</summary>
+        internal void Replay(object step)
+        {
+            if (step is char) TypeChar((char)step);
+            else ProcessKey((Keys)step);
+        }
+
         private void Undo(bool back)
         {
             int fromLine, toLine;
@@ -607,7 +622,7 @@ namespace FastColoredTextBoxNS
             base.OnKeyPress(e);
             if (e.Handled || e.KeyChar < ' ' || e.KeyChar == '\x7f') return;
             if ((ModifierKeys & (Keys.Control | Keys.Alt)) == Keys.Control) return;
-            if (recording) macro.Add(e.KeyChar);
+            if (MacrosManager.IsRecording) MacrosManager.Steps.Add(e.KeyChar);
             TypeChar(e.KeyChar);
             e.Handled = true;
         }
@@ -655,22 +670,16 @@ namespace FastColoredTextBoxNS
             if (alt) return false;
             if (ctrl && key == Keys.M)
             {
-                if (!recording) macro = new List<object>();
-                recording = !recording;
+                MacrosManager.IsRecording = !MacrosManager.IsRecording;
                 return true;
             }
             if (ctrl && key == Keys.E)
             {
-                recording = false;
-                foreach (object step in macro.ToArray())
-                {
-                    if (step is char) TypeChar((char)step);
-                    else ProcessKey((Keys)step);
-                }
+                MacrosManager.ExecuteMacros();
                 return true;
             }
             if (!RunKey(key, shift, ctrl)) return false;
-            if (recording) macro.Add(keyData);
+            if (MacrosManager.IsRecording) MacrosManager.Steps.Add(keyData);
             return true;
         }
 

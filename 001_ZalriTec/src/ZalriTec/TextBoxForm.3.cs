@@ -349,19 +349,20 @@ namespace ZalriTec
         }
 
         /// <summary>
-        /// Macro play and record go through the textbox key bindings (Ctrl+E, Ctrl+M) by way of
-        /// SendKeys. Focus must be on the textbox first, or the keys go elsewhere.
+        /// Macro play and record work the textbox's macro recorder, as its keys Ctrl+E and Ctrl+M
+        /// do (keys sent by SendKeys reach no window under Mono). Focus goes back to the textbox,
+        /// where the keys to record are typed.
         /// </summary>
         private void PlayMakro(object sender, EventArgs e)
         {
             TextBox.Focus();
-            SendKeys.Send("^e");           
+            TextBox.MacrosManager.ExecuteMacros();
         }
 
         private void RecMakro(object sender, EventArgs e)
         {
             TextBox.Focus();
-            SendKeys.Send("^m");
+            TextBox.MacrosManager.IsRecording = !TextBox.MacrosManager.IsRecording;
             ShowRecImage();
         }
 
@@ -1121,15 +1122,14 @@ namespace ZalriTec
         public void RückgängigToolStripMenuItem_Click(object sender, EventArgs e)
         {
             TextBox.Focus();
-            // Undo and redo are sent as Ctrl+Z and Ctrl+R key presses, so focus must be on the
-            // textbox first.
-            SendKeys.Send("^z");
+            // Undo and redo are the textbox's own, as its keys Ctrl+Z and Ctrl+R.
+            TextBox.Undo();
         }
 
         public void WiederholenToolStripMenuItem_Click(object sender, EventArgs e)
         {
             TextBox.Focus();
-            SendKeys.Send("^r");
+            TextBox.Redo();
         }
 
         public void FormatText(object sender, EventArgs e)
