@@ -375,13 +375,17 @@ namespace Tests
         [Fact]
         public void ClearingTheUnsynchronisedMarksClearsThemOnEveryProgram()
         {
+            TreeNode group = Pick.Parent;
             main.SetDirty(true, Pick);
-            Assert.Equal(0, Pick.StateImageIndex);
+            main.SetDirty(true, group);
+            main.SetDirty(true, Node(NodeDataTyp.ProgDir));
+            TreeNode[] marked = { Pick, group, Node(NodeDataTyp.ProgDir), Node(NodeDataTyp.Source), main.treeViewASDatei.Nodes[0] };
+            Assert.All(marked, n => Assert.Equal(0, n.StateImageIndex));
 
             Call(main, "MnuUnmarkSync_Click", main, EventArgs.Empty);
 
             Assert.True(((NodeData)Pick.Tag).IsSync);
-            Assert.Equal(-1, Pick.StateImageIndex);
+            Assert.All(marked, n => Assert.Equal(-1, n.StateImageIndex));
         }
         [Fact]
         public void SearchingAnIdentifierListsWhereItIsUsedAndOpensTheLine()

@@ -366,6 +366,10 @@ namespace ZalriTec
                 }
             }
             RefreshTreeView();
+            // RefreshTreeView leaves the marks of the file node, the source node, the directories and their groups.
+            SetNodeSync(FileNode);
+            foreach (TreeNode n in new[] { SourceNode, ProgDirNode, TaskDirNode, NumPgDirNode }.SelectMany(d => d.Nodes.Cast<TreeNode>().Prepend(d)))
+                RefreshSingleNode(n);
             treeViewASDatei.EndUpdate();
         }
 
