@@ -149,10 +149,16 @@ namespace Tests
             return Editor();
         }
 
+        // Typing as the message loop hands each character on: the form may take it first (as a menu's mnemonic).
         static void Type(TextBoxForm editor, string text)
         {
+            FastColoredTextBox box = Box(editor);
             foreach (char c in text)
-                Call(Box(editor), "OnKeyPress", new KeyPressEventArgs(c));
+            {
+                Message m = Message.Create(box.Handle, 0x0102, (IntPtr)c, IntPtr.Zero);
+                if (!box.PreProcessMessage(ref m))
+                    Call(box, "OnKeyPress", new KeyPressEventArgs(c));
+            }
         }
 
         static void Key(TextBoxForm editor, Keys key)
@@ -333,7 +339,9 @@ namespace Tests
                 var dirs = Field<TreeView>(f, "TvDirs");
                 var progs = Field<ListView>(f, "LvProgs");
                 TreeNode motion = dirs.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Motion");
-                progs.Items.Cast<ListViewItem>().Single(i => i.Text == "main").Selected = true;
+                // The filter selects the programs whose names match it.
+                UI.Answer(g => { if (g is InputFilterForm) { Set(g, "TbFilter", "^ma"); Press(g, "BtnOk"); } }, () => Press(f, "BtnFilter"));
+                Assert.Equal(new[] { "main" }, progs.SelectedItems.Cast<ListViewItem>().Select(i => i.Text));
                 Point at = dirs.PointToScreen(new Point(motion.Bounds.X + 2, motion.Bounds.Y + 2));
                 Call(f, "TvDirs_DragDrop", dirs, new DragEventArgs(new DataObject(progs.SelectedItems[0]), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move));
                 Press(f, "BtnOk");

@@ -592,6 +592,9 @@ namespace FastColoredTextBoxNS
 
         public string AutoIndentCharsPatterns { get; set; }
 
+        /// <summary>Every character is the text's: under Mono one that a menu of the form has as mnemonic would open that menu.</summary>
+        protected override bool IsInputChar(char charCode) { return true; }
+
         protected override bool IsInputKey(Keys keyData)
         {
             switch (keyData & Keys.KeyCode)
