@@ -525,15 +525,11 @@ namespace Tests
         [Fact]
         public void TheHeaderButtonPutsTheConfiguredHeaderBelowTheProgramLine()
         {
-            FieldInfo comment = typeof(AsConfig.ConfigManager).GetField("programComment", BindingFlags.Instance | BindingFlags.NonPublic);
-            comment.SetValue(AsConfig.ConfigManager.Instance, "\t; $NAME: $BESCHREIBUNG");
-            try
-            {
-                TextBoxForm editor = Open("pick");
-                Button(editor, "BtnKopf");
-                Assert.Equal("\t; pick: Pick part", Box(editor).Lines[1]);
-            }
-            finally { comment.SetValue(AsConfig.ConfigManager.Instance, ""); }
+            TextBoxForm editor = Open("pick");
+            Button(editor, "BtnKopf");
+            // The shipped header: "\t; $NAME: $BESCHREIBUNG ($AUTOR, $DATUM)".
+            Assert.StartsWith("\t; pick: Pick part (", Box(editor).Lines[1]);
+            Assert.Equal("\tLMOVE place", Box(editor).Lines[3]);
         }
 
         [Fact]
