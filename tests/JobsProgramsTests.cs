@@ -213,6 +213,36 @@ namespace Tests
         }
 
         [Fact]
+        public void ATakenProgramNameIsRefusedAndNothingIsAdded()
+        {
+            string refusal = null;
+            UI.Answer(f =>
+            {
+                if (!(f is NewProgramForm)) return;
+                Set(f, "tBName", "Pick");
+                UI.Answer(g => { if (!(g is NewProgramForm)) { refusal = g.Text; g.Close(); } }, () => Press(f, "btnOK"));
+                Assert.True(f.Visible);
+                Press(f, "btnCancel");
+            }, () => Menu("programmToolStripMenuItem_Click", Node(NodeDataTyp.ProgDir)));
+
+            Assert.NotNull(refusal);
+            Assert.Single(MainForm.AsDatei.IdentList.FindAll(ASTypes.Program, "pick", ASSubTypes.None));
+            Assert.Equal(0, main.MainTabCntrl.TabCount);
+        }
+
+        [Fact]
+        public void DeletingAProgramWhoseEditorHasTheFocusClosesTheEditor()
+        {
+            TextBoxForm editor = Open("pick");
+            Box(editor).Focus();
+
+            UI.Answer(f => UI.Click(f, "Yes"), () => Menu("MnuASDelete_Click", Pick));
+
+            Assert.Equal(0, main.MainTabCntrl.TabCount);
+            Assert.True(editor.IsDisposed || editor.Parent == null || editor.Parent.Parent == null);
+        }
+
+        [Fact]
         public void AddingAGroupPutsItFirstUnderItsDirectoryAndRefusesATakenName()
         {
             UI.Answer(f => { Set(f, "TbGroupName", "Welding"); Press(f, "btnOK"); },
