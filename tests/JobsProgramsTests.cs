@@ -101,7 +101,7 @@ namespace Tests
             ((Button)f.Controls.Find(button, true).Single()).PerformClick();
         }
 
-        // The words of the editor the selected tab holds.
+        // The editor that the selected tab holds.
         TextBoxForm Editor()
         {
             return (TextBoxForm)main.MainTabCntrl.SelectedTab.Controls[0];
