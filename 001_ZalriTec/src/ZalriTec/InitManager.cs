@@ -345,11 +345,11 @@ namespace ZalriTec
 
             pfad = pnode.Text;
 
-            // A path without a drive part ":\\" is taken as relative to the project root. With
-            // root "D:\\Work" and path "cell\\main.as", the file checked is
-            // "D:\\Work\\cell\\main.as". This happens after the tooltip is set, so the relative
+            // A path without a drive part ":\\" (or a leading '/' under Mono) is taken as relative
+            // to the project root. With root "D:\\Work" and path "cell\\main.as", the file checked
+            // is "D:\\Work\\cell\\main.as". This happens after the tooltip is set, so the relative
             // form is what gets saved again.
-            if (!path.Contains(":\\"))
+            if (!path.Contains(":\\") && !path.StartsWith("/"))
             {
                 if (root != "")
                     path = root + "\\" + path;

@@ -428,6 +428,12 @@ namespace ZalriTec
             tp = (TabPage)e.Control;
             if (tp == null)
                 return;
+            // Mono hands the focus of a removed page to the tab control before it mends its selected
+            // index, and throws on the stale index; so the tree takes the focus first. Mono also
+            // paints a removed page that is still shown, when the data its editor shows may be gone.
+            if (tp.Contains(splitContainer1.ActiveControl))
+                treeViewASDatei.Select();
+            tp.Hide();
 
             foreach (var item in MnuOpenTabs.DropDownItems)
             {

@@ -719,10 +719,11 @@ namespace ZalriTec
             {
                 string path = nam.Substring(pos + 2);
                 nam = nam.Remove(pos);
-                // A path without a drive (":\") is treated as relative. It is resolved against
-                // old_path, and the resolved path is kept only if the file exists there. Example:
+                // A path without a drive (":\", or a leading '/' under Mono) is treated as relative.
+                // It is resolved against old_path, and the resolved path is kept only if the file
+                // exists there. Example:
                 // old_path "C:\Old" and path "a.as" give "C:\Old\a.as".
-                if (!path.Contains(":\\"))
+                if (!path.Contains(":\\") && !path.StartsWith("/"))
                 {
                     string npath;
                     if (old_path.EndsWith("\\"))
@@ -745,7 +746,7 @@ namespace ZalriTec
                 if (path.ToUpper().Contains(new_path.ToUpper()))
                 {
                     path = path.Remove(0, new_path.Length);
-                    if (path.StartsWith("\\"))
+                    if (path.StartsWith("\\") || new_path != "" && path.StartsWith("/"))
                     {
                         path = path.Remove(0, 1);
                     }

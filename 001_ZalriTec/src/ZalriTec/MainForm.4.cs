@@ -8,6 +8,7 @@ using System.Data;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -100,7 +101,9 @@ namespace ZalriTec
 
         private void MnuCloseKIDE_Click(object sender, EventArgs e)
         {
-            Application.Exit();
+            // Closing the main window ends the program; unlike Application.Exit under Mono, it
+            // raises FormClosed, which ends the communication thread.
+            Close();
         }
 
 
@@ -902,7 +905,7 @@ namespace ZalriTec
 
         private void closeAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            foreach (TabPage page in MainTabCntrl.TabPages)
+            foreach (TabPage page in MainTabCntrl.TabPages.Cast<TabPage>().ToList())
             {
                 MainTabCntrl.TabPages.Remove(page);
             }
@@ -910,7 +913,9 @@ namespace ZalriTec
 
         private void CloseAll()
         {
-            foreach (TabPage page in MainTabCntrl.TabPages)
+            // The pages are listed first: Mono enumerates the live collection, which skips every
+            // page after a removed one.
+            foreach (TabPage page in MainTabCntrl.TabPages.Cast<TabPage>().ToList())
             {
                 MainTabCntrl.TabPages.Remove(page);
             }

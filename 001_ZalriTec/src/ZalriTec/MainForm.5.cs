@@ -62,10 +62,10 @@ namespace ZalriTec
                 cnod.Expand();
                 treeViewProjekte.SelectedNode = node;
 
-                // A path without a drive separator is taken as relative to the configured project
-                // path. For example, "cell1\\a.as" becomes "<projectPath>\\cell1\\a.as". This is
-                // used only for the existence check below.
-                if (!newProjFormDlg.Pfad.Contains(":\\"))
+                // A path without a drive separator (or, under Mono, a leading '/') is taken as
+                // relative to the configured project path. For example, "cell1\\a.as" becomes
+                // "<projectPath>\\cell1\\a.as". This is used only for the existence check below.
+                if (!newProjFormDlg.Pfad.Contains(":\\") && !newProjFormDlg.Pfad.StartsWith("/"))
                     newProjFormDlg.Pfad = ConfigManager.Instance.GetProjectPath() + "\\" + newProjFormDlg.Pfad;
 
                 // Red marks a linked file that does not exist on disk, and black one that does.
@@ -115,7 +115,7 @@ namespace ZalriTec
                 cnod.Expand();
                 treeViewProjekte.SelectedNode = node;
 
-                if (!newProjFormDlg.Pfad.Contains(":\\"))
+                if (!newProjFormDlg.Pfad.Contains(":\\") && !newProjFormDlg.Pfad.StartsWith("/"))
                     newProjFormDlg.Pfad = ConfigManager.Instance.GetProjectPath() + "\\" + newProjFormDlg.Pfad;
 
                 if (File.Exists(newProjFormDlg.Pfad))
@@ -169,7 +169,7 @@ namespace ZalriTec
                 cnod.Text = newProjFormDlg.Dateiname;
                 cnod.ToolTipText = newProjFormDlg.Beschreibung + "\r\n" + newProjFormDlg.Pfad;
 
-                if (!newProjFormDlg.Pfad.Contains(":\\"))
+                if (!newProjFormDlg.Pfad.Contains(":\\") && !newProjFormDlg.Pfad.StartsWith("/"))
                     newProjFormDlg.Pfad = ConfigManager.Instance.GetProjectPath() + "\\" + newProjFormDlg.Pfad;
 
                 if (File.Exists(newProjFormDlg.Pfad))

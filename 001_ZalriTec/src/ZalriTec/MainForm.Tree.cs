@@ -26,7 +26,7 @@ namespace ZalriTec
                 if (ndt.Typ != NodeDataTyp.Source)
                     f.Close();
             }
-            foreach (TabPage tp in MainTabCntrl.TabPages)
+            foreach (TabPage tp in MainTabCntrl.TabPages.Cast<TabPage>().ToList())
             {
                 ndt = (NodeData)tp.Tag;
                 if (ndt.Typ != NodeDataTyp.Source)
@@ -40,7 +40,7 @@ namespace ZalriTec
         /// </summary>
         private void closeAllOtherToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            foreach (TabPage tp in MainTabCntrl.TabPages)
+            foreach (TabPage tp in MainTabCntrl.TabPages.Cast<TabPage>().ToList())
             {
                 if ((object)tp != CmTabs.Tag)
                     MainTabCntrl.TabPages.Remove(tp);
@@ -162,10 +162,10 @@ namespace ZalriTec
                     // "Robot cell A\r\nprog\main.as" gives sep = 12 and fn = "prog\main.as". With
                     // no CRLF, sep is -1 and the whole tooltip is taken as the path.
                     string fn = pth.Substring((int)(sep + 2), pth.Length - sep - 2);
-                    // A path without a drive marker such as "C:\" is treated as relative and
-                    // resolved against the configured project folder. UNC paths and forward-slash
+                    // A path without a drive marker such as "C:\" (or a leading '/' under Mono) is
+                    // treated as relative and resolved against the configured project folder. UNC
                     // paths fall into this branch too.
-                    if (!fn.Contains(":\\"))
+                    if (!fn.Contains(":\\") && !fn.StartsWith("/"))
                     {
                         fn = ConfigManager.Instance.GetProjectPath() + "\\" + fn;
                     }
@@ -316,7 +316,7 @@ namespace ZalriTec
                                 // text after the last CRLF, or the whole tooltip when there is
                                 // none.
                                 string fn = pth.Substring((int)(sep + 2), pth.Length - sep - 2);
-                                if (!fn.Contains(":\\"))
+                                if (!fn.Contains(":\\") && !fn.StartsWith("/"))
                                 {
                                     fn = ConfigManager.Instance.GetProjectPath() + "\\" + fn;
                                 }

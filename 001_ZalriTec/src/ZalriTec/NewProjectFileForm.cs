@@ -142,7 +142,7 @@ namespace ZalriTec
 						if (pfad.ToUpper().Contains(AsConfig.ConfigManager.Instance.GetProjectPath().ToUpper()))
 						{
 							pfad = pfad.Remove(0,AsConfig.ConfigManager.Instance.GetProjectPath().Length);
-							if (pfad.StartsWith("\\"))
+							if (pfad.StartsWith("\\") || AsConfig.ConfigManager.Instance.GetProjectPath() != "" && pfad.StartsWith("/"))
 								pfad = pfad.Remove(0,1);
 						}
 						this.Close();
@@ -158,7 +158,7 @@ namespace ZalriTec
 					if (pfad.ToUpper().Contains(AsConfig.ConfigManager.Instance.GetProjectPath().ToUpper()))
 					{
 						pfad = pfad.Remove(0,AsConfig.ConfigManager.Instance.GetProjectPath().Length);
-						if (pfad.StartsWith("\\"))
+						if (pfad.StartsWith("\\") || AsConfig.ConfigManager.Instance.GetProjectPath() != "" && pfad.StartsWith("/"))
 							pfad = pfad.Remove(0,1);
 					}
 					this.Close();

@@ -204,6 +204,10 @@ namespace ZalriTec
             {
                 ConfigManager.Instance.LoadLastProject = CbLoadProject.Checked;
             };
+            if (ConfigManager.Instance.ChkUpdate != CbUpdate.Checked)
+            {
+                ConfigManager.Instance.ChkUpdate = CbUpdate.Checked;
+            };
             if (ConfigManager.Instance.ScreenTimeout != CbScreen.Checked)
             {
                 ConfigManager.Instance.ScreenTimeout = CbScreen.Checked;
