@@ -629,6 +629,28 @@ namespace Tests
         }
 
         [Fact]
+        public void DraggedTabChangesPlacesWithTheTabItIsDraggedOver()
+        {
+            Open(Write("cell.as"));
+            OpenTab("Transformation positions");
+            OpenTab("Joint positions");
+            OpenTab("Real variables");
+            TabControl tabs = main.MainTabCntrl;
+            TabPage dragged = Tab("Transformation positions");
+
+            // The mouse is over the last tab while the first one is dragged.
+            Rectangle over = tabs.GetTabRect(2);
+            Cursor.Position = tabs.PointToScreen(new Point(over.X + over.Width / 2, over.Y + over.Height / 2));
+            var e = new DragEventArgs(new DataObject(dragged), 1, Cursor.Position.X, Cursor.Position.Y, DragDropEffects.All, DragDropEffects.None);
+            Call("TcMain_DragOver", tabs, e);
+
+            Assert.Equal(new[] { "Real variables", "Joint positions", "Transformation positions" },
+                tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
+            Assert.Same(dragged, tabs.SelectedTab);
+            Assert.Equal(3, Field<ToolStripMenuItem>("MnuOpenTabs").DropDownItems.Count);
+        }
+
+        [Fact]
         public void TabShownInAWindowIsListedUnderWindowsUntilAllWindowsAreClosed()
         {
             Open(Write("cell.as"));

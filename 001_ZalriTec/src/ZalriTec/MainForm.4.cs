@@ -760,8 +760,18 @@ namespace ZalriTec
             int dstx = tc.TabPages.IndexOf(dst);
             // Indexes are read before either assignment, because after the first assignment
             // IndexOf would find src at two positions.
-            tc.TabPages[dstx] = src;
-            tc.TabPages[srcx] = dst;
+            if (Globals.OnMono)
+            {
+                // Mono's page indexer removes the page it replaces; its tab order is the order of
+                // the controls, so the two pages change places there.
+                tc.Controls.SetChildIndex(src, dstx);
+                tc.Controls.SetChildIndex(dst, srcx);
+            }
+            else
+            {
+                tc.TabPages[dstx] = src;
+                tc.TabPages[srcx] = dst;
+            }
             tc.Refresh();
         }
 
