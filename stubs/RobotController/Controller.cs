@@ -21,7 +21,7 @@ namespace RobotController
     /// <summary>
     /// What the controller holds (programs, points, variables, other sections of the AS files it loaded, signals, tasks,
     /// the robot's position, tool and base) and what its terminal does with it. Task status: 0 stopped, 1 running,
-    /// 2 aborted or held; robot tasks are 1 and 2, PC tasks 1001 and up.
+    /// 2 aborted or held; robot tasks are 1 and 2, PC tasks 1001 and up, the NumPG task 6002.
     /// </summary>
     public class Controller
     {
@@ -125,10 +125,12 @@ namespace RobotController
                     return;
                 case "KILL":
                 case "PCKILL":
+                case "NUMKILL":
                     Kill(Task(word, rest), t);
                     return;
                 case "ABORT":
                 case "PCABORT":
+                case "NUMABORT":
                     int task = Task(word, rest);
                     if (Status(task) == 1) taskStatus[task] = 2;
                     return;
@@ -246,7 +248,7 @@ namespace RobotController
         {
             Match arm = ArmPrefix.Match(rest);
             int no = arm.Success ? int.Parse(arm.Groups[1].Value) : rest.Length > 0 ? int.Parse(rest, Inv) : 1;
-            return word.StartsWith("PC") ? 1000 + no : no;
+            return word.StartsWith("NUM") ? 6002 : word.StartsWith("PC") ? 1000 + no : no;
         }
 
         private int Status(int task) => taskStatus.TryGetValue(task, out int s) ? s : 0;
@@ -517,6 +519,11 @@ namespace RobotController
         {
             if (!new[] { ".TRANS", ".JOINTS", ".REALS", ".INTEGER", ".STRINGS" }.Contains(head))
             {
+                // Robot data of another robot type is loaded only when the user goes on.
+                if (head.StartsWith(".ROBOTDATA") && block.Any(l => l.Trim().StartsWith("ZROBOT.TYPE") && !l.Contains(RobotType))
+                    && t.Ask("ROBOT TYPE (MACHINE TYPE or date) unmatch. 1:Skip robot data, 9:Go on loading").Trim() != "9")
+                    return 0;
+                if (head == ".AUXDATA") block = Merged(block);
                 sections.RemoveAll(x => Head(x) == head);
                 sections.Add(block.Count > 1 ? block : new List<string> { block[0].TrimEnd() });
                 return 0;
@@ -555,6 +562,23 @@ namespace RobotController
                 errors++;
             }
             return errors;
+        }
+
+        /// <summary>
+        /// The .AUXDATA with the loaded lines in place of those of the same name (N_OX5 ...); a line that sets an
+        /// empty name ("") removes it.
+        /// </summary>
+        private List<string> Merged(List<string> block)
+        {
+            List<string> lines = (sections.FirstOrDefault(x => Head(x) == ".AUXDATA") ?? new List<string> { ".AUXDATA", ".END" }).ToList();
+            lines.RemoveAt(lines.Count - 1);
+            foreach (string line in block.Skip(1).Take(block.Count - 2).Where(l => l.Trim().Length > 0))
+            {
+                lines.RemoveAll(l => Head(new List<string> { l }) == Head(new List<string> { line }));
+                if (!line.TrimEnd().EndsWith("\"\"")) lines.Add(line);
+            }
+            lines.Add(".END");
+            return lines;
         }
 
         // ------------------------------------------------------------------ SAVE

@@ -910,6 +910,9 @@ namespace ZalriTec
 
         private void CloseAll()
         {
+            // No page is selected while they go, so the focus leaves the pages first (Mono moves the focus out of a
+            // removed selected page through a stale selection and throws when that page was the last).
+            MainTabCntrl.SelectedIndex = -1;
             foreach (TabPage page in MainTabCntrl.TabPages)
             {
                 MainTabCntrl.TabPages.Remove(page);
