@@ -2455,11 +2455,11 @@ namespace As_Datei
                 return j;
 
             // Precedence of comment sources: once IDECommentData exists, program and export
-            // comment blocks are ignored. A later .IDE_CMT section still replaces whatever was
-            // read before. RemoveAll nulls IDECommentData so that the next load starts with no
-            // source chosen.
+            // comment blocks are ignored (a comment program up to its .END). A later .IDE_CMT
+            // section still replaces whatever was read before. RemoveAll nulls IDECommentData so
+            // that the next load starts with no source chosen.
             if (IDECommentData != null && typ != IDECmntType.ASCmnt)
-                return j;
+                return typ == IDECmntType.ProgCmnt ? SkipSection(z) : j;
 
             if (IDECommentData != null)
             {
