@@ -23,6 +23,8 @@ namespace Tests
         {
             var ct = (CommThread)FormatterServices.GetUninitializedObject(typeof(CommThread));
             typeof(CommThread).GetField("_RobotType", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ct, robotType);
+            // The program's error window lists MainForm.CommThr's errors when a load reports some (CommThreadTests).
+            ct.ProgErrors = new Dictionary<int, ProgErrorMessage>();
             MainForm.CommThr = ct;
             InitManager.Instance.TOrderList = new Dictionary<int, TaskOrder>();
             InitManager.Instance.SavedConnections = connections.ToList();
