@@ -21,7 +21,7 @@ namespace RobotController
     /// <summary>
     /// What the controller holds (programs, points, variables, other sections of the AS files it loaded, signals, tasks,
     /// the robot's position, tool and base) and what its terminal does with it. Task status: 0 stopped, 1 running,
-    /// 2 aborted or held; robot tasks are 1 and 2, PC tasks 1001 and up.
+    /// 2 aborted or held; robot tasks are 1 and 2, PC tasks 1001 and up, the NUM task 6002.
     /// </summary>
     public class Controller
     {
@@ -30,12 +30,19 @@ namespace RobotController
         public int Language = 2;
         public int Axes = 6;
 
+        /// <summary>
+        /// Every terminal command line, in the order received.
+        /// </summary>
+        public readonly List<string> Received = new List<string>();
+
         private static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
         private static readonly string[] LogSections = { ".ERRLOG", ".OPELOG", ".EXECPGLOG" };
         private static readonly Regex Word = new Regex(@"^([A-Za-z_][A-Za-z0-9_.]*)\s*(.*)$");
         private static readonly Regex Assignment = new Regex(@"^(\$?[A-Za-z_][A-Za-z0-9_.]*(\[[^\]]*\])*)\s*=\s*(.+)$");
         private static readonly Regex Call = new Regex(@"^(\$?[A-Za-z_][A-Za-z0-9_]*)\s*\((.*)\)$");
         private static readonly Regex ArmPrefix = new Regex(@"^\s*([0-9]+)\s*:\s*(.*)$");
+
+        private const int NumTask = 6002;
 
         private readonly object sync = new object();
         private readonly SortedDictionary<string, List<string>> programs = new SortedDictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
@@ -67,6 +74,7 @@ namespace RobotController
         {
             lock (sync)
             {
+                Received.Add(line.Trim());
                 try
                 {
                     Run(line.Trim(), t);
@@ -98,6 +106,7 @@ namespace RobotController
                     return;
                 case "MESSAGES":
                 case "ERESET":
+                case "ALONE":
                 case "USB_FDEL":
                     return;
                 case "TYPE":
@@ -121,22 +130,25 @@ namespace RobotController
                 case "EXECUTE":
                 case "PCEXECUTE":
                 case "PRIME":
+                case "NUMEXECUTE":
                     Start(word, rest);
                     return;
                 case "KILL":
                 case "PCKILL":
+                case "NUMKILL":
                     Kill(Task(word, rest), t);
                     return;
                 case "ABORT":
                 case "PCABORT":
+                case "NUMABORT":
                     int task = Task(word, rest);
                     if (Status(task) == 1) taskStatus[task] = 2;
                     return;
                 case "HOLD":
-                    foreach (int k in taskStatus.Keys.Where(k => k < 1000 && taskStatus[k] == 1).ToList()) taskStatus[k] = 2;
-                    return;
                 case "CONTINUE":
-                    foreach (int k in taskStatus.Keys.Where(k => k < 1000 && taskStatus[k] == 2).ToList()) taskStatus[k] = 1;
+                    // The robot task of the arm ("2:" for the second).
+                    int held = Task(word, rest), from = word == "HOLD" ? 1 : 2;
+                    if (Status(held) == from) taskStatus[held] = 3 - from;
                     return;
                 case "ZPOW":
                     motorPower = StripArm(rest).ToUpperInvariant() == "ON";
@@ -221,11 +233,14 @@ namespace RobotController
         private void Start(string word, string rest)
         {
             Match arm = ArmPrefix.Match(rest);
-            int task = (word == "PCEXECUTE" ? 1000 : 0) + (arm.Success ? int.Parse(arm.Groups[1].Value) : 1);
+            int task = word == "NUMEXECUTE" ? NumTask : (word == "PCEXECUTE" ? 1000 : 0) + (arm.Success ? int.Parse(arm.Groups[1].Value) : 1);
             string name = SplitArgs(StripArm(rest))[0].Trim();
             if (name.Length == 0)
             {
-                if (!taskProgram.TryGetValue(task, out name)) throw new DeviceError("(P0104) No program is set.");
+                // Unless one is set, the NUM task runs the NUM program: NUMPG or one named *.NP.
+                if (!taskProgram.TryGetValue(task, out name) && task == NumTask)
+                    name = programs.Keys.FirstOrDefault(p => p.ToUpperInvariant() == "NUMPG" || p.ToUpperInvariant().EndsWith(".NP"));
+                if (name == null) throw new DeviceError("(P0104) No program is set.");
             }
             else if (!programs.ContainsKey(name)) throw new DeviceError("(P0104) Program " + name + " does not exist.");
             if (Status(task) == 1) throw new DeviceError("(P0105) Program is running.");
@@ -244,6 +259,7 @@ namespace RobotController
 
         private static int Task(string word, string rest)
         {
+            if (word.StartsWith("NUM")) return NumTask;
             Match arm = ArmPrefix.Match(rest);
             int no = arm.Success ? int.Parse(arm.Groups[1].Value) : rest.Length > 0 ? int.Parse(rest, Inv) : 1;
             return word.StartsWith("PC") ? 1000 + no : no;
