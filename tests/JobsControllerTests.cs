@@ -18,9 +18,17 @@ namespace Tests
             ".PROGRAM main()\r\n\tSPEED 10\r\n\tJMOVE #home\r\n.END\r\n" +
             ".PROGRAM autostart2.pc()\r\n\tSIGNAL 2001\r\n.END\r\n" +
             ".PROGRAM numpg()\r\n\tSIGNAL 2002\r\n.END\r\n" +
-            ".TRANS\r\npick 100.000000 200.000000 300.000000 0.000000 90.000000 0.000000\r\n.END\r\n" +
+            ".TRANS\r\npick 100.000000 200.000000 300.000000 0.000000 90.000000 0.000000\r\n" +
+            "grip 0.000000 0.000000 150.000000 0.000000 0.000000 0.000000\r\ntable 1000.000000 0.000000 0.000000 0.000000 0.000000 90.000000\r\n.END\r\n" +
             ".JOINTS\r\n#home 0.000000 0.000000 0.000000 0.000000 0.000000 0.000000\r\n.END\r\n" +
-            ".REALS\r\ncount = 3\r\n.END\r\n";
+            ".REALS\r\ncount = 3\r\no_lamp = 2\r\nb_done = 0\r\n.END\r\n" +
+            ".PROGRAM Comment___ () ; Comments for IDE. Do not use.\r\n" +
+            "\t; @@@ INSPECTION @@@\r\n\t; count\r\n\t; o_lamp\r\n" +
+            "\t; @@@ PROGRAM @@@\r\n\t; MainProg:main\r\n" +
+            "\t; @@@ SIGNALS @@@\r\n\t; o_lamp lamp\r\n" +
+            "\t; @@@ TOOLS @@@\r\n\t; grip gripper\r\n" +
+            "\t; @@@ BASE @@@\r\n\t; table work table\r\n" +
+            "\t; @@@ BOOL @@@\r\n\t; b_done done flag\r\n.END\r\n";
 
         readonly Controller robot = new Controller();
         readonly Server server;
@@ -90,6 +98,38 @@ namespace Tests
             menu.Tag = main.FindNode(type, name);
         }
 
+        // A control or other member of the main window.
+        T Field<T>(string name)
+        {
+            return (T)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(main);
+        }
+
+        // Lets the main window's timers run until the condition holds (at most ms).
+        static bool Until(Func<bool> done, int ms = 10000)
+        {
+            var w = System.Diagnostics.Stopwatch.StartNew();
+            while (!done() && w.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return done();
+        }
+
+        // Acts on a dialog once it shows what it read from the controller (its Shown handler reads while the dialog is
+        // already up).
+        static void When(Func<bool> ready, Action act)
+        {
+            var t = new Timer { Interval = 50 };
+            t.Tick += (s, e) =>
+            {
+                if (!ready()) return;
+                t.Dispose();
+                act();
+            };
+            t.Start();
+        }
+
         static void Ok(Form f)
         {
             UI.Click(f, "OK");
@@ -148,7 +188,6 @@ namespace Tests
         public void RunningTheMainProgramStopsTheForegroundResetsPowersOnAndExecutesIt()
         {
             Connect();
-            MainForm.AsDatei.PrgList.Values.Single(p => p.Name == "main").IsMain = true;
             Do("ZPOW ON", "EXECUTE main");
             UI.Answer(f => { if (f is ExecProgForm) Ok(f); }, () => Call("MnuMainRun_Click"));
             Assert.Equal(new[] { "ABORT", "KILL", "ERESET", "ZPOW ON", "EXECUTE main" }, Sent().Where(c => !c.StartsWith("TYPE")));
@@ -188,6 +227,164 @@ namespace Tests
             }, () => Call("BtnMonitorSpeed_Click"));
             Assert.Equal(30, shown);
             Assert.Equal("75", Type("mspeed"));
+        }
+
+        [Fact]
+        public void TheCurrentToolAndBaseAreTheOnesTheUserPicks()
+        {
+            Connect();
+            UI.Answer(f => { if (f is SetToolForm) { UI.Find<ComboBox>(f, c => c.Name == "CbIdent").SelectedItem = "grip"; UI.Click(f, "Set"); } },
+                () => Call("MnuSetTool_Click"));
+            Assert.EndsWith("0.000     0.000   150.000     0.000     0.000     0.000", Do("TOOL"));
+            UI.Answer(f => { if (f is SetBaseForm && !(f is SetToolForm)) { UI.Find<ComboBox>(f, c => c.Name == "CbIdent").SelectedItem = "table"; UI.Click(f, "Set"); } },
+                () => Call("MnuSetBase_Click"));
+            Assert.EndsWith("1000.000     0.000     0.000     0.000     0.000    90.000", Do("BASE"));
+        }
+
+        [Fact]
+        public void TheRobotMovesToThePointTheUserEnters()
+        {
+            Connect();
+            Call("MnuMoveRobot_Click");
+            var move = Application.OpenForms.OfType<RobotMoveForm>().Single();
+            UI.Find<ComboBox>(move, c => c.Name == "CBoxMove").SelectedIndex = (int)Movements.JMOVE;
+            UI.Find<ComboBox>(move, c => c.Name == "CombIdentName").Text = "pick";
+            UI.Click(move, "Start");
+            move.Close();
+            Assert.Equal(new[] { "ERESET", "ZPOW ON", "DO SPEED 5", "DO ACCEL 100", "DO DECEL 100", "DO JMOVE pick" }, Sent());
+            Assert.Equal("100 200 300", Type("DEXT(HERE,1),DEXT(HERE,2),DEXT(HERE,3)"));
+            Assert.False(move.Visible);
+        }
+
+        [Fact]
+        public void TheTerminalSendsTheTypedCommandShowsTheAnswerAndKeepsItInTheHistory()
+        {
+            Connect();
+            var input = Field<TextBox>("ComInput");
+            var log = Field<TextBox>("LogWindow");
+            var keyDown = typeof(MainForm).GetMethod("ComInput_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
+            Action<Keys> key = k => keyDown.Invoke(main, new object[] { input, new KeyEventArgs(k) });
+            input.Text = "TYPE count";
+            key(Keys.Return);
+            Assert.Equal("", input.Text);
+            Assert.True(Until(() => log.Text.EndsWith(">>TYPE count\r\n3\r\n")), log.Text);
+            Assert.Equal(new[] { "TYPE count" }, Sent());
+            key(Keys.Up);
+            Assert.Equal("TYPE count", input.Text);
+            key(Keys.Escape);
+            Assert.Equal("", input.Text);
+            // The program's own editor and transfer commands are refused.
+            input.Text = "load x.as";
+            UI.Answer(f => UI.Click(f, "OK"), () => key(Keys.Return));
+            Until(() => false, 1000);
+            Assert.Empty(Sent());
+        }
+
+        // The inspection grid's rows: name and the value shown.
+        string[] Watched()
+        {
+            return Field<BindingSource>("inspectionItemBindingSource").Cast<InspectionItem>().Select(i => i.NameArray + "=" + i.ActValue).ToArray();
+        }
+
+        [Fact]
+        public void TheWatchListShowsTheRobotsValuesWhileInspectionIsOnAndEachListItsOwnIdentifiers()
+        {
+            Connect();
+            Do("count = 7", "SIGNAL 2");
+            UI.Answer(f => { if (f is SelectIdentForm) { UI.Find<TextBox>(f, t => t.Name == "TbSuchen").Text = "PICK"; Ok(f); } },
+                () => Call("MnuAddInsp_Click"));
+            Assert.Equal(new[] { "count", "o_lamp", "pick" }, MainForm.AsDatei.InspLists["*Standard*"].Select(i => i.NameArray));
+            Call("BtnEnableInspect_Click");
+            Assert.True(Until(() => Watched()[0] == "count=7" && Watched()[1] == "o_lamp=ON" && Watched()[2].StartsWith("pick=100")), string.Join(", ", Watched()));
+            Call("BtnDisableInspect_Click");
+            var grid = Field<DataGridView>("DgvInspect");
+            grid.ClearSelection();
+            grid.Rows[2].Selected = true;
+            Call("MnuDelInsp_Click");
+            Assert.Equal(new[] { "count", "o_lamp" }, MainForm.AsDatei.InspLists["*Standard*"].Select(i => i.NameArray));
+            // A new list, empty, then back to the first one.
+            UI.Answer(f => { if (f is InspectionListForm) { UI.Find<ComboBox>(f, c => c.Name == "CBoxName").Text = "Cell"; Ok(f); } },
+                () => Call("MnuManageInspectLists_Click"));
+            Assert.Empty(Watched());
+            Assert.True(MainForm.AsDatei.InspLists.ContainsKey("Cell"));
+            typeof(MainForm).GetMethod("MnuInspectItems_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(main, new object[] { new ToolStripMenuItem("*Standard*"), EventArgs.Empty });
+            Assert.Equal(new[] { "count", "o_lamp" }, Watched().Select(w => w.Split('=')[0]));
+        }
+
+        [Fact]
+        public void WatchValuesAreRecordedToTheFileTheUserNames()
+        {
+            Connect();
+            string csv = Path.Combine(Path.GetTempPath(), "jobs-controller.csv");
+            File.Delete(csv);
+            Call("BtnEnableInspect_Click");
+            UI.Answer(f =>
+            {
+                if (!(f is RecordingsForm)) return;
+                UI.Find<TextBox>(f, t => t.Name == "TbFile").Text = csv;
+                UI.Find<NumericUpDown>(f, n => n.Name == "EdInterval").Value = 50;
+                Ok(f);
+            }, () => Call("BtnRecord_Click"));
+            Assert.True(Until(() => File.Exists(csv) && File.ReadAllLines(csv).Length >= 5));
+            Call("BtnRecord_Click");
+            Call("BtnDisableInspect_Click");
+            string[] lines = File.ReadAllLines(csv);
+            Assert.Matches(@"^[0-9]+;count;3$", lines[1]);
+            Assert.Matches(@"^[0-9]+;o_lamp;OFF$", lines[2]);
+        }
+
+        static IdentData Ident(string name)
+        {
+            return MainForm.AsDatei.IdentList.FindAll().Values.First(i => i.NameArray == name);
+        }
+
+        [Fact]
+        public void AWatchedSignalBoolVariableOrPointIsChangedOnTheRobot()
+        {
+            Connect();
+            main.AddInspect(Ident("b_done"));
+            main.AddInspect(Ident("pick"));
+            var menu = Field<ContextMenuStrip>("CMenuInspection");
+            menu.Tag = 1;
+            Call("MnuInspSetSig_Click");
+            Assert.Equal("-1", Type("SIG(2)"));
+            Call("MnuInspResetSig_Click");
+            Assert.Equal("0", Type("SIG(2)"));
+            menu.Tag = 2;
+            Call("MnuInspBoolTrue_Click");
+            Assert.Equal("-1", Type("b_done"));
+            Call("MnuInspBoolFalse_Click");
+            Assert.Equal("0", Type("b_done"));
+            menu.Tag = 0;
+            string shown = null;
+            UI.Answer(f =>
+            {
+                if (!(f is ChangeVarValueForm)) return;
+                var value = UI.Find<TextBox>(f, t => t.Name == "TbNew");
+                When(() => value.Text != "", () =>
+                {
+                    shown = value.Text;
+                    value.Text = "12,5";
+                    Ok(f);
+                });
+            }, () => Call("MnuInspEditValue_Click"));
+            Assert.Equal("3", shown);
+            Assert.Equal("12.5", Type("count"));
+            menu.Tag = 3;
+            UI.Answer(f =>
+            {
+                if (!(f is ChangePointValueForm)) return;
+                var z = UI.Find<TextBox>(f, t => t.Name == "TbNew3");
+                When(() => z.Text != "", () =>
+                {
+                    shown = z.Text;
+                    z.Text = "350";
+                    Ok(f);
+                });
+            }, () => Call("MnuInspEditValue_Click"));
+            Assert.Equal("300.000000", shown);
+            Assert.Equal("100 200 350", Type("DEXT(pick,1),DEXT(pick,2),DEXT(pick,3)"));
         }
 
         [Fact]

@@ -329,6 +329,10 @@ namespace RobotController
             if (reals.TryGetValue(expr, out d) || integers.TryGetValue(expr, out d)) return d;
             switch (expr.ToLowerInvariant())
             {
+                case "true":
+                    return -1;
+                case "false":
+                    return 0;
                 case "mspeed":
                 case "mspeed[1]":
                     return monitorSpeed[0];
