@@ -15,17 +15,17 @@ namespace Tests
     public class JobsControllerTests : IDisposable
     {
         const string Sample =
-            ".PROGRAM main()\r\n\tSPEED 10\r\n\tJMOVE #home\r\n.END\r\n" +
+            ".PROGRAM main()\r\n\tSPEED 10\r\n\tJMOVE #home\r\n\tcount = count + 1\r\n.END\r\n" +
             ".PROGRAM autostart2.pc()\r\n\tSIGNAL 2001\r\n.END\r\n" +
             ".PROGRAM numpg()\r\n\tSIGNAL 2002\r\n.END\r\n" +
             ".TRANS\r\npick 100.000000 200.000000 300.000000 0.000000 90.000000 0.000000\r\n" +
             "grip 0.000000 0.000000 150.000000 0.000000 0.000000 0.000000\r\ntable 1000.000000 0.000000 0.000000 0.000000 0.000000 90.000000\r\n.END\r\n" +
             ".JOINTS\r\n#home 0.000000 0.000000 0.000000 0.000000 0.000000 0.000000\r\n.END\r\n" +
-            ".REALS\r\ncount = 3\r\no_lamp = 2\r\nb_done = 0\r\n.END\r\n" +
+            ".REALS\r\ncount = 3\r\no_lamp = 2\r\ni_part = 1001\r\nint_busy = 2001\r\nb_done = 0\r\n.END\r\n" +
             ".PROGRAM Comment___ () ; Comments for IDE. Do not use.\r\n" +
             "\t; @@@ INSPECTION @@@\r\n\t; count\r\n\t; o_lamp\r\n" +
             "\t; @@@ PROGRAM @@@\r\n\t; MainProg:main\r\n" +
-            "\t; @@@ SIGNALS @@@\r\n\t; o_lamp lamp\r\n" +
+            "\t; @@@ SIGNALS @@@\r\n\t; o_lamp lamp\r\n\t; i_part part\r\n\t; int_busy busy\r\n" +
             "\t; @@@ TOOLS @@@\r\n\t; grip gripper\r\n" +
             "\t; @@@ BASE @@@\r\n\t; table work table\r\n" +
             "\t; @@@ BOOL @@@\r\n\t; b_done done flag\r\n.END\r\n";
@@ -385,6 +385,78 @@ namespace Tests
             }, () => Call("MnuInspEditValue_Click"));
             Assert.Equal("300.000000", shown);
             Assert.Equal("100 200 350", Type("DEXT(pick,1),DEXT(pick,2),DEXT(pick,3)"));
+        }
+
+        // A handler of another window.
+        static void Call(Form form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void TheSignalMonitorShowsTheProjectsSignalsLiveAndSetsTheChosenOnes()
+        {
+            Connect();
+            Do("SIGNAL 1001");
+            Call("BtnSigInspect_Click");
+            var monitor = Application.OpenForms.OfType<SignalsOnlineForm>().Single();
+            var rows = UI.Find<DataGridView>(monitor, g => true);
+            Assert.Equal(new[] { "o_lamp", "i_part", "int_busy" }, rows.Rows.Cast<DataGridViewRow>().Select(r => ((IdentData)r.DataBoundItem).NameArray));
+            Call(monitor, "BtnEnableInspect_Click");
+            Func<int, double> state = i => ((IdentData)rows.Rows[i].DataBoundItem).AktValues[0];
+            Assert.True(Until(() => state(1) == 1));
+            Assert.Equal(0, state(0));
+            rows.ClearSelection();
+            rows.Rows[0].Selected = true;
+            rows.Rows[2].Selected = true;
+            Call(monitor, "BtnSet_Click");
+            Assert.Equal("-1 -1", Type("SIG(2),SIG(2001)"));
+            Assert.True(Until(() => state(0) == 1 && state(2) == 1));
+            Call(monitor, "BtnClose_Click");
+            Assert.False(monitor.Visible);
+        }
+
+        [Fact]
+        public void TheRobotsIdentifiersAreShownAndTheChosenOnesTakenIntoTheProject()
+        {
+            Connect();
+            Do("extra = 5", "count = 4");
+            Call("MnuIdentOnline_Click");
+            var online = Application.OpenForms.OfType<IdentifierOnlineForm>().Single();
+            var grid = UI.Find<DataGridView>(online, g => true);
+            Assert.True(Until(() => grid.Rows.Count > 0));
+            ((ToolStripButton)typeof(IdentifierOnlineForm).GetField("BtnReals", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(online)).PerformClick();
+            var rows = grid.Rows.Cast<DataGridViewRow>().ToDictionary(r => ((IdentData)r.DataBoundItem).NameArray);
+            Assert.Equal(4, ((IdentData)rows["count"].DataBoundItem).Value01);
+            grid.ClearSelection();
+            rows["extra"].Selected = true;
+            Call(online, "BtnDownload_Click");
+            Assert.Equal(5, Ident("extra").Value01);
+            online.Close();
+            Assert.False(online.Visible);
+        }
+
+        [Fact]
+        public void WhileTheSourceIsInspectedTheEditorsTooltipShowsTheRobotsValue()
+        {
+            Connect();
+            Do("count = 8");
+            main.treeViewASDatei_NodeMouseDoubleClick(null, new TreeNodeMouseClickEventArgs(main.FindNode(As_Datei.NodeDataTyp.Progs, "main"), MouseButtons.Left, 2, 0, 0));
+            var editor = Field<TabControl>("MainTabCntrl").SelectedTab.Controls.OfType<TextBoxForm>().Single();
+            var box = (FastColoredTextBoxNS.FastColoredTextBox)typeof(TextBoxForm).GetField("TextBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
+            // The mouse resting on "count" in line 3.
+            Func<string> tip = () =>
+            {
+                var e = (FastColoredTextBoxNS.ToolTipNeededEventArgs)Activator.CreateInstance(typeof(FastColoredTextBoxNS.ToolTipNeededEventArgs),
+                    BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { new FastColoredTextBoxNS.Place(2, 3), "count" }, null);
+                typeof(TextBoxForm).GetMethod("TextBox_ToolTipNeeded", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { box, e });
+                return e.ToolTipText;
+            };
+            Assert.DoesNotContain("[8]", tip());
+            Call("MnuSrcInspect_Click");
+            Assert.Contains("[8]", tip());
+            Call("MnuSrcUninspect_Click");
+            Assert.DoesNotContain("[8]", tip());
         }
 
         [Fact]

@@ -11,6 +11,7 @@ namespace Tests
     internal static class TheProgram
     {
         private static MainForm main;
+        private static RoboterConnection.CommThread comm;
 
         public static MainForm Main
         {
@@ -23,7 +24,10 @@ namespace Tests
                     main.CommunicationThread.IsBackground = true;
                     // Any other dialog of the start (an update notice, where an update server answers) is closed.
                     UI.Answer(f => { if (f is LicenseForm) UI.Click(f, "Accept"); else f.Close(); }, main.Show);
+                    comm = MainForm.CommThr;
                 }
+                // Tests of single dialogs put a stand-in of their own there; the window talks through its worker.
+                MainForm.CommThr = comm;
                 return main;
             }
         }

@@ -1325,9 +1325,9 @@ namespace ZalriTec
 
                     string result;
                     // The robot is queried only while connected, in source inspection mode, and
-                    // with the thread on the GetResult job. Any parsed value other than 0 counts
-                    // as on.
-                    if (MainForm.CommThr.IsConnected && MainForm.Instance.IsSrcInspect && MainForm.CommThr.Job == CommJob.GetResult)
+                    // not while a GetResult of its own is waiting (it pumps messages, so a tooltip
+                    // can come up then). Any parsed value other than 0 counts as on.
+                    if (MainForm.CommThr.IsConnected && MainForm.Instance.IsSrcInspect && MainForm.CommThr.Job != CommJob.GetResult)
                     {
                         MainForm.CommThr.GetResult("type sig(" + NameArray + ")", out result);
                         double val;
@@ -1357,7 +1357,7 @@ namespace ZalriTec
                 {
                     string result;
                     res += "\r\nBoolean";
-                    if (MainForm.CommThr.IsConnected && MainForm.Instance.IsSrcInspect && MainForm.CommThr.Job == CommJob.GetResult)
+                    if (MainForm.CommThr.IsConnected && MainForm.Instance.IsSrcInspect && MainForm.CommThr.Job != CommJob.GetResult)
                     {
                         MainForm.CommThr.GetResult("type " + NameArray, out result);
                         if (result.Contains("E0102"))
@@ -1409,7 +1409,7 @@ namespace ZalriTec
                 {
                     string result;
                     res += "\r\n" + RmNames.GetString("reals", IDECulture);
-                    if (MainForm.CommThr.IsConnected && MainForm.Instance.IsSrcInspect && MainForm.CommThr.Job == CommJob.GetResult)
+                    if (MainForm.CommThr.IsConnected && MainForm.Instance.IsSrcInspect && MainForm.CommThr.Job != CommJob.GetResult)
                     {
                         MainForm.CommThr.GetResult("type " + NameArray, out result);
                         if (result.Contains("E0102"))
@@ -1452,7 +1452,7 @@ namespace ZalriTec
             {
                 text = text + "\r\n" + RmNames.GetString("joints", IDECulture);
                 string text2;
-                if (MainForm.CommThr.IsConnected && MainForm.Instance.IsSrcInspect && MainForm.CommThr.Job == CommJob.GetResult)
+                if (MainForm.CommThr.IsConnected && MainForm.Instance.IsSrcInspect && MainForm.CommThr.Job != CommJob.GetResult)
                 {
                     string text3 = "";
                     text2 = "";
@@ -1588,7 +1588,7 @@ namespace ZalriTec
             if (!whole_array)
             {
                 str = str + "\r\n" + RmNames.GetString("trans", IDECulture);
-                if (MainForm.CommThr.IsConnected && MainForm.Instance.IsSrcInspect && MainForm.CommThr.Job == CommJob.GetResult)
+                if (MainForm.CommThr.IsConnected && MainForm.Instance.IsSrcInspect && MainForm.CommThr.Job != CommJob.GetResult)
                 {
                     string str3 = "";
                     string result = "";
@@ -1699,7 +1699,7 @@ namespace ZalriTec
             {
                 res += string.Format("\r\n" + RmNames.GetString("integer", IDECulture) + " \r\nInhalt: {0:D}", (int)Values[0]);
 
-                if (MainForm.CommThr.IsConnected && MainForm.Instance.IsSrcInspect && MainForm.CommThr.Job == CommJob.GetResult)
+                if (MainForm.CommThr.IsConnected && MainForm.Instance.IsSrcInspect && MainForm.CommThr.Job != CommJob.GetResult)
                 {
                     MainForm.CommThr.GetResult("TYPE " + FNameArray, out string result);
                     if (result.Contains("E0102"))
@@ -1737,7 +1737,7 @@ namespace ZalriTec
             {
                 res += string.Format("\r\n" + RmNames.GetString("strings", IDECulture) + "\r\nInhalt: {0}", ValueString);
 
-                if (MainForm.CommThr.IsConnected && MainForm.Instance.IsSrcInspect && MainForm.CommThr.Job == CommJob.GetResult)
+                if (MainForm.CommThr.IsConnected && MainForm.Instance.IsSrcInspect && MainForm.CommThr.Job != CommJob.GetResult)
                 {
                     MainForm.CommThr.GetResult("TYPE " + FNameArray, out string result);
                     if (result.Contains("E0102"))

@@ -175,7 +175,9 @@ namespace ZalriTec
             InspectionTimer.Stop();
             try
             {
-                if(!BtnEnableInspect.Enabled && !PauseInspection)
+                // Under Mono a modal dialog disables this window, and the button then reads as
+                // disabled whether inspection is on or not: no cycle while this window is disabled.
+                if(!BtnEnableInspect.Enabled && !PauseInspection && Enabled)
                     DoInspection();
             }
             catch(Exception ee)
