@@ -19,7 +19,8 @@ namespace Tests
             ".PROGRAM autostart2.pc()\r\n\tSIGNAL 2001\r\n.END\r\n" +
             ".PROGRAM numpg()\r\n\tSIGNAL 2002\r\n.END\r\n" +
             ".TRANS\r\npick 100.000000 200.000000 300.000000 0.000000 90.000000 0.000000\r\n" +
-            "grip 0.000000 0.000000 150.000000 0.000000 0.000000 0.000000\r\ntable 1000.000000 0.000000 0.000000 0.000000 0.000000 90.000000\r\n.END\r\n" +
+            "grip 0.000000 0.000000 150.000000 0.000000 0.000000 0.000000\r\ntable 1000.000000 0.000000 0.000000 0.000000 0.000000 90.000000\r\n" +
+            "ref1 100.000000 0.000000 0.000000 0.000000 0.000000 90.000000\r\n.END\r\n" +
             ".JOINTS\r\n#home 0.000000 0.000000 0.000000 0.000000 0.000000 0.000000\r\n.END\r\n" +
             ".REALS\r\ncount = 3\r\no_lamp = 2\r\ni_part = 1001\r\nint_busy = 2001\r\nb_done = 0\r\n.END\r\n" +
             ".PROGRAM Comment___ () ; Comments for IDE. Do not use.\r\n" +
@@ -43,6 +44,8 @@ namespace Tests
         {
             if (MainForm.CommThr.IsConnected) Call("Disconnect");
             server.Stop();
+            Call("CloseASFile");
+            Assert.Equal(0, Field<TabControl>("MainTabCntrl").TabCount);
         }
 
         // The project (the sample, or the given AS text) open, the same on the controller, and the program connected to it.
@@ -179,7 +182,7 @@ namespace Tests
             UI.Answer(f => { if (f is KillTasksForm) Ok(f); }, () => Call("MnuAbort_Click"));
             Assert.Contains("PCABORT 2:", Sent());
             Assert.Equal("2", Type("TASK(1002)"));
-            UI.Answer(f => { if (f.GetType().Name.Contains("MessageBox")) UI.Click(f, "Yes"); }, () => Call("MnuKillNumPG_Click"));
+            UI.Answer(f => Yes(f), () => Call("MnuKillNumPG_Click"));
             Assert.Equal(new[] { "NUMABORT", "NUMKILL" }, Sent().Where(c => !c.StartsWith("TYPE")));
             Assert.Equal("0", Type("TASK(6002)"));
         }
@@ -436,13 +439,49 @@ namespace Tests
             Assert.False(online.Visible);
         }
 
+        // The editor tab of a tree node, as a double click in the tree opens it.
+        T Tab<T>(As_Datei.NodeDataTyp type, string name = "") where T : Form
+        {
+            main.treeViewASDatei_NodeMouseDoubleClick(null, new TreeNodeMouseClickEventArgs(main.FindNode(type, name), MouseButtons.Left, 2, 0, 0));
+            return Field<TabControl>("MainTabCntrl").SelectedTab.Controls.OfType<T>().Single();
+        }
+
+        TextBoxForm Editor(string program)
+        {
+            return Tab<TextBoxForm>(As_Datei.NodeDataTyp.Progs, program);
+        }
+
+        // The list of a table editor with the named rows selected (the first one current).
+        static DataGridView Select(Form editor, params string[] names)
+        {
+            var grid = UI.Find<DataGridView>(editor, g => g.Name == "DgvList");
+            var rows = grid.Rows.Cast<DataGridViewRow>().Where(r => names.Contains(((IdentData)r.DataBoundItem).NameArray)).ToList();
+            grid.CurrentCell = rows[0].Cells[1];
+            grid.ClearSelection();
+            rows.ForEach(r => r.Selected = true);
+            return grid;
+        }
+
+        static bool Yes(Form f)
+        {
+            if (!f.GetType().Name.Contains("MessageBox")) return false;
+            UI.Click(f, "Yes");
+            return true;
+        }
+
+        // An item of the editor's context menu, right-clicked on the identifier.
+        static void EditorMenu(TextBoxForm editor, string identifier, string handler)
+        {
+            ((ContextMenuStrip)typeof(TextBoxForm).GetField("CmRechtsKlick", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor)).Tag = Ident(identifier);
+            Call(editor, handler);
+        }
+
         [Fact]
         public void WhileTheSourceIsInspectedTheEditorsTooltipShowsTheRobotsValue()
         {
             Connect();
             Do("count = 8");
-            main.treeViewASDatei_NodeMouseDoubleClick(null, new TreeNodeMouseClickEventArgs(main.FindNode(As_Datei.NodeDataTyp.Progs, "main"), MouseButtons.Left, 2, 0, 0));
-            var editor = Field<TabControl>("MainTabCntrl").SelectedTab.Controls.OfType<TextBoxForm>().Single();
+            var editor = Editor("main");
             var box = (FastColoredTextBoxNS.FastColoredTextBox)typeof(TextBoxForm).GetField("TextBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
             // The mouse resting on "count" in line 3.
             Func<string> tip = () =>
@@ -457,6 +496,119 @@ namespace Tests
             Assert.Contains("[8]", tip());
             Call("MnuSrcUninspect_Click");
             Assert.DoesNotContain("[8]", tip());
+        }
+
+        [Fact]
+        public void InTheEditorAPointIsTaughtWhereTheRobotIsOrRelativeToAnotherPoint()
+        {
+            Connect();
+            Do("ZPOW ON", "DO LMOVE TRANS(150,20,30,0,0,0)");
+            var editor = Editor("main");
+            UI.Answer(f => Yes(f), () => EditorMenu(editor, "pick", "MnuCurPos_Click"));
+            Assert.Equal("150 20 30", Type("DEXT(pick,1),DEXT(pick,2),DEXT(pick,3)"));
+            Assert.Equal(new double[] { 150, 20, 30 }, Ident("pick").Values.Take(3));
+            // ref1 lies at x 100, turned 90 degrees: the robot is 20 before it along its y axis, 50 along its x.
+            UI.Answer(f => { if (f is SelectReferencePointForm r) { r.Id = Ident("ref1"); Ok(f); } }, () => EditorMenu(editor, "pick", "MnuCurRelPos_Click"));
+            Assert.Equal("20 -50 30", Type("DEXT(pick,1),DEXT(pick,2),DEXT(pick,3)"));
+            Assert.Equal(new double[] { 20, -50, 30 }, Ident("pick").Values.Take(3));
+        }
+
+        [Fact]
+        public void FromTheEditorTheRobotMovesToAPointOrToItRelativeToAFrame()
+        {
+            Connect();
+            var editor = Editor("main");
+            UI.Answer(f => { if (f is MoveToPointForm) Ok(f); }, () => EditorMenu(editor, "pick", "MnuMoveToPoint_Click"));
+            Assert.Equal(new[] { "ERESET", "ZPOW ON", "DO SPEED 10", "DO ACCEL 100", "DO DECEL 100", "DO JMOVE pick" }, Sent());
+            Assert.Equal("100 200 300", Type("DEXT(HERE,1),DEXT(HERE,2),DEXT(HERE,3)"));
+            UI.Answer(f =>
+            {
+                if (!(f is MoveToPointForm)) return;
+                var frame = UI.Find<ComboBox>(f, c => c.Name == "CBoxFrame");
+                frame.SelectedItem = "ref1";
+                Ok(f);
+            }, () => EditorMenu(editor, "pick", "MnuMoveToPoint_Click"));
+            Assert.Equal("DO JMOVE ref1 + pick", Sent().Last());
+            Assert.Equal("-100 100 300", Type("DEXT(HERE,1),DEXT(HERE,2),DEXT(HERE,3)"));
+        }
+
+        [Fact]
+        public void FromTheEditorSignalsBooleansAndValuesAreChangedOnTheRobot()
+        {
+            Connect();
+            var editor = Editor("main");
+            EditorMenu(editor, "int_busy", "MnuSigSet_Click");
+            Assert.Equal("-1", Type("SIG(2001)"));
+            EditorMenu(editor, "int_busy", "MnuSigReset_Click");
+            Assert.Equal("0", Type("SIG(2001)"));
+            EditorMenu(editor, "b_done", "MnuSetTrue_Click");
+            Assert.Equal("-1", Type("b_done"));
+            EditorMenu(editor, "b_done", "MnuSetFalse_Click");
+            Assert.Equal("0", Type("b_done"));
+            UI.Answer(f =>
+            {
+                if (!(f is ChangeVarValueForm)) return;
+                var value = UI.Find<TextBox>(f, t => t.Name == "TbNew");
+                When(() => value.Text != "", () => { value.Text = "42"; Ok(f); });
+            }, () => EditorMenu(editor, "count", "MnuChangeVal_Click"));
+            Assert.Equal("42", Type("count"));
+        }
+
+        [Fact]
+        public void FromTheEditorTheProgramIsExecutedOrPrimed()
+        {
+            Connect();
+            var editor = Editor("main");
+            UI.Answer(f => { if (f is ExecProgForm) Ok(f); }, () => Call(editor, "ProgExecute"));
+            Assert.Equal(new[] { "ABORT", "KILL", "ERESET", "ZPOW ON", "EXECUTE main" }, Sent().Where(c => !c.StartsWith("TYPE")));
+            Assert.Equal("1", Type("TASK(1)"));
+            Do("ABORT", "KILL");
+            Call(editor, "BtnPrime_Click");
+            Assert.Equal(new[] { "PRIME main" }, Sent());
+            Assert.Equal("0", Type("TASK(1)"));
+            Do("EXECUTE");
+            Assert.Equal("1", Type("TASK(1)"));
+        }
+
+        [Fact]
+        public void ThePointsEditorTeachesTheSelectedPointsMovesToOneAndTeachesOneRelative()
+        {
+            Connect();
+            Do("ZPOW ON", "DO LMOVE TRANS(150,20,30,0,0,0)");
+            var points = Tab<ZalriTec.TabEditors.TransForm>(As_Datei.NodeDataTyp.Trans);
+            Select(points, "pick", "ref1");
+            UI.Answer(f => Yes(f), () => Call(points, "BtnCurPos_Click"));
+            Assert.Equal(new[] { "HERE pick", "HERE ref1" }, Sent().Where(c => !c.StartsWith("TYPE")).OrderBy(c => c));
+            Assert.Equal("150 150", Type("DEXT(pick,1),DEXT(ref1,1)"));
+            Assert.Equal(new double[] { 150, 20, 30 }, Ident("ref1").Values.Take(3));
+            Do("POINT ref1 = TRANS(100,0,0,0,0,90)");
+            Select(points, "pick");
+            UI.Answer(f => { if (!Yes(f) && f is SelectReferencePointForm r) { r.Id = Ident("ref1"); Ok(f); } }, () => Call(points, "BtnRelPos_Click"));
+            Assert.Equal("20 -50 30", Type("DEXT(pick,1),DEXT(pick,2),DEXT(pick,3)"));
+            Assert.Equal(new double[] { 20, -50, 30 }, Ident("pick").Values.Take(3));
+            Select(points, "ref1");
+            UI.Answer(f => { if (f is MoveToPointForm) Ok(f); }, () => Call(points, "BtnMoveTo_Click"));
+            Assert.Equal("100 0 0", Type("DEXT(HERE,1),DEXT(HERE,2),DEXT(HERE,3)"));
+        }
+
+        [Fact]
+        public void TheToolAndBaseEditorsSetTheRobotsCurrentOneAndTakeItsValues()
+        {
+            Connect();
+            var tools = Tab<ZalriTec.TabEditors.ToolsForm>(As_Datei.NodeDataTyp.Tools);
+            Select(tools, "grip");
+            Call(tools, "BtnSetTool_Click");
+            Assert.EndsWith("150.000     0.000     0.000     0.000", Do("TOOL"));
+            Do("POINT t2 = TRANS(1,2,3,0,0,0)", "TOOL t2");
+            Call(tools, "BtnGetCurrTool_Click");
+            Assert.Equal(new double[] { 1, 2, 3 }, Ident("grip").Values.Take(3));
+            var bases = Tab<ZalriTec.TabEditors.BaseForm>(As_Datei.NodeDataTyp.Base);
+            Select(bases, "table");
+            Call(bases, "BtnSetBase_Click");
+            Assert.EndsWith("1000.000     0.000     0.000     0.000     0.000    90.000", Do("BASE"));
+            Do("BASE t2");
+            Call(bases, "BtnGetCurrBase_Click");
+            Assert.Equal(new double[] { 1, 2, 3, 0, 0, 0 }, Ident("table").Values.Take(6));
         }
 
         [Fact]

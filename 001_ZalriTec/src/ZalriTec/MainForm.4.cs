@@ -902,7 +902,8 @@ namespace ZalriTec
 
         private void closeAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            foreach (TabPage page in MainTabCntrl.TabPages)
+            // Over a copy of the pages, as .NET's enumerator is (Mono's follows the removals and skips every other page).
+            foreach (TabPage page in new System.Collections.ArrayList(MainTabCntrl.TabPages))
             {
                 MainTabCntrl.TabPages.Remove(page);
             }
@@ -910,7 +911,8 @@ namespace ZalriTec
 
         private void CloseAll()
         {
-            foreach (TabPage page in MainTabCntrl.TabPages)
+            // Over a copy of the pages, as .NET's enumerator is (Mono's follows the removals and skips every other page).
+            foreach (TabPage page in new System.Collections.ArrayList(MainTabCntrl.TabPages))
             {
                 MainTabCntrl.TabPages.Remove(page);
             }
