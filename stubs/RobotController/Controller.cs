@@ -21,7 +21,7 @@ namespace RobotController
     /// <summary>
     /// What the controller holds (programs, points, variables, other sections of the AS files it loaded, signals, tasks,
     /// the robot's position, tool and base) and what its terminal does with it. Task status: 0 stopped, 1 running,
-    /// 2 aborted or held; robot tasks are 1 and 2, PC tasks 1001 and up, the NUM task 6002.
+    /// 2 aborted or held; robot tasks are 1 and 2, PC tasks 1001 and up, the NumPG task 6002.
     /// </summary>
     public class Controller
     {
@@ -41,8 +41,6 @@ namespace RobotController
         private static readonly Regex Assignment = new Regex(@"^(\$?[A-Za-z_][A-Za-z0-9_.]*(\[[^\]]*\])*)\s*=\s*(.+)$");
         private static readonly Regex Call = new Regex(@"^(\$?[A-Za-z_][A-Za-z0-9_]*)\s*\((.*)\)$");
         private static readonly Regex ArmPrefix = new Regex(@"^\s*([0-9]+)\s*:\s*(.*)$");
-
-        private const int NumTask = 6002;
 
         private readonly object sync = new object();
         private readonly SortedDictionary<string, List<string>> programs = new SortedDictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
@@ -233,12 +231,12 @@ namespace RobotController
         private void Start(string word, string rest)
         {
             Match arm = ArmPrefix.Match(rest);
-            int task = word == "NUMEXECUTE" ? NumTask : (word == "PCEXECUTE" ? 1000 : 0) + (arm.Success ? int.Parse(arm.Groups[1].Value) : 1);
+            int task = word == "NUMEXECUTE" ? 6002 : (word == "PCEXECUTE" ? 1000 : 0) + (arm.Success ? int.Parse(arm.Groups[1].Value) : 1);
             string name = SplitArgs(StripArm(rest))[0].Trim();
             if (name.Length == 0)
             {
                 // Unless one is set, the NUM task runs the NUM program: NUMPG or one named *.NP.
-                if (!taskProgram.TryGetValue(task, out name) && task == NumTask)
+                if (!taskProgram.TryGetValue(task, out name) && task == 6002)
                     name = programs.Keys.FirstOrDefault(p => p.ToUpperInvariant() == "NUMPG" || p.ToUpperInvariant().EndsWith(".NP"));
                 if (name == null) throw new DeviceError("(P0104) No program is set.");
             }
@@ -259,10 +257,9 @@ namespace RobotController
 
         private static int Task(string word, string rest)
         {
-            if (word.StartsWith("NUM")) return NumTask;
             Match arm = ArmPrefix.Match(rest);
             int no = arm.Success ? int.Parse(arm.Groups[1].Value) : rest.Length > 0 ? int.Parse(rest, Inv) : 1;
-            return word.StartsWith("PC") ? 1000 + no : no;
+            return word.StartsWith("NUM") ? 6002 : word.StartsWith("PC") ? 1000 + no : no;
         }
 
         private int Status(int task) => taskStatus.TryGetValue(task, out int s) ? s : 0;
