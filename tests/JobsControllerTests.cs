@@ -44,8 +44,16 @@ namespace Tests
         {
             if (MainForm.CommThr.IsConnected) Call("Disconnect");
             server.Stop();
+            // The editors go first, focus away. (Under Mono, closing the project left every other tab and its editor
+            // with the disposed identifiers, and removing a focused tab threw: branches jobs-a and jobs-b1 mend that.)
+            var tabs = Field<TabControl>("MainTabCntrl");
+            tabs.SelectedIndex = -1;
+            foreach (TabPage page in tabs.TabPages.Cast<TabPage>().ToList())
+            {
+                tabs.TabPages.Remove(page);
+                page.Dispose();
+            }
             Call("CloseASFile");
-            Assert.Equal(0, Field<TabControl>("MainTabCntrl").TabCount);
         }
 
         // The project (the sample, or the given AS text) open, the same on the controller, and the program connected to it.

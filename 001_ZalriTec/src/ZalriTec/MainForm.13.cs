@@ -428,10 +428,6 @@ namespace ZalriTec
             tp = (TabPage)e.Control;
             if (tp == null)
                 return;
-            // Mono hands the focus of a removed page to the tab control, which then reads the
-            // selected page by an index that is already gone: the focus goes to the tree first.
-            if (tp.Contains(splitContainer1.ActiveControl))
-                splitContainer1.ActiveControl = treeViewASDatei;
 
             foreach (var item in MnuOpenTabs.DropDownItems)
             {
@@ -449,11 +445,6 @@ namespace ZalriTec
             {
                 ((TextBoxForm)tp.Controls[0]).ChkSaveText();
             }
-            // A closed tab takes its editor along: under Mono every open form, also the editor of a
-            // closed tab, is disabled and repainted around a modal dialog, and would paint
-            // identifiers that closing the file has disposed.
-            if (tp.Controls.Count > 0)
-                tp.Controls[0].Dispose();
         }
 
         private void MnuOpenWin_Click(object sender, EventArgs e)

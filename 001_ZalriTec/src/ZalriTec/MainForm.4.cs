@@ -902,8 +902,7 @@ namespace ZalriTec
 
         private void closeAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Over a copy of the pages, as .NET's enumerator is (Mono's follows the removals and skips every other page).
-            foreach (TabPage page in new System.Collections.ArrayList(MainTabCntrl.TabPages))
+            foreach (TabPage page in MainTabCntrl.TabPages)
             {
                 MainTabCntrl.TabPages.Remove(page);
             }
@@ -911,8 +910,7 @@ namespace ZalriTec
 
         private void CloseAll()
         {
-            // Over a copy of the pages, as .NET's enumerator is (Mono's follows the removals and skips every other page).
-            foreach (TabPage page in new System.Collections.ArrayList(MainTabCntrl.TabPages))
+            foreach (TabPage page in MainTabCntrl.TabPages)
             {
                 MainTabCntrl.TabPages.Remove(page);
             }
