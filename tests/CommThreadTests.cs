@@ -20,6 +20,7 @@ namespace Tests
         private readonly string port;
         private readonly CommThread comm;
         private readonly Thread worker;
+        private readonly IntPtr errorWindow = Globals.ProgErrorWinHandle;
 
         public CommThreadTests()
         {
@@ -35,6 +36,9 @@ namespace Tests
             MainForm.AsEncoding = new UTF8Encoding(false);
             MainForm.AsDatei = new As_Datei.ASDatei();
 
+            // The worker tells program errors to the program's error window, which is not this test's: the window of the
+            // MainForm other tests share would show them from its own CommThr.
+            Globals.ProgErrorWinHandle = IntPtr.Zero;
             server = new Server(new Controller());
             port = server.Start(0).ToString();
             comm = new CommThread();
@@ -47,6 +51,7 @@ namespace Tests
             comm.Disconnect();
             worker.Abort();
             server.Stop();
+            Globals.ProgErrorWinHandle = errorWindow;
         }
 
         [Fact]
