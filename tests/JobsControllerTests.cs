@@ -329,6 +329,7 @@ namespace Tests
             Connect();
             string csv = Path.Combine(Path.GetTempPath(), "jobs-controller.csv");
             File.Delete(csv);
+            Do("SIGNAL 2");
             Call("BtnEnableInspect_Click");
             UI.Answer(f =>
             {
@@ -342,7 +343,7 @@ namespace Tests
             Call("BtnDisableInspect_Click");
             string[] lines = File.ReadAllLines(csv);
             Assert.Matches(@"^[0-9]+;count;3$", lines[1]);
-            Assert.Matches(@"^[0-9]+;o_lamp;OFF$", lines[2]);
+            Assert.Matches(@"^[0-9]+;o_lamp;ON$", lines[2]);
         }
 
         static IdentData Ident(string name)

@@ -111,11 +111,11 @@ namespace ZalriTec
             {
                 result = string.Format("{0};{1}", MainForm.Instance.InspRecSw.ElapsedMilliseconds, Id.NameArray);
                 double w;
-                // A value that does not parse is logged as 0, so it shows as OFF or FALSE. Parsing
-                // uses the thread's current culture.
+                // Parsing uses the thread's current culture. Signals and bools hold the word shown
+                // (ON, TRUE), not the number; any other value that does not parse is logged as 0.
                 if (!double.TryParse(Id.AktValueString, out w))
                 {
-                    w = 0.0;
+                    w = Id.AktValueString == MainForm.rm.GetString("signal_on") || Id.AktValueString == "TRUE" ? -1 : 0.0;
                 }
                 // Signals are tested before bools. Any nonzero value, including a negative one,
                 // counts as ON.
