@@ -31,6 +31,7 @@ namespace Tests
             "\t; @@@ BASE @@@\r\n\t; table work table\r\n" +
             "\t; @@@ BOOL @@@\r\n\t; b_done done flag\r\n.END\r\n";
 
+        readonly string file = Path.Combine(Path.GetTempPath(), "jobs-controller.as");
         readonly Controller robot = new Controller();
         readonly Server server;
         readonly MainForm main = TheProgram.Main;
@@ -54,17 +55,17 @@ namespace Tests
                 page.Dispose();
             }
             Call("CloseASFile");
+            File.Delete(file);
         }
 
-        // The project (the sample, or the given AS text) open, the same on the controller, and the program connected to it.
-        void Connect(string robotType = null, string asText = Sample)
+        // The sample project open, the same on the controller (of the given robot type), and the program connected to it.
+        void Connect(string robotType = null)
         {
             if (robotType != null) robot.RobotType = robotType;
-            robot.Load(asText, null, new Silent());
+            robot.Load(Sample, null, new Silent());
             int port = server.Start(0);
-            string path = Path.Combine(Path.GetTempPath(), "jobs-controller.as");
-            File.WriteAllText(path, asText);
-            main.OpenASFile(path, "");
+            File.WriteAllText(file, Sample);
+            main.OpenASFile(file, "");
             Assert.Equal(0, main.ConnectToRobot("Stand-in", "127.0.0.1", port.ToString()));
             robot.Received.Clear();
         }
@@ -342,6 +343,7 @@ namespace Tests
             Call("BtnRecord_Click");
             Call("BtnDisableInspect_Click");
             string[] lines = File.ReadAllLines(csv);
+            File.Delete(csv);
             Assert.Matches(@"^[0-9]+;count;3$", lines[1]);
             Assert.Matches(@"^[0-9]+;o_lamp;ON$", lines[2]);
         }
