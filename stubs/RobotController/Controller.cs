@@ -30,6 +30,11 @@ namespace RobotController
         public int Language = 2;
         public int Axes = 6;
 
+        /// <summary>
+        /// Every terminal command line, in the order received.
+        /// </summary>
+        public readonly List<string> Received = new List<string>();
+
         private static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
         private static readonly string[] LogSections = { ".ERRLOG", ".OPELOG", ".EXECPGLOG" };
         private static readonly Regex Word = new Regex(@"^([A-Za-z_][A-Za-z0-9_.]*)\s*(.*)$");
@@ -67,6 +72,7 @@ namespace RobotController
         {
             lock (sync)
             {
+                Received.Add(line.Trim());
                 try
                 {
                     Run(line.Trim(), t);
@@ -98,6 +104,7 @@ namespace RobotController
                     return;
                 case "MESSAGES":
                 case "ERESET":
+                case "ALONE":
                 case "USB_FDEL":
                     return;
                 case "TYPE":
@@ -121,6 +128,7 @@ namespace RobotController
                 case "EXECUTE":
                 case "PCEXECUTE":
                 case "PRIME":
+                case "NUMEXECUTE":
                     Start(word, rest);
                     return;
                 case "KILL":
@@ -135,10 +143,10 @@ namespace RobotController
                     if (Status(task) == 1) taskStatus[task] = 2;
                     return;
                 case "HOLD":
-                    foreach (int k in taskStatus.Keys.Where(k => k < 1000 && taskStatus[k] == 1).ToList()) taskStatus[k] = 2;
-                    return;
                 case "CONTINUE":
-                    foreach (int k in taskStatus.Keys.Where(k => k < 1000 && taskStatus[k] == 2).ToList()) taskStatus[k] = 1;
+                    // The robot task of the arm ("2:" for the second).
+                    int held = Task(word, rest), from = word == "HOLD" ? 1 : 2;
+                    if (Status(held) == from) taskStatus[held] = 3 - from;
                     return;
                 case "ZPOW":
                     motorPower = StripArm(rest).ToUpperInvariant() == "ON";
@@ -223,11 +231,14 @@ namespace RobotController
         private void Start(string word, string rest)
         {
             Match arm = ArmPrefix.Match(rest);
-            int task = (word == "PCEXECUTE" ? 1000 : 0) + (arm.Success ? int.Parse(arm.Groups[1].Value) : 1);
+            int task = word == "NUMEXECUTE" ? 6002 : (word == "PCEXECUTE" ? 1000 : 0) + (arm.Success ? int.Parse(arm.Groups[1].Value) : 1);
             string name = SplitArgs(StripArm(rest))[0].Trim();
             if (name.Length == 0)
             {
-                if (!taskProgram.TryGetValue(task, out name)) throw new DeviceError("(P0104) No program is set.");
+                // Unless one is set, the NUM task runs the NUM program: NUMPG or one named *.NP.
+                if (!taskProgram.TryGetValue(task, out name) && task == 6002)
+                    name = programs.Keys.FirstOrDefault(p => p.ToUpperInvariant() == "NUMPG" || p.ToUpperInvariant().EndsWith(".NP"));
+                if (name == null) throw new DeviceError("(P0104) No program is set.");
             }
             else if (!programs.ContainsKey(name)) throw new DeviceError("(P0104) Program " + name + " does not exist.");
             if (Status(task) == 1) throw new DeviceError("(P0105) Program is running.");
@@ -315,6 +326,10 @@ namespace RobotController
             if (reals.TryGetValue(expr, out d) || integers.TryGetValue(expr, out d)) return d;
             switch (expr.ToLowerInvariant())
             {
+                case "true":
+                    return -1;
+                case "false":
+                    return 0;
                 case "mspeed":
                 case "mspeed[1]":
                     return monitorSpeed[0];
