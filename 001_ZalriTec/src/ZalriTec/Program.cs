@@ -17,6 +17,9 @@ namespace ZalriTec
 		{
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
+			// Mono ends the program on an exception that no handler takes; .NET shows it and lets the user go on.
+			if (Globals.OnMono)
+				Application.ThreadException += (s, e) => { if (new ThreadExceptionDialog(e.Exception).ShowDialog() == DialogResult.Abort) Application.Exit(); };
 			Application.Run(new MainForm());
 		}
 	}
