@@ -474,9 +474,6 @@ namespace ZalriTec
                     AsEncoding = new UTF8Encoding(false);
  
             InitializeComponent();
-            // Mono's TabControl, given the focus while the selected last page that held it is removed, reads that
-            // page again and throws: there the focus passes over the tab control to the next control.
-            MainTabCntrl.TabStop = !Globals.OnMono;
             LoadMainFormSize();
             VersionString = fvInfo.FileVersion;
 
