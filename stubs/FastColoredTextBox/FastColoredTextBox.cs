@@ -590,6 +590,12 @@ namespace FastColoredTextBoxNS
             return base.IsInputKey(keyData);
         }
 
+        /// <summary>Every typed character is text: none goes on to the menu mnemonics of the form.</summary>
+        protected override bool IsInputChar(char charCode)
+        {
+            return true;
+        }
+
         protected override void OnKeyDown(KeyEventArgs e)
         {
             toolTip.Hide(this);
