@@ -449,6 +449,11 @@ namespace ZalriTec
             {
                 ((TextBoxForm)tp.Controls[0]).ChkSaveText();
             }
+            // A closed tab takes its editor along: under Mono every open form, also the editor of a
+            // closed tab, is disabled and repainted around a modal dialog, and would paint
+            // identifiers that closing the file has disposed.
+            if (tp.Controls.Count > 0)
+                tp.Controls[0].Dispose();
         }
 
         private void MnuOpenWin_Click(object sender, EventArgs e)
