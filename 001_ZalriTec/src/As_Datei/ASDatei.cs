@@ -4831,8 +4831,9 @@ namespace As_Datei
             if (IDEComments == null)
             {
                 IDEComments = new IdentData();
-                IDEComments.Typ = ASTypes.Program;
             }
+            // A file closed before (RemoveAll) leaves IDEComments cleared, without its type.
+            IDEComments.Typ = ASTypes.Program;
 
             // The block is stored in IDEComments.PrgCode, joined with "\r\n"; the Generate
             // overloads take it from there.

@@ -428,10 +428,6 @@ namespace ZalriTec
             tp = (TabPage)e.Control;
             if (tp == null)
                 return;
-            // Mono hands the focus of a removed page to the tab control, which then reads the
-            // selected page by an index that is already gone: the focus goes to the tree first.
-            if (tp.Contains(splitContainer1.ActiveControl))
-                splitContainer1.ActiveControl = treeViewASDatei;
 
             foreach (var item in MnuOpenTabs.DropDownItems)
             {

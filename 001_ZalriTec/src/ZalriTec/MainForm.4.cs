@@ -8,6 +8,7 @@ using System.Data;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -902,7 +903,9 @@ namespace ZalriTec
 
         private void closeAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            foreach (TabPage page in MainTabCntrl.TabPages)
+            // The pages are walked in a copy: Mono's page collection changes under its enumerator
+            // as pages are removed, which skipped every second page.
+            foreach (TabPage page in MainTabCntrl.TabPages.Cast<TabPage>().ToList())
             {
                 MainTabCntrl.TabPages.Remove(page);
             }
@@ -910,7 +913,7 @@ namespace ZalriTec
 
         private void CloseAll()
         {
-            foreach (TabPage page in MainTabCntrl.TabPages)
+            foreach (TabPage page in MainTabCntrl.TabPages.Cast<TabPage>().ToList())
             {
                 MainTabCntrl.TabPages.Remove(page);
             }

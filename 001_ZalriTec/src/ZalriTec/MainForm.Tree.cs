@@ -40,7 +40,7 @@ namespace ZalriTec
         /// </summary>
         private void closeAllOtherToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            foreach (TabPage tp in MainTabCntrl.TabPages)
+            foreach (TabPage tp in MainTabCntrl.TabPages.Cast<TabPage>().ToList())
             {
                 if ((object)tp != CmTabs.Tag)
                     MainTabCntrl.TabPages.Remove(tp);
