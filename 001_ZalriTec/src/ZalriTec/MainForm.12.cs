@@ -711,10 +711,12 @@ namespace ZalriTec
                 LicenseForm lform = new LicenseForm();
 
                 // Cancelling the licence dialog closes the main form; consent is stored only on
-                // acceptance, so the dialog returns on the next start until accepted.
+                // acceptance, so the dialog returns on the next start until accepted. Mono disposes
+                // the closed form's controls at once, so nothing after it runs.
                 if (lform.ShowDialog(this) == DialogResult.Cancel)
                 {
                     Close();
+                    return;
                 }
                 else
                 {
