@@ -9,7 +9,7 @@ cd "$(dirname "$0")"
 dotnet build ZalriTec.sln -nologo -v:q >/dev/null || exit 1
 mono stubs/RobotController/bin/Debug/net48/RobotController.exe 9023 &
 pids=$!
-if python3 -c "import pyftpdlib" 2>/dev/null; then
+if /usr/bin/python3 -c "import pyftpdlib" 2>/dev/null; then
   bash stubs/UpdateServer/serve.sh >/dev/null 2>&1 &
   pids="$pids $!"
 fi
