@@ -106,14 +106,14 @@ namespace Tests
         // The tree node of the project's program of that name, as the context menu of the tree holds it.
         void SelectNode(string name, As_Datei.NodeDataTyp type = As_Datei.NodeDataTyp.Progs)
         {
-            var menu = (ContextMenuStrip)typeof(MainForm).GetField("CmASFile", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            var menu = Field<ContextMenuStrip>("CmASFile");
             menu.Tag = main.FindNode(type, name);
         }
 
         // A control or other member of the main window.
         T Field<T>(string name)
         {
-            return (T)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(main);
+            return UI.Field<T>(main, name);
         }
 
         // Lets the main window's timers run until the condition holds (at most ms).
@@ -439,7 +439,7 @@ namespace Tests
             var online = Application.OpenForms.OfType<IdentifierOnlineForm>().Single();
             var grid = UI.Find<DataGridView>(online, g => true);
             Assert.True(Until(() => grid.Rows.Count > 0));
-            ((ToolStripButton)typeof(IdentifierOnlineForm).GetField("BtnReals", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(online)).PerformClick();
+            UI.Field<ToolStripButton>(online, "BtnReals").PerformClick();
             var rows = grid.Rows.Cast<DataGridViewRow>().ToDictionary(r => ((IdentData)r.DataBoundItem).NameArray);
             Assert.Equal(4, ((IdentData)rows["count"].DataBoundItem).Value01);
             grid.ClearSelection();
@@ -483,7 +483,7 @@ namespace Tests
         // An item of the editor's context menu, right-clicked on the identifier.
         static void EditorMenu(TextBoxForm editor, string identifier, string handler)
         {
-            ((ContextMenuStrip)typeof(TextBoxForm).GetField("CmRechtsKlick", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor)).Tag = Ident(identifier);
+            UI.Field<ContextMenuStrip>(editor, "CmRechtsKlick").Tag = Ident(identifier);
             Call(editor, handler);
         }
 
@@ -493,7 +493,7 @@ namespace Tests
             Connect();
             Do("count = 8");
             var editor = Editor("main");
-            var box = (FastColoredTextBoxNS.FastColoredTextBox)typeof(TextBoxForm).GetField("TextBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
+            var box = UI.Field<FastColoredTextBoxNS.FastColoredTextBox>(editor, "TextBox");
             // The mouse resting on "count" in line 3.
             Func<string> tip = () =>
             {

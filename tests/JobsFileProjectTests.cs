@@ -131,17 +131,7 @@ namespace Tests
 
         T Field<T>(string name)
         {
-            return (T)typeof(MainForm).GetField(name, Any).GetValue(main);
-        }
-
-        static T Get<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
-
-        static void Press(Control parent, string name)
-        {
-            Get<Button>(parent, name).PerformClick();
+            return UI.Field<T>(main, name);
         }
 
         // Answers a message box with the button of the given text.
@@ -163,7 +153,7 @@ namespace Tests
         // asked for (here declined).
         void Open(string path)
         {
-            UI.Answer(f => { if (f is NewPrjHistForm) Press(f, "BtnCancel"); }, () =>
+            UI.Answer(f => { if (f is NewPrjHistForm) UI.Press(f, "BtnCancel"); }, () =>
             {
                 Call("CloseASFile");
                 main.OpenASFile(path, "");
@@ -193,20 +183,20 @@ namespace Tests
             {
                 if (f is NewASFileForm)
                 {
-                    var list = Get<ListBox>(f, "LbTemplates");
+                    var list = UI.Get<ListBox>(f, "LbTemplates");
                     list.SelectedIndex = list.Items.IndexOf("Standard");
-                    description = Get<TextBox>(f, "TbTempComment").Text;
-                    Press(f, "btnOK");
+                    description = UI.Get<TextBox>(f, "TbTempComment").Text;
+                    UI.Press(f, "btnOK");
                 }
                 else if (f is NewPrjCmntForm)
                 {
-                    Get<TextBox>(f, "EdPrjCmnt").Text = "Cell 7 welding";
-                    Press(f, "BtnOk");
+                    UI.Get<TextBox>(f, "EdPrjCmnt").Text = "Cell 7 welding";
+                    UI.Press(f, "BtnOk");
                 }
                 else if (f is NewPrjHistForm)
                 {
-                    date = Get<DateTimePicker>(f, "EdDate").Text + " " + Get<DateTimePicker>(f, "EdTime").Text;
-                    Press(f, "BtnCancel");
+                    date = UI.Get<DateTimePicker>(f, "EdDate").Text + " " + UI.Get<DateTimePicker>(f, "EdTime").Text;
+                    UI.Press(f, "BtnCancel");
                 }
             }, () => Menu("MnuASNew_Click"));
 
@@ -315,14 +305,14 @@ namespace Tests
                 {
                     if (f is ASSelect)
                     {
-                        var parts = Get<CheckedListBox>(f, "ClbParts");
+                        var parts = UI.Get<CheckedListBox>(f, "ClbParts");
                         parts.SetItemChecked(parts.Items.IndexOf(".TRANS"), false);
-                        Press(f, "BtnOk");
+                        UI.Press(f, "BtnOk");
                     }
                     else if (f is SaveAsTempForm)
                     {
-                        Get<TextBox>(f, "TbTempName").Text = "JobsCell";
-                        Press(f, "BtnOk");
+                        UI.Get<TextBox>(f, "TbTempName").Text = "JobsCell";
+                        UI.Press(f, "BtnOk");
                     }
                 }, () => Menu("MnuASSaveAsTemp_Click"));
 
@@ -331,7 +321,7 @@ namespace Tests
                 Assert.Contains("; Cell 4 gluing", text);
                 Assert.DoesNotContain(".TRANS", text);
                 using (var offer = new NewASFileForm())
-                    Assert.Contains("JobsCell", Get<ListBox>(offer, "LbTemplates").Items.Cast<string>());
+                    Assert.Contains("JobsCell", UI.Get<ListBox>(offer, "LbTemplates").Items.Cast<string>());
             }
             finally
             {
@@ -452,8 +442,8 @@ namespace Tests
         // Answers the name dialog of a customer group, customer, project group or project.
         static void Name(Form f, string name)
         {
-            Get<TextBox>(f, "tbKundenname").Text = name;
-            Press(f, "btnOk");
+            UI.Get<TextBox>(f, "tbKundenname").Text = name;
+            UI.Press(f, "btnOk");
         }
 
         void Key(TreeView tree, Keys keys)
@@ -550,10 +540,10 @@ namespace Tests
         // Links the open file to the selected project (the dialog offers its name and path) and opens it again from there.
         TreeNode LinkAndOpen(TreeView tree, TreeNode project)
         {
-            UI.Answer(f => Press(f, "btnOk"), () => Menu("MnuAktASPrjDatei_Click"));
+            UI.Answer(f => UI.Press(f, "btnOk"), () => Menu("MnuAktASPrjDatei_Click"));
             TreeNode file = project.Nodes[0];
             Call("CloseASFile");
-            UI.Answer(f => Press(f, "BtnCancel"), () =>
+            UI.Answer(f => UI.Press(f, "BtnCancel"), () =>
                 Call("treeViewProjekte_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(file, MouseButtons.Left, 2, 0, 0)));
             return file;
         }
@@ -683,9 +673,9 @@ namespace Tests
             {
                 UI.Answer(f =>
                 {
-                    Get<TextBox>(f, "TbAutor").Text = "Jobs tester";
-                    Get<CheckBox>(f, "CbUpdate").Checked = false;
-                    Press(f, "btnSave");
+                    UI.Get<TextBox>(f, "TbAutor").Text = "Jobs tester";
+                    UI.Get<CheckBox>(f, "CbUpdate").Checked = false;
+                    UI.Press(f, "btnSave");
                 }, () => Menu("MnuSettings_Click"));
 
                 Assert.False(ConfigManager.Instance.ChkUpdate);
@@ -705,10 +695,10 @@ namespace Tests
         {
             UI.Answer(f =>
             {
-                var groups = Get<ListBox>(f, "LBoxStyles");
+                var groups = UI.Get<ListBox>(f, "LBoxStyles");
                 groups.SelectedIndex = groups.Items.Cast<KeywordGroup>().ToList().FindIndex(g => g.Name == "Motion");
-                Get<TextBox>(f, "TbWordList").Text += "XMOVE\r\n";
-                Press(f, "BtnOk");
+                UI.Get<TextBox>(f, "TbWordList").Text += "XMOVE\r\n";
+                UI.Press(f, "BtnOk");
             }, () => Menu("MnuASSyntax_Click"));
 
             Assert.Contains("XMOVE", SyntaxManager.Instance.KeywordGroups.Values.Single(g => g.Name == "Motion").Words);
@@ -722,14 +712,14 @@ namespace Tests
             FontStyle before = FontStyle.Regular;
             UI.Answer(f =>
             {
-                var styles = Get<ListBox>(f, "LBoxStyles");
+                var styles = UI.Get<ListBox>(f, "LBoxStyles");
                 styles.SelectedIndex = 0;
                 item = (ColorItem)styles.SelectedItem;
                 before = item.Style;
                 // The user's click on Underline.
-                var underline = Get<CheckBox>(f, "CbUnderline");
+                var underline = UI.Get<CheckBox>(f, "CbUnderline");
                 typeof(CheckBox).GetMethod("OnClick", Any).Invoke(underline, new object[] { EventArgs.Empty });
-                Press(f, "BtnOk");
+                UI.Press(f, "BtnOk");
             }, () => Menu("MnuColorSetting_Click"));
             try
             {
@@ -765,11 +755,11 @@ namespace Tests
                     var wait = new Timer { Interval = 100 };
                     wait.Tick += (s, e) =>
                     {
-                        Label label = Get<Label>(f, "LbResult");
+                        Label label = UI.Get<Label>(f, "LbResult");
                         if (label.ForeColor == Color.Black) return;
                         wait.Dispose();
                         result = label.Text;
-                        download = Get<Button>(f, "BtnLoadSetup").Enabled;
+                        download = UI.Get<Button>(f, "BtnLoadSetup").Enabled;
                         f.Close();
                     };
                     wait.Start();
@@ -789,8 +779,8 @@ namespace Tests
         public void ForumAndAboutShowTheForumAddressAndTheProgramVersion()
         {
             string address = null, version = null;
-            UI.Answer(f => { address = Get<TextBox>(f, "TbAddress").Text; Press(f, "BtnOk"); }, () => Menu("MnuForum_Click"));
-            UI.Answer(f => { version = Get<Label>(f, "LbVersion").Text; Press(f, "BtnOk"); }, () => Menu("MnuProgramInfo_Click"));
+            UI.Answer(f => { address = UI.Get<TextBox>(f, "TbAddress").Text; UI.Press(f, "BtnOk"); }, () => Menu("MnuForum_Click"));
+            UI.Answer(f => { version = UI.Get<Label>(f, "LbVersion").Text; UI.Press(f, "BtnOk"); }, () => Menu("MnuProgramInfo_Click"));
 
             Assert.StartsWith("https://", address);
             Assert.Contains("Version " + main.VersionString, version);

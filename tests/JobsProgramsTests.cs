@@ -74,15 +74,10 @@ namespace Tests
                 null, args.Select(a => a.GetType()).ToArray(), null).Invoke(target, args);
         }
 
-        static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
-        }
-
         // A handler of the tree's context menu, opened on the node.
         void Menu(string handler, TreeNode node)
         {
-            Field<ContextMenuStrip>(main, "CmASFile").Tag = node;
+            UI.Field<ContextMenuStrip>(main, "CmASFile").Tag = node;
             Call(main, handler, main, EventArgs.Empty);
         }
 
@@ -109,7 +104,7 @@ namespace Tests
 
         static FastColoredTextBox Box(TextBoxForm editor)
         {
-            return Field<FastColoredTextBox>(editor, "TextBox");
+            return UI.Field<FastColoredTextBox>(editor, "TextBox");
         }
 
         string Saved()
@@ -138,7 +133,7 @@ namespace Tests
             Place place = box.PositionToPlace(box.Text.IndexOf(word) + 1);
             var at = (Point)typeof(FastColoredTextBox).GetMethod("PlaceToPoint", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { place });
             Call(box, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, at.X + 1, at.Y + 1, 0));
-            Field<ContextMenuStrip>(editor, "CmRechtsKlick").Close();
+            UI.Field<ContextMenuStrip>(editor, "CmRechtsKlick").Close();
         }
 
         // The program's editor, opened as a double click in the tree opens it, on the given code.
@@ -168,17 +163,17 @@ namespace Tests
 
         static void Button(TextBoxForm editor, string button)
         {
-            Field<ToolStripButton>(editor, button).PerformClick();
+            UI.Field<ToolStripButton>(editor, button).PerformClick();
         }
 
         static void Item(TextBoxForm editor, string item)
         {
-            Field<ToolStripMenuItem>(editor, item).PerformClick();
+            UI.Field<ToolStripMenuItem>(editor, item).PerformClick();
         }
 
         static bool Offered(TextBoxForm editor, string item)
         {
-            return Field<ToolStripMenuItem>(editor, item).Available;
+            return UI.Field<ToolStripMenuItem>(editor, item).Available;
         }
 
         // Puts the caret (and selection) in the editor's text.
@@ -341,7 +336,7 @@ namespace Tests
             var search = Shown<SearchIdentifierForm>();
             try
             {
-                TreeNode caller = Field<TreeView>(search, "TvLocations").Nodes.Cast<TreeNode>().Single(n => n.Text.EndsWith(": main"));
+                TreeNode caller = UI.Field<TreeView>(search, "TvLocations").Nodes.Cast<TreeNode>().Single(n => n.Text.EndsWith(": main"));
                 Assert.Contains(caller.Nodes.Cast<TreeNode>(), n => n.Text.EndsWith("CALL pick"));
             }
             finally { search.Close(); }
@@ -366,8 +361,8 @@ namespace Tests
             {
                 // The group's name dialog opens from within this answer.
                 UI.Answer(g => { if (g is GroupNameForm) { Set(g, "TbGroupName", "Motion"); Press(g, "btnOK"); } }, () => Press(f, "BtnAddDir"));
-                var dirs = Field<TreeView>(f, "TvDirs");
-                var progs = Field<ListView>(f, "LvProgs");
+                var dirs = UI.Field<TreeView>(f, "TvDirs");
+                var progs = UI.Field<ListView>(f, "LvProgs");
                 TreeNode motion = dirs.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Motion");
                 // The filter selects the programs whose names match it.
                 UI.Answer(g => { if (g is InputFilterForm) { Set(g, "TbFilter", "^ma"); Press(g, "BtnOk"); } }, () => Press(f, "BtnFilter"));
@@ -434,7 +429,7 @@ namespace Tests
             {
                 UI.Answer(f => { Set(f, "TbSuchen", "speed_val"); Press(f, "BtnOk"); }, () => Press(search, "BtnSelIdent"));
 
-                TreeView locations = Field<TreeView>(search, "TvLocations");
+                TreeView locations = UI.Field<TreeView>(search, "TvLocations");
                 TreeNode use = locations.Nodes.Cast<TreeNode>().Single(n => n.Text.EndsWith(": main")).Nodes[0];
                 Assert.EndsWith("SPEED speed_val", use.Text);
                 locations.SelectedNode = use;
@@ -457,7 +452,7 @@ namespace Tests
                 Set(search, "TbText", "TWAIT");
                 Call(search, "TbText_KeyDown", search, new KeyEventArgs(Keys.Return));
 
-                TreeNode found = Field<TreeView>(search, "TvLocations").Nodes.Cast<TreeNode>().Single();
+                TreeNode found = UI.Field<TreeView>(search, "TvLocations").Nodes.Cast<TreeNode>().Single();
                 Assert.EndsWith("autostart.pc", found.Text);
                 Assert.EndsWith("TWAIT 1", found.Nodes[0].Text);
             }
@@ -470,7 +465,7 @@ namespace Tests
             main.ProgsDblClick(Node(NodeDataTyp.Progs, "main"));
             TextBoxForm editor = Editor();
             RightClick(editor, "speed_val");
-            Assert.True(Field<ToolStripMenuItem>(editor, "MnuIdentEdit").Available);
+            Assert.True(UI.Field<ToolStripMenuItem>(editor, "MnuIdentEdit").Available);
 
             UI.Answer(f =>
             {
@@ -582,7 +577,7 @@ namespace Tests
             Button(editor, "BtnMacRec");
             Type(editor, "ab");
             Button(editor, "BtnMacRec");
-            Assert.True(Field<ToolStripButton>(editor, "BtnMacRun").Enabled);
+            Assert.True(UI.Field<ToolStripButton>(editor, "BtnMacRun").Enabled);
 
             Button(editor, "BtnMacRun");
 
@@ -599,7 +594,7 @@ namespace Tests
             UI.Answer(f =>
             {
                 if (!(f is LocalVarsForm)) return;
-                var vars = Field<ListView>(f, "LvVars");
+                var vars = UI.Field<ListView>(f, "LvVars");
                 vars.Items.Cast<ListViewItem>().Single(i => i.Text == ".tmp").Selected = true;
                 UI.Answer(g => { if (g is EditLocalVarForm) { Set(g, "TbComment", "scratch value"); Press(g, "BtnOk"); } }, () => Press(f, "BtnEdit"));
                 Assert.Equal("scratch value", vars.Items.Cast<ListViewItem>().Single(i => i.Text == ".tmp").SubItems[1].Text);

@@ -51,6 +51,24 @@ namespace Tests
             finally { timer.Dispose(); }
         }
 
+        // The control of the given name, anywhere below parent.
+        public static T Get<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        // Clicks the button of the given name.
+        public static void Press(Control parent, string name)
+        {
+            Get<Button>(parent, name).PerformClick();
+        }
+
+        // A field of the object, public or not.
+        public static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(target);
+        }
+
         // Clicks the button of the form whose text is the given one.
         public static void Click(Form form, string text)
         {

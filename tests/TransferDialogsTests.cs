@@ -30,16 +30,6 @@ namespace Tests
             InitManager.Instance.SavedConnections = connections.ToList();
         }
 
-        static T Get<T>(Form f, string name) where T : Control
-        {
-            return (T)f.Controls.Find(name, true).Single();
-        }
-
-        static void Click(Form f, string button)
-        {
-            Get<Button>(f, button).PerformClick();
-        }
-
         // The open AS file (IdentData reads its number culture).
         static ASDatei SampleFile()
         {
@@ -64,11 +54,11 @@ namespace Tests
             using (var sel = new ASSelect { Mode = ASSelectMode.SendToRobot })
             {
                 sel.Show();
-                var parts = Get<CheckedListBox>(sel, "ClbParts");
+                var parts = UI.Get<CheckedListBox>(sel, "ClbParts");
                 // The robot's own system data is not sent unless it is chosen.
                 parts.SetItemChecked(parts.Items.IndexOf(".SYSDATA"), true);
                 parts.SetItemChecked(parts.Items.IndexOf(".TRANS"), false);
-                Click(sel, "BtnOk");
+                UI.Press(sel, "BtnOk");
 
                 Assert.Equal(DialogResult.OK, sel.DialogResult);
                 string sent = MainForm.AsDatei.Generate(sel.SelList, IDECmntType.ProgCmnt);
@@ -93,7 +83,7 @@ namespace Tests
             using (var sel = new ASSelect { Mode = ASSelectMode.Export })
             {
                 sel.Show();
-                var parts = Get<CheckedListBox>(sel, "ClbParts");
+                var parts = UI.Get<CheckedListBox>(sel, "ClbParts");
                 Assert.Equal(parts.Items.Count, parts.CheckedItems.Count);
                 parts.SetItemChecked(parts.Items.IndexOf("Programs"), false);
                 string text = MainForm.AsDatei.Generate(sel.SelList, IDECmntType.ExportCmnt);
@@ -115,15 +105,15 @@ namespace Tests
                 Assert.False(dlg.DoKill1 || dlg.DoKill2 || dlg.DoNumKill);
                 Assert.Equal(new[] { 3 }, dlg.To.Order.Where((t, i) => dlg.DoPcKill[i]));
 
-                var tasks = Get<CheckedListBox>(dlg, "ClbTasks");
+                var tasks = UI.Get<CheckedListBox>(dlg, "ClbTasks");
                 tasks.SetItemChecked(0, true);
                 tasks.SelectedIndex = 2;
-                Click(dlg, "BtnUp");
-                Click(dlg, "BtnUp");
+                UI.Press(dlg, "BtnUp");
+                UI.Press(dlg, "BtnUp");
                 // The caller sends PCABORT for the checked tasks in To's order: 3, then 1.
                 Assert.Equal(new[] { 3, 1, 2, 4, 5 }, dlg.To.Order);
                 Assert.Equal(new[] { 3, 1 }, dlg.To.Order.Where((t, i) => dlg.DoPcKill[i]));
-                Click(dlg, "BtnOk");
+                UI.Press(dlg, "BtnOk");
             }
             using (var dlg = new LoadProgForm())
             {
@@ -131,9 +121,9 @@ namespace Tests
                 Assert.Equal(new[] { 3, 1, 2, 4, 5 }, dlg.To.Order);
                 Assert.True(dlg.DoKill1);
                 Assert.DoesNotContain(true, dlg.DoPcKill);
-                Get<CheckedListBox>(dlg, "ClbTasks").SelectedIndex = 4;
-                Click(dlg, "BtnUp");
-                Click(dlg, "BtnCancel");
+                UI.Get<CheckedListBox>(dlg, "ClbTasks").SelectedIndex = 4;
+                UI.Press(dlg, "BtnUp");
+                UI.Press(dlg, "BtnCancel");
             }
             using (var dlg = new LoadProgForm { IsNumPG = true })
             {
@@ -163,7 +153,7 @@ namespace Tests
             using (var dlg = new ExecProgForm { IsTask = true, StartBack = 2 })
             {
                 dlg.Show();
-                Click(dlg, "BtnOk");
+                UI.Press(dlg, "BtnOk");
                 Assert.Equal(DialogResult.OK, dlg.DialogResult);
                 Assert.False(dlg.StartFore1 || dlg.StartFore2);
                 Assert.Equal(2, dlg.StartBack);
@@ -179,8 +169,8 @@ namespace Tests
                 dlg.Show();
                 Assert.True(dlg.StartFore1 && dlg.DoKill1);
                 Assert.DoesNotContain(true, dlg.DoPcKill);
-                Get<RadioButton>(dlg, "RbBack").Checked = true;
-                Get<NumericUpDown>(dlg, "NudBack").Value = 4;
+                UI.Get<RadioButton>(dlg, "RbBack").Checked = true;
+                UI.Get<NumericUpDown>(dlg, "NudBack").Value = 4;
                 Assert.False(dlg.StartFore1 || dlg.StartFore2);
                 Assert.Equal(4, dlg.StartBack);
             }
@@ -201,11 +191,11 @@ namespace Tests
                 dlg.SelProgs.Add(a2);
                 dlg.Nd = new NodeData("Tasks", NodeDataTyp.TaskDir, ASTypes.None, ASSubTypes.None, 0);
                 dlg.Show();
-                var progs = Get<CheckedListBox>(dlg, "ClbProgs");
+                var progs = UI.Get<CheckedListBox>(dlg, "ClbProgs");
                 Assert.Equal(new object[] { "autostart.pc", "autostart2.pc ; Conveyor" }, progs.Items.Cast<object>());
                 Assert.Equal(new object[] { "autostart2.pc ; Conveyor" }, progs.CheckedItems.Cast<object>());
                 progs.SetItemChecked(0, true);
-                Click(dlg, "BtnOk");
+                UI.Press(dlg, "BtnOk");
                 Assert.Equal(new[] { a1, a2 }, dlg.SelProgs);
             }
         }
@@ -217,17 +207,17 @@ namespace Tests
             using (var dlg = new ConnectionForm(null))
             {
                 dlg.Show();
-                Assert.False(Get<Button>(dlg, "BtnOk").Enabled);
+                Assert.False(UI.Get<Button>(dlg, "BtnOk").Enabled);
                 Assert.Equal("", dlg.IpCom);
-                Get<ListView>(dlg, "LvConnections").Items[1].Selected = true;
-                Assert.True(Get<Button>(dlg, "BtnOk").Enabled);
+                UI.Get<ListView>(dlg, "LvConnections").Items[1].Selected = true;
+                Assert.True(UI.Get<Button>(dlg, "BtnOk").Enabled);
                 Assert.Equal(new[] { "Bench", "COM3", "9600" }, new[] { dlg.ConName, dlg.IpCom, dlg.PortRate });
             }
             MainForm.AsDatei = new ASDatei { ConnectionName = "Cell 1", ConnectionComIP = "192.168.0.2", ConnectionBaudPort = "23" };
             using (var dlg = new QuickConnectForm())
             {
                 dlg.Show();
-                Get<TextBox>(dlg, "TbIpCom").Text = "192.168.0.3";
+                UI.Get<TextBox>(dlg, "TbIpCom").Text = "192.168.0.3";
                 Assert.Equal(new[] { "Cell 1", "192.168.0.3", "23" }, new[] { dlg.ConName, dlg.IpCom, dlg.PortRate });
             }
         }
@@ -240,7 +230,7 @@ namespace Tests
             using (var dlg = new MonitorspeedForm { _Mspeed1 = 0, _Mspeed2 = 130 })
             {
                 dlg.Show();
-                Click(dlg, "BtnOk");
+                UI.Press(dlg, "BtnOk");
                 Assert.Equal(1, dlg._Mspeed1);
                 Assert.Equal(100, dlg._Mspeed2);
             }
@@ -248,13 +238,13 @@ namespace Tests
             using (var dlg = new GetArmNrForm { ArmNr = 0 })
             {
                 dlg.Show();
-                Click(dlg, "BtnOk");
+                UI.Press(dlg, "BtnOk");
                 Assert.Equal(1, dlg.ArmNr);
             }
             using (var dlg = new GetArmNrFormPrime { ArmNr = 2 })
             {
                 dlg.Show();
-                Click(dlg, "BtnOk");
+                UI.Press(dlg, "BtnOk");
                 Assert.Equal(2, dlg.ArmNr);
             }
         }
