@@ -7,9 +7,6 @@ namespace RoboterConnection
 {
     public partial class CommThread
     {
-        /// <summary>Heartbeat of the main window: WParam 0 while connected, 1 otherwise.</summary>
-        private const uint MSG_UPDATE_CYCLE = 0x405;
-
         /// <summary>
         /// The worker loop of the communication thread that MainForm starts. It runs each job that a public call puts into
         /// _Job through its Thr* method, which hands it back as Ready (Inspection and SignalInspect as Idle); a job its
@@ -44,7 +41,8 @@ namespace RoboterConnection
                         }
                         if (heartbeat.ElapsedMilliseconds > 500)
                         {
-                            PostMessage(Globals.MainformHandle, MSG_UPDATE_CYCLE, (IntPtr)(IsConnected ? 0 : 1), IntPtr.Zero);
+                            // The terminal heartbeat of the main window: WParam 0 while connected, 1 otherwise.
+                            PostMessage(Globals.MainformHandle, Globals.MSG_TERM_HBEAT, (IntPtr)(IsConnected ? 0 : 1), IntPtr.Zero);
                             heartbeat.Restart();
                         }
                         Thread.Sleep(10);

@@ -61,7 +61,7 @@ namespace ZalriTec
         {
             if (!OnMono)
                 return PostMessageWin(hWnd, Msg, wParam, lParam);
-            return hWnd != IntPtr.Zero && (bool)XplatUI("PostMessage", hWnd, Msg, wParam, lParam);
+            return hWnd != IntPtr.Zero && (bool)XplatUI(XplatPost, hWnd, Msg, wParam, lParam);
         }
 
         /// <summary>
@@ -72,17 +72,24 @@ namespace ZalriTec
         {
             if (!OnMono)
                 return SendMessageWin(hWnd, Msg, wParam, lParam);
-            return hWnd == IntPtr.Zero ? IntPtr.Zero : (IntPtr)XplatUI("SendMessage", hWnd, Msg, wParam, lParam);
+            return hWnd == IntPtr.Zero ? IntPtr.Zero : (IntPtr)XplatUI(XplatSend, hWnd, Msg, wParam, lParam);
         }
 
-        private static object XplatUI(string method, IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam)
-        {
-            Assembly swf = typeof(System.Windows.Forms.Control).Assembly;
-            Type msgType = swf.GetType("System.Windows.Forms.Msg");
-            MethodInfo call = swf.GetType("System.Windows.Forms.XplatUI").GetMethod(method, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic,
-                null, new Type[] { typeof(IntPtr), msgType, typeof(IntPtr), typeof(IntPtr) }, null);
+        // Mono's driver types, looked up once: the worker threads post their messages often.
+        private static readonly Type MsgType = typeof(System.Windows.Forms.Control).Assembly.GetType("System.Windows.Forms.Msg");
+        private static readonly MethodInfo XplatPost = XplatUIMethod("PostMessage");
+        private static readonly MethodInfo XplatSend = XplatUIMethod("SendMessage");
 
-            return call.Invoke(null, new object[] { hWnd, Enum.ToObject(msgType, Msg), wParam, lParam });
+        private static MethodInfo XplatUIMethod(string method)
+        {
+            Type xplat = OnMono ? typeof(System.Windows.Forms.Control).Assembly.GetType("System.Windows.Forms.XplatUI") : null;
+            return xplat?.GetMethod(method, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic,
+                null, new Type[] { typeof(IntPtr), MsgType, typeof(IntPtr), typeof(IntPtr) }, null);
+        }
+
+        private static object XplatUI(MethodInfo call, IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam)
+        {
+            return call.Invoke(null, new object[] { hWnd, Enum.ToObject(MsgType, Msg), wParam, lParam });
         }
     }
 }

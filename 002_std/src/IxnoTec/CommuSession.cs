@@ -174,19 +174,21 @@ namespace IxnoTec
           bool answered = inquiry != null ? inquiry(text, ref resp) : rawInquiry != null && rawInquiry(raw, ref resp);
           return answered ? resp : null;
         };
+        Action<string, byte[]> onLine = (text, raw) => { answer(text, raw); result.Add(text); };
+        Func<string, string> onQuestion = q => answer(q, this.encoding.GetBytes(q));
         try
         {
           int code;
           if (cmd == null)
           {
             // Only what the controller has sent by itself: silence is no failure here.
-            code = Math.Max(this.Exchange(timeout, (text, raw) => { answer(text, raw); result.Add(text); }, q => answer(q, this.encoding.GetBytes(q)), null, null), 0);
+            code = Math.Max(this.Exchange(timeout, onLine, onQuestion, null, null), 0);
           }
           else
           {
             this.Drain();
             this.Send(cmd + "\r\n");
-            code = this.Exchange(Math.Max(timeout, this.Timeout), (text, raw) => { answer(text, raw); result.Add(text); }, q => answer(q, this.encoding.GetBytes(q)), null, null);
+            code = this.Exchange(Math.Max(timeout, this.Timeout), onLine, onQuestion, null, null);
           }
           result[0] = code;
         }
