@@ -446,6 +446,15 @@ namespace Tests
             rows["extra"].Selected = true;
             Call(online, "BtnDownload_Click");
             Assert.Equal(5, Ident("extra").Value01);
+            // Refresh reads the robot again as often as it is pressed; what was taken stays the project's and is saved.
+            for (int i = 0; i < 2; i++)
+            {
+                Call(online, "BtnRefresh_Click");
+                online.Refresh();
+            }
+            Assert.Equal(4, ((IdentData)grid.Rows.Cast<DataGridViewRow>().Single(r => ((IdentData)r.DataBoundItem).NameArray == "count").DataBoundItem).Value01);
+            main.SaveASFile(file);
+            Assert.Contains("extra = 5", File.ReadAllText(file));
             online.Close();
             Assert.False(online.Visible);
         }

@@ -563,6 +563,10 @@ namespace Tests
             Assert.Equal(path, main.asPath);
             Assert.Equal("Carla Motors\\Line 3\\cell.as", Field<string>("ProjectTitel"));
             Assert.Equal(new[] { "Handling", "main" }, Texts(Field<TreeNode>("ProgDirNode").Nodes));
+            // Enter on the file node opens it as the double click does, under the same title.
+            tree.SelectedNode = file;
+            UI.Answer(f => UI.Press(f, "BtnCancel"), () => Key(tree, Keys.Return));
+            Assert.Equal("Carla Motors\\Line 3\\cell.as", Field<string>("ProjectTitel"));
         }
 
         [Fact]

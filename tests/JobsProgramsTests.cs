@@ -272,6 +272,7 @@ namespace Tests
             UI.Answer(f => { Set(f, "TbGroupName", "Gripping"); Press(f, "btnOK"); }, () => Menu("MnuASRename_Click", group));
 
             Assert.Equal("Gripping", group.Text);
+            Assert.True(UI.Field<bool>(main, "IsASDirty"));
             Assert.Contains("Group:Gripping:1", Saved());
         }
 
@@ -299,6 +300,11 @@ namespace Tests
             Assert.Equal("pick_new", main.MainTabCntrl.SelectedTab.Text);
             Assert.Contains(".PROGRAM pick_new (.cnt) ; Pick part", Saved());
             Assert.Contains(".PROGRAM pick(.cnt)", Saved());
+
+            // The copy of the main program is a new program, not a second main program.
+            UI.Answer(f => Press(f, "btnOK"), () => Menu("MnuDuplicate_Click", Node(NodeDataTyp.Progs, "main")));
+            Assert.False(Program("main_new").IsMain);
+            Assert.True(Program("main").IsMain);
         }
 
         [Fact]
@@ -403,6 +409,9 @@ namespace Tests
 
             Assert.Equal(Color.Blue, Pick.ForeColor);
             Assert.True(Pick.NodeFont.Italic);
+            // Each program folder's tooltip names the folder and counts its own entries.
+            TreeNode tasks = UI.Field<TreeNode>(main, "TaskDirNode");
+            Assert.Equal(((NodeData)tasks.Tag).Name + ": 1", tasks.ToolTipText);
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Windows.Forms;
 using AsConfig;
+using ZalriTec;
 using Xunit;
 
 namespace Tests
@@ -19,6 +20,13 @@ namespace Tests
             Assert.Equal(new[] { "File", "Robot", "Find", "Tabs", "Windows", "Options", "Help" },
                 menu.Items.Cast<ToolStripItem>().Select(i => i.Text.Replace("&", "")));
             Assert.Same(main, main.treeViewASDatei.FindForm());
+            // Offline, the robot's items are greyed as a disconnect leaves them.
+            Assert.False(MainForm.CommThr.Started);
+            foreach (string item in new[] { "MnuDisconnect", "MnuSendToRobot", "MnuLoadFromRobot", "BtnHold", "ComInput" })
+            {
+                object o = UI.Field<object>(main, item);
+                Assert.False(o is Control ? ((Control)o).Enabled : ((ToolStripItem)o).Enabled, item);
+            }
         }
 
         private static System.Collections.Generic.IEnumerable<Control> Descendants(Control c)

@@ -551,6 +551,8 @@ namespace ZalriTec
           {
             AsDatei = new As_Datei.ASDatei();
           }
+          // LoadASData disposes the identifiers the grid still shows, so the grid lets go of them first.
+          identDataBindingSource.Clear();
           AsDatei.LoadASData(buff, true, true, true, As_Datei.ASTypes.All);
           buff = "";
           SetLayout(Typ, STyp);
@@ -652,7 +654,7 @@ namespace ZalriTec
         {
           // OfflList is not updated inside this loop. The check therefore only sees entries that
           // were in the project before this click.
-          MainForm.AsDatei.IdentList.Add(datum);
+          MainForm.AsDatei.IdentList.Add(new IdentData(datum));
           changed = true;
         }
       }
@@ -761,7 +763,7 @@ namespace ZalriTec
 
       if (found == false)
       {
-        MainForm.AsDatei.IdentList.Add(datum);
+        MainForm.AsDatei.IdentList.Add(new IdentData(datum));
         changed = true;
       }
 

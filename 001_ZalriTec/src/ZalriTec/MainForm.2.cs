@@ -498,7 +498,7 @@ namespace ZalriTec
                                     n.ForeColor = color;
                                     if(n.NodeFont == null || n.NodeFont.Style != ftstyle)
                                         n.NodeFont = new Font(treeViewASDatei.Font, ftstyle);
-                                    n.ToolTipText = rmNames.GetString("programs_dir", cul) + ": " + ProgDirNode.Nodes.Count;
+                                    n.ToolTipText = nd.Name + ": " + n.Nodes.Count;
                                     foreach (TreeNode pdir in n.Nodes)
                                     {
                                         ndprg = (pdir.Tag as NodeData);

@@ -713,6 +713,7 @@ namespace ZalriTec
                     {
                         // RebuildProgList saves the group under nodeData.Name.
                         node.Text = nodeData.Name = GNFDlg.GroupName;
+                        SetDirty(true, node, true);
                     }
                 }
                 GNFDlg.Dispose();

@@ -343,7 +343,7 @@ namespace ZalriTec
                                         return;
                                 }
                                 CloseAll();
-                                
+                                CloseASFile();
                                 RobotName = "";
                                 ProjectTitel = tn.Text;
                                 // The title is built the same way as on double-click: the node's
@@ -355,7 +355,6 @@ namespace ZalriTec
                                     tn = tn.Parent;
                                     ProjectTitel = tn.Text + "\\" + ProjectTitel;
                                 }
-                                CloseASFile();
                                 OpenASFile(fn, ProjectTitel, false);
                                 AddHistory();
                             }

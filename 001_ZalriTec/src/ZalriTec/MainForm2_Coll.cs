@@ -473,6 +473,7 @@ namespace ZalriTec
             if (ident != null && ident.Typ == ASTypes.Program)
             {
                 i = new IdentData(ident);
+                i.IsMain = false;
                 string name = i.Name;
 
                 // For names ending in .PC or .NP the suffix goes before the first dot. Example:
