@@ -285,6 +285,20 @@ namespace Tests
             Assert.Equal("TYPE count", input.Text);
             key(Keys.Escape);
             Assert.Equal("", input.Text);
+            // A right click on the input line opens its menu, whose item deletes the history; the log window's clears the log.
+            Action<Control, string> menu = (c, strip) =>
+            {
+                var at = c.PointToScreen(new System.Drawing.Point(5, 5));
+                Globals.SendMessage(c.Handle, 0x7B, c.Handle, (IntPtr)((at.Y << 16) | at.X));
+                Assert.True(Field<ContextMenuStrip>(strip).Visible, strip);
+                Field<ContextMenuStrip>(strip).Items[0].PerformClick();
+                Field<ContextMenuStrip>(strip).Close();
+            };
+            menu(input, "CmTerminal");
+            key(Keys.Up);
+            Assert.Equal("", input.Text);
+            menu(log, "CmLog");
+            Assert.Equal("", log.Text);
             // The program's own editor and transfer commands are refused.
             input.Text = "load x.as";
             UI.Answer(f => UI.Click(f, "OK"), () => key(Keys.Return));

@@ -474,6 +474,9 @@ namespace ZalriTec
                     AsEncoding = new UTF8Encoding(false);
  
             InitializeComponent();
+            // Mono gives every text box a menu of its own, which wins over its ContextMenuStrip.
+            if (Globals.OnMono)
+                ComInput.ContextMenu = LogWindow.ContextMenu = null;
             LoadMainFormSize();
             VersionString = fvInfo.FileVersion;
 

@@ -59,6 +59,10 @@ namespace ZalriTec.TabEditors
          this.Nd.ASSubTyp=ASSubTypes.Bool;
 
          InitializeComponent();
+         // Mono's check box cell takes only bool values, so there the column gets a cell that does the designer's
+         // TrueValue and FalseValue itself.
+         if(Globals.OnMono)
+            value01DataGridViewTextBoxColumn.CellTemplate=new MonoBoolCell { TrueValue=value01DataGridViewTextBoxColumn.TrueValue, FalseValue=value01DataGridViewTextBoxColumn.FalseValue };
          DgvList.ForeColor=Color.Black;
 
          // befülle Listview mit User-Variablen
@@ -1113,6 +1117,25 @@ namespace ZalriTec.TabEditors
       public void SetListActive()
       {
          this.ActiveControl=DgvList;
+      }
+
+
+      /// <summary>
+      /// The check box cell under Mono: it shows the double Value01 ticked when it equals TrueValue and stores a tick
+      /// as TrueValue, no tick as FalseValue (Mono's own cell leaves both unused).
+      /// </summary>
+      private class MonoBoolCell : DataGridViewCheckBoxCell
+      {
+         protected override object GetValue(int rowIndex)
+         {
+            object v=base.GetValue(rowIndex);
+            return v is double ? (object)((double)v==Convert.ToDouble(TrueValue, CultureInfo.InvariantCulture)) : v;
+         }
+
+         protected override bool SetValue(int rowIndex, object value)
+         {
+            return base.SetValue(rowIndex, value is bool ? Convert.ToDouble((bool)value ? TrueValue : FalseValue, CultureInfo.InvariantCulture) : value);
+         }
       }
    }
 }

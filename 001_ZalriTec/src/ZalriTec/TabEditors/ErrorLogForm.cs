@@ -52,6 +52,11 @@ namespace ZalriTec.TabEditors
             string ffn;
             string filter;
 
+            // Mono's lists take the fore colour of their container (Control, in a tab of the main window); .NET's keep
+            // WindowText.
+            if (Globals.OnMono)
+                LBoxErrors.ForeColor = LBoxProgs.ForeColor = LBoxOperation.ForeColor = SystemColors.WindowText;
+
             // filter setzen:
             CBoxErrorNo.Items.Add("All");
             CBoxErrorNo.SelectedIndex = 0;
@@ -153,6 +158,9 @@ namespace ZalriTec.TabEditors
             LBoxErrors.Font    = new Font(SyntaxManager.Instance.ActualColorScheme.EditorFont.FontFamily, 9f, SyntaxManager.Instance.ActualColorScheme.EditorFont.Style);
             LBoxProgs.Font     = new Font(SyntaxManager.Instance.ActualColorScheme.EditorFont.FontFamily, 9f, SyntaxManager.Instance.ActualColorScheme.EditorFont.Style);
             LBoxOperation.Font = new Font(SyntaxManager.Instance.ActualColorScheme.EditorFont.FontFamily, 9f, SyntaxManager.Instance.ActualColorScheme.EditorFont.Style);
+            // Mono keeps the form hidden after Load, its lists not laid out and its filters idle, where .NET shows it.
+            if (Globals.OnMono)
+                Visible = true;
         }
 
 

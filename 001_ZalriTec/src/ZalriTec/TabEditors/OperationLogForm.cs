@@ -61,6 +61,10 @@ namespace ZalriTec.TabEditors
         private void OperationLogForm_Load(object sender, EventArgs e)
         {
             int NbrOper = 0;
+            // Mono's list takes the fore colour of its container (Control, in a tab of the main window); .NET's keeps
+            // WindowText.
+            if (Globals.OnMono)
+                LBoxOperation.ForeColor = SystemColors.WindowText;
             // Hidden while the pickers are widened, so each Value assignment does not make the
             // ValueChanged handlers rebuild the list.
             Visible = false;
@@ -101,6 +105,9 @@ namespace ZalriTec.TabEditors
             DtBis.Value = DtLast;
             // Only the family and style come from the editor scheme; the size stays at 9 points.
             LBoxOperation.Font = new Font(SyntaxManager.Instance.ActualColorScheme.EditorFont.FontFamily, 9.0f, SyntaxManager.Instance.ActualColorScheme.EditorFont.Style);
+            // Mono keeps the form hidden after Load, its lists not laid out and its filters idle, where .NET shows it.
+            if (Globals.OnMono)
+                Visible = true;
         }
 
         private void OperationLogForm_Shown(object sender, EventArgs e)

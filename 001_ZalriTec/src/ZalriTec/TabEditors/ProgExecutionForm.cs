@@ -56,6 +56,10 @@ namespace ZalriTec.TabEditors
             // lists are filled below. ShowData and ShowProg are then called once, explicitly, at
             // the end.
             Visible = false;
+            // Mono's list takes the fore colour of its container (Control, in a tab of the main window); .NET's keeps
+            // WindowText.
+            if (Globals.OnMono)
+                LBoxHistory.ForeColor = SystemColors.WindowText;
             TextBox.ForeColor = SyntaxManager.Instance.ActualColorScheme.ForeColor;
             TextBox.BackColor = SyntaxManager.Instance.ActualColorScheme.BackColor;
             TextBox.FoldingIndicatorColor = SyntaxManager.Instance.ActualColorScheme.ForeColor;
@@ -82,6 +86,9 @@ namespace ZalriTec.TabEditors
 
             ShowData();
             ShowProg();
+            // Mono keeps the form hidden after Load, its lists not laid out and its task choice idle, where .NET shows it.
+            if (Globals.OnMono)
+                Visible = true;
         }
 
         private void ProgExecutionForm_Shown(object sender, EventArgs e)
