@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Starts ZalriTec under Mono together with the stand-ins it talks to: the robot controller on 127.0.0.1:9023 (the
-# connection stored in Connections.xml) and, where python3-pyftpdlib is installed, the update server.
+# connection stored in Connections.xml) and, where python3-pyftpdlib is installed, the update server; the file manager
+# stand-in (stubs/Explorer) is put on the PATH.
 # Usage: bash start.sh [file.as]   (runs inside xvfb-run when there is no display)
 set -u
 args=()
@@ -14,6 +15,8 @@ if /usr/bin/python3 -c "import pyftpdlib" 2>/dev/null; then
   pids="$pids $!"
 fi
 trap 'kill $pids 2>/dev/null' EXIT
+# Robot > Open backup folder starts "Explorer": the stand-in's launcher is found on the PATH.
+export PATH="$PWD/stubs/Explorer:$PATH"
 cd 001_ZalriTec/bin/Debug/net48
 # ConfigManager builds its default file-compare path from this Windows variable; MONO_IOMAP lets the program's
 # backslash paths stand.

@@ -23,6 +23,7 @@ namespace Tests
             "ref1 100.000000 0.000000 0.000000 0.000000 0.000000 90.000000\r\n.END\r\n" +
             ".JOINTS\r\n#home 0.000000 0.000000 0.000000 0.000000 0.000000 0.000000\r\n.END\r\n" +
             ".REALS\r\ncount = 3\r\no_lamp = 2\r\ni_part = 1001\r\nint_busy = 2001\r\nb_done = 0\r\n.END\r\n" +
+            ".INTEGER\r\n@parts = 5\r\n.END\r\n" +
             ".PROGRAM Comment___ () ; Comments for IDE. Do not use.\r\n" +
             "\t; @@@ INSPECTION @@@\r\n\t; count\r\n\t; o_lamp\r\n" +
             "\t; @@@ PROGRAM @@@\r\n\t; MainProg:main\r\n" +
@@ -316,18 +317,20 @@ namespace Tests
         public void TheWatchListShowsTheRobotsValuesWhileInspectionIsOnAndEachListItsOwnIdentifiers()
         {
             Connect();
-            Do("count = 7", "SIGNAL 2");
+            Do("count = 7", "SIGNAL 2", "@parts = 6");
             UI.Answer(f => { if (f is SelectIdentForm) { UI.Find<TextBox>(f, t => t.Name == "TbSuchen").Text = "PICK"; Ok(f); } },
                 () => Call("MnuAddInsp_Click"));
-            Assert.Equal(new[] { "count", "o_lamp", "pick" }, MainForm.AsDatei.InspLists["*Standard*"].Select(i => i.NameArray));
+            main.AddInspect(Ident("@parts"));
+            Assert.Equal(new[] { "count", "o_lamp", "pick", "@parts" }, MainForm.AsDatei.InspLists["*Standard*"].Select(i => i.NameArray));
             Call("BtnEnableInspect_Click");
-            Assert.True(Until(() => Watched()[0] == "count=7" && Watched()[1] == "o_lamp=ON" && Watched()[2].StartsWith("pick=100")), string.Join(", ", Watched()));
+            Assert.True(Until(() => Watched()[0] == "count=7" && Watched()[1] == "o_lamp=ON" && Watched()[2].StartsWith("pick=100") && Watched()[3] == "@parts=6"),
+                string.Join(", ", Watched()));
             Call("BtnDisableInspect_Click");
             var grid = Field<DataGridView>("DgvInspect");
             grid.ClearSelection();
             grid.Rows[2].Selected = true;
             Call("MnuDelInsp_Click");
-            Assert.Equal(new[] { "count", "o_lamp" }, MainForm.AsDatei.InspLists["*Standard*"].Select(i => i.NameArray));
+            Assert.Equal(new[] { "count", "o_lamp", "@parts" }, MainForm.AsDatei.InspLists["*Standard*"].Select(i => i.NameArray));
             // A new list, empty, then back to the first one.
             UI.Answer(f => { if (f is InspectionListForm) { UI.Find<ComboBox>(f, c => c.Name == "CBoxName").Text = "Cell"; Ok(f); } },
                 () => Call("MnuManageInspectLists_Click"));
@@ -335,7 +338,7 @@ namespace Tests
             Assert.True(MainForm.AsDatei.InspLists.ContainsKey("Cell"));
             typeof(MainForm).GetMethod("MnuInspectItems_Click", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(main, new object[] { new ToolStripMenuItem("*Standard*"), EventArgs.Empty });
-            Assert.Equal(new[] { "count", "o_lamp" }, Watched().Select(w => w.Split('=')[0]));
+            Assert.Equal(new[] { "count", "o_lamp", "@parts" }, Watched().Select(w => w.Split('=')[0]));
         }
 
         [Fact]

@@ -38,7 +38,7 @@ namespace RobotController
         private static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
         private static readonly string[] LogSections = { ".ERRLOG", ".OPELOG", ".EXECPGLOG" };
         private static readonly Regex Word = new Regex(@"^([A-Za-z_][A-Za-z0-9_.]*)\s*(.*)$");
-        private static readonly Regex Assignment = new Regex(@"^(\$?[A-Za-z_][A-Za-z0-9_.]*(\[[^\]]*\])*)\s*=\s*(.+)$");
+        private static readonly Regex Assignment = new Regex(@"^([$@]?[A-Za-z_][A-Za-z0-9_.]*(\[[^\]]*\])*)\s*=\s*(.+)$");
         private static readonly Regex Call = new Regex(@"^(\$?[A-Za-z_][A-Za-z0-9_]*)\s*\((.*)\)$");
         private static readonly Regex ArmPrefix = new Regex(@"^\s*([0-9]+)\s*:\s*(.*)$");
 
@@ -53,7 +53,6 @@ namespace RobotController
         private readonly HashSet<int> signals = new HashSet<int>();
         private readonly Dictionary<int, int> taskStatus = new Dictionary<int, int>();
         private readonly Dictionary<int, string> taskProgram = new Dictionary<int, string>();
-        private readonly Dictionary<string, double> timers = new Dictionary<string, double>(StringComparer.OrdinalIgnoreCase);
         private readonly double[] monitorSpeed = { 100, 100 };
         private double[] here = new double[6];
         private double[] hereJoints;
@@ -319,7 +318,8 @@ namespace RobotController
                         int first = (int)Number(args[0]), count = (int)Number(args[1]);
                         return Enumerable.Range(0, count).Where(i => signals.Contains(first + i)).Sum(i => 1 << i);
                     case "UTIMER":
-                        return timers.TryGetValue(args[0].Trim(), out double v) ? v : 0;
+                        // How the program reads an integer variable.
+                        return integers.TryGetValue(args[0].Trim(), out double v) ? v : 0;
                 }
                 throw new DeviceError("(P0100) Unknown function " + call.Groups[1].Value + ".");
             }
@@ -534,10 +534,16 @@ namespace RobotController
         {
             if (!new[] { ".TRANS", ".JOINTS", ".REALS", ".INTEGER", ".STRINGS" }.Contains(head))
             {
-                // Robot data of another robot type is loaded only when the user goes on.
-                if (head.StartsWith(".ROBOTDATA") && block.Any(l => l.Trim().StartsWith("ZROBOT.TYPE") && !l.Contains(RobotType))
-                    && t.Ask("ROBOT TYPE (MACHINE TYPE or date) unmatch. 1:Skip robot data, 9:Go on loading").Trim() != "9")
-                    return 0;
+                // Robot data of another robot type is loaded only when the user goes on; the controller is then that
+                // robot, of the type the line names (its word 6, where the program reads it, else its first).
+                string type = head.StartsWith(".ROBOTDATA") ? block.FirstOrDefault(l => l.Trim().StartsWith("ZROBOT.TYPE")) : null;
+                if (type != null && !type.Contains(RobotType))
+                {
+                    if (t.Ask("ROBOT TYPE (MACHINE TYPE or date) unmatch. 1:Skip robot data, 9:Go on loading").Trim() != "9")
+                        return 0;
+                    string[] w = type.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                    RobotType = w.Length > 6 ? w[6] : w[1];
+                }
                 if (head == ".AUXDATA") block = Merged(block);
                 sections.RemoveAll(x => Head(x) == head);
                 sections.Add(block.Count > 1 ? block : new List<string> { block[0].TrimEnd() });

@@ -31,7 +31,7 @@ namespace RobotController
         }
 
         /// <summary>
-        /// Prints the messages of the start file's load; nobody answers questions there.
+        /// Prints the messages of the start file's load; its robot data is loaded whatever robot type it names.
         /// </summary>
         private class ConsoleTerminal : ITerminal
         {
@@ -43,7 +43,7 @@ namespace RobotController
             public string Ask(string question)
             {
                 Console.WriteLine(question);
-                return "";
+                return question.StartsWith("ROBOT TYPE") ? "9" : "";
             }
         }
     }
