@@ -15,7 +15,7 @@ if /usr/bin/python3 -c "import pyftpdlib" 2>/dev/null; then
   pids="$pids $!"
 fi
 trap 'kill $pids 2>/dev/null' EXIT
-# Robot > Open backup folder starts "Explorer": the stand-in's launcher is found on the PATH.
+# File > Open backup folder starts "Explorer": the stand-in's launcher is found on the PATH.
 export PATH="$PWD/stubs/Explorer:$PATH"
 cd 001_ZalriTec/bin/Debug/net48
 # ConfigManager builds its default file-compare path from this Windows variable; MONO_IOMAP lets the program's

@@ -1,4 +1,4 @@
-// Stand-in for Windows' file manager ("Explorer"), a host program that Linux lacks. Robot > Open backup folder
+// Stand-in for Windows' file manager ("Explorer"), a host program that Linux lacks. File > Open backup folder
 // (MainForm.17.cs MnuOpenDaSi_Click) starts it as Process.Start("Explorer", folder); the launcher script "Explorer"
 // beside this file, on the PATH that start.sh sets, runs it with mono. It lists the folder's files (name, size, date),
 // read-only; a missing folder is said so in the window.
