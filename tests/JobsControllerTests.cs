@@ -470,6 +470,13 @@ namespace Tests
                 online.Refresh();
             }
             Assert.Equal(4, ((IdentData)grid.Rows.Cast<DataGridViewRow>().Single(r => ((IdentData)r.DataBoundItem).NameArray == "count").DataBoundItem).Value01);
+            // A bool shows ticked at TRUE (-1) only.
+            UI.Field<ToolStripButton>(online, "BtnBools").PerformClick();
+            Func<object> tick = () => grid.Rows[0].Cells["value01DataGridViewCheckBoxColumn"].FormattedValue;
+            Assert.Equal(false, tick());
+            Do("b_done = -1");
+            Call(online, "BtnRefresh_Click");
+            Assert.Equal(true, tick());
             main.SaveASFile(file);
             Assert.Contains("extra = 5", File.ReadAllText(file));
             online.Close();

@@ -83,6 +83,9 @@ namespace ZalriTec
     public IdentifierOnlineForm()
     {
       InitializeComponent();
+      // Mono's check box cell takes only bool values, so there the Bool column shows TRUE (-1) through BoolForm's cell.
+      if (Globals.OnMono)
+        value01DataGridViewCheckBoxColumn.CellTemplate = new TabEditors.BoolForm.MonoBoolCell { TrueValue = "-1", FalseValue = "0" };
     }
 
     /// <summary>

@@ -1124,7 +1124,7 @@ namespace ZalriTec.TabEditors
       /// The check box cell under Mono: it shows the double Value01 ticked when it equals TrueValue and stores a tick
       /// as TrueValue, no tick as FalseValue (Mono's own cell leaves both unused).
       /// </summary>
-      private class MonoBoolCell : DataGridViewCheckBoxCell
+      internal class MonoBoolCell : DataGridViewCheckBoxCell
       {
          protected override object GetValue(int rowIndex)
          {
