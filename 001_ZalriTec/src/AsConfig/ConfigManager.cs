@@ -898,9 +898,9 @@ namespace AsConfig
                     element = root.SelectSingleNode("WinMergeDir");
                     if (element != null)
                     {
-                        // The text "default" keeps the path worked out under Program Files. Any
-                        // other text replaces it, an empty one included.
-                        if (element.InnerText != "default")
+                        // The text "default" or an empty text keeps the path worked out under
+                        // Program Files. Any other text replaces it.
+                        if (element.InnerText != "default" && element.InnerText != "")
                         {
                             _WinMergePfad = element.InnerText;
                         }
