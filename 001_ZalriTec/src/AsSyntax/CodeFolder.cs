@@ -172,7 +172,7 @@ namespace AsSyntax
                                     continue;
 
                                 // if(0) ... else comand starter
-                                commandMatch = Regex.Match(prevLine, @"^(IF|WHILE|CASE|SCASE|DO|FOR) .*");
+                                commandMatch = Regex.Match(prevLine, @"^((IF|WHILE|CASE|SCASE|DO|FOR) .*|DO)$");
 
                                 if (commandMatch.Success) {
                                     // A one-line "IF ... GOTO" opens no block, so it gets no start
@@ -311,7 +311,7 @@ namespace AsSyntax
                                     continue;
 
                                 // if(0) ... else comand starter
-                                commandMatch = Regex.Match(prevLine, @"^(IF|WHILE|CASE|SCASE|DO|FOR) .*");
+                                commandMatch = Regex.Match(prevLine, @"^((IF|WHILE|CASE|SCASE|DO|FOR) .*|DO)$");
 
                                 if (commandMatch.Success) {
                                     if ((!Regex.Match(prevLine, @"^IF .*").Success) || (!prevLine.Contains("GOTO"))) {
