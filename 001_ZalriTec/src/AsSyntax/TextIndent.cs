@@ -140,12 +140,21 @@ namespace AsSyntax
             String returnString = "";
             foreach (string lineText in textList)
             {
-                List<String> tempList = listHelper.deleteDump(lineText.Split(' ').ToList());
+                List<String> tempList = lineText.Split(' ').ToList();
+                bool inString = false;
                 foreach (string word in tempList)
                 {
                     // Words are rejoined with one space each, so runs of spaces collapse and every
-                    // line gains a trailing space.
-                    returnString += word + " ";
+                    // line gains a trailing space; inside a string literal the empty words are
+                    // kept, so its spaces stay as they are.
+                    if (inString || word.Trim() != "")
+                    {
+                        returnString += word + " ";
+                    }
+                    if (word.Count(c => c == '"') % 2 == 1)
+                    {
+                        inString = !inString;
+                    }
                 }
                 returnString += "\r\n";
             }
@@ -157,10 +166,18 @@ namespace AsSyntax
             String returnString = "";
             foreach (string lineText in textList)
             {
-                List<String> tempList = listHelper.deleteDump(lineText.Split(' ').ToList());
+                List<String> tempList = lineText.Split(' ').ToList();
+                bool inString = false;
                 foreach (string word in tempList)
                 {
-                    returnString += word + " ";
+                    if (inString || word.Trim() != "")
+                    {
+                        returnString += word + " ";
+                    }
+                    if (word.Count(c => c == '"') % 2 == 1)
+                    {
+                        inString = !inString;
+                    }
                 }
                 returnString += "\r\n";
             }
