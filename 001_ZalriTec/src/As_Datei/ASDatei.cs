@@ -550,7 +550,7 @@ namespace As_Datei
                 Application.DoEvents();
 
                 // Process comments
-                if (has_comment && zeile.StartsWith(".*"))
+                if (has_comment && zeile.StartsWith(".*") && !zeile.ToUpper().Equals(UCmntExpHeader))
                 {
                     // fComment gets the full header line. The version parsing below then shortens
                     // zeile, so fComment must take the line before that happens.
@@ -654,9 +654,9 @@ namespace As_Datei
                         }
                     }
                     
-                    // has_comment stays true only while the file starts with ".*" lines. Later
-                    // ".*" lines are not header comments; they are handled by the section checks
-                    // below, for example the ".* .ERRLOG" form.
+                    // has_comment stays true only while the file starts with ".*" lines other
+                    // than the export header. Later ".*" lines are not header comments; they are
+                    // handled by the section checks below, for example the ".* .ERRLOG" form.
                     continue;
                 }
                 else
@@ -1229,8 +1229,12 @@ namespace As_Datei
                     else
                     {
                         // The header is followed directly by another header: the section keeps
-                        // only its own header line, and the caller resumes on the next line.
-                        j--;
+                        // only its own header line, and the caller resumes on the next line. A
+                        // directly following .END is kept as the section's end line.
+                        if (zeile2.Equals(".END"))
+                            section.Add(".END");
+                        else
+                            j--;
                     }
                     break;
                 }
@@ -1546,6 +1550,11 @@ namespace As_Datei
             while (l < fQuelle.Count)
             {
                 zeile = fQuelle[l].Trim();
+                if (zeile == "")
+                {
+                    l++;
+                    continue;
+                }
                 if (zeile[0] == '.' && zeile.Length > 1 && zeile[1] != '*' && Char.IsLetter(zeile[1]))
                 {
                     if (zeile.ToUpper().Equals(".END"))
@@ -3760,7 +3769,7 @@ namespace As_Datei
             foreach (KeyValuePair<int, IdentData> kv in prgs)
             {
                 // Lines are rejoined with "\r\n" below, whatever line ends the code had.
-                prg = kv.Value.PrgCode.Replace("\r", "").Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).ToList<string>();
+                prg = kv.Value.PrgCode.Replace("\r", "").Split(new char[] { '\n' }).ToList<string>();
 
                 // Nothing changes when no program of that name has a line long enough at that
                 // position.
@@ -4203,6 +4212,28 @@ namespace As_Datei
                     }
                     txt.AppendLine(".END");
                 }
+
+                if (fOpLog.Count > 0)
+                {
+                    AddLogFile(">> OPELOG");
+                    txt.AppendLine(".OPELOG");
+                    foreach (KeyValuePair<int, OperationLogItem> kv in fOpLog)
+                    {
+                        txt.AppendLine(kv.Value.Data);
+                    }
+                    txt.AppendLine(".END");
+                }
+
+                if (fProgExLog.Count > 0)
+                {
+                    AddLogFile(">> EXECPGLOG");
+                    txt.AppendLine(".EXECPGLOG");
+                    foreach (KeyValuePair<int, ProgExecLogItem> kv in fProgExLog)
+                    {
+                        txt.AppendLine(String.Join("\r\n", kv.Value.Data));
+                    }
+                    txt.AppendLine(".END");
+                }
             }
             if (all || sections.Contains("@@@IDE_COMMENTS@@@"))
             {
@@ -4451,6 +4482,7 @@ namespace As_Datei
             List<string> prg_code = new List<string>();
             List<string> groups = new List<string>();
             List<string> prg_names = new List<string>();
+            Dictionary<string, int> grp_nos = new Dictionary<string, int>();
             Dictionary<int, IdentData> result;
             IdentData prg_item;
             int grp_no = 0;
@@ -4548,8 +4580,8 @@ namespace As_Datei
                 {
                     ct = 'N';
                 }
-                // A group entry writes its own Group line with the next number. Programs then
-                // refer to groups by that counter.
+                // A group entry writes its own Group line with the next number. Programs refer
+                // to their group by the number its Group line got (grp_nos).
                 if (prg_item.IsProgGrp)
                 {
                     grp_no++;
@@ -4561,7 +4593,7 @@ namespace As_Datei
                     {
                         if (groups.Contains(prg_item.GroupName))
                         {
-                            prg_code.Add(string.Format("{0}{1}:{2}:{3}", prefix, grp_no, prg_item.Name, ct));
+                            prg_code.Add(string.Format("{0}{1}:{2}:{3}", prefix, grp_nos[prg_item.GroupName], prg_item.Name, ct));
                             foreach (KeyValuePair<string, LocalVar> kv2 in prg_item.LocalVars)
                             {
                                 prg_code.Add(string.Format("{0}{1} {2}", prefix, kv2.Value.Name, kv2.Value.Comment));
@@ -4578,6 +4610,7 @@ namespace As_Datei
                                 prg_code.Add(string.Format("{0}{1} {2}", prefix, kv2.Value.Name, kv2.Value.Comment));
                             }
                             groups.Add(prg_item.GroupName);
+                            grp_nos[prg_item.GroupName] = grp_no;
                         }
                     }
                     else
