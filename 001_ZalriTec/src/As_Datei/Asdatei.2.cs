@@ -647,6 +647,11 @@ namespace As_Datei
                 return;
             }
             pos2 = txt.IndexOf(' ', pos + 1);
+            if (pos2 < 0)
+            {
+                ProgName = txt.Substring(pos + 1).Trim();
+                return;
+            }
             ProgName = txt.Substring(pos + 1, pos2 - pos - 1).Trim();
             txt = txt.Remove(0, pos2 + 1).Trim();
             pos = txt.LastIndexOf(':');
