@@ -118,9 +118,10 @@ namespace As_Datei
             data = data.Remove(0, idx);
             idx = data.IndexOf(':');
             if (idx < 0) { No = -1; return; }
-            // The signal value runs from the ':' after SIGNAL to the next space. A signal at line
-            // end, with no space after it, rejects the whole entry.
-            int pos = data.IndexOf(' ', idx + 1);
+            // The signal value runs from the ':' after SIGNAL to the next space. The search starts
+            // two characters past the colon, which allows one space before the value. A signal at
+            // line end, with no space after it, rejects the whole entry.
+            int pos = data.IndexOf(' ', Math.Min(idx + 2, data.Length));
             if (pos < 0) { No = -1; return; }
             if (!int.TryParse(data.Substring(idx + 1, pos - idx - 1).Trim(), out Signal))
             {
@@ -146,11 +147,11 @@ namespace As_Datei
             #endregion
 
             #region (#...) ...
-            // The second line has the form "(code)text". A '(' anywhere after the first character
-            // rejects the entry. The first character is dropped as the opening bracket.
+            // The second line has the form "(code)text". A missing '(', or a first '(' after the
+            // first character, rejects the entry. The first character is dropped as the opening bracket.
             data = Data[1].Trim();
             idx = data.IndexOf('(');
-            if (idx > 0) { No = -1; return; }
+            if (idx != 0) { No = -1; return; }
             data = data.Remove(0, 1);
             idx = data.IndexOf(')');
             // The closing ')' must lie within the first 9 characters, so the error code is at most
@@ -188,7 +189,7 @@ namespace As_Datei
                 data = Data[j].Trim();
                 if (!ChkRobot(data)) break;
                 data = data.Replace(":", "");
-                data += " " + Data[j + 1].Trim() + " ";
+                data += " " + ((j + 1) < Data.Count ? Data[j + 1].Trim() : "") + " ";
                 if (((j + 2) < Data.Count) && ChkInterpolation(Data[j + 2]))
                 {
                     data += Data[j + 2].Trim() + " ";
