@@ -106,7 +106,7 @@ namespace As_Datei
             }
 
             // The type number selects which column layout the switch below applies.
-            if(!int.TryParse(strlist[1],out int ifptype))           //ドキュメントタイプを数値に変換
+            if(strlist.Count < 2 || !int.TryParse(strlist[1],out int ifptype))           //ドキュメントタイプを数値に変換
             {
                 return;
             }
@@ -1271,7 +1271,7 @@ namespace As_Datei
                case IFPType.DigitalSwitch:
                     // The 0 after Figures fills column 7, which the reader skips. It keeps this
                     // line at the 17 columns the reader expects.
-                    str = string.Format(",6,\"{0}\",\"{1}\",{2},{3},{4},0,{5},{6},{7},{8},{9},{10},{11},{12},{13}",
+                    str = string.Format(new CultureInfo("en-US"), ",6,\"{0}\",\"{1}\",{2},{3},{4},0,{5},{6},{7},{8},{9},{10},{11},{12},{13}",
                         Label1, Label2, LabelColor, BackColor, Figures, MinusValue ? -1 : 0, TopSignal, NumSigs, (int)SignalType, (int)InputType, DataLimit ? -1 : 0, UpperLimit, LowerLimit, NoOperation ? -1 : 0);
                     break;
                 case IFPType.DigitalDisplay:
