@@ -124,6 +124,12 @@ namespace RoboterConnection
 				CmdBuilder.Clear();
 				return ret;
 			}
+			if (Regex.Match(res, @"\([PEDW][0-9]{4}\)").Success == true)
+			{
+				if (res.Contains("(E0102)")) id.AktValueString = _MsgIdentUnknown;
+				else id.AktValueString = string.Format("*{0}*", _ErrorText);
+				return 0;
+			}
 			ResBuilder.Append(" ");
 			ResBuilder.Append(res);
 
