@@ -356,11 +356,12 @@ namespace ZalriTec
             if (kg == null || Upd)
                 return;
             // CheckedChanged fires both when RbWordList is checked and when it is cleared.
-            kg.IsWordlist = true;
-            TbPattern.Enabled = false;
-            TbWordList.Enabled = true;
-            TbPrefix.Enabled = true;
-            TbPostfix.Enabled = true;
+            bool wl = RbWordList.Checked;
+            kg.IsWordlist = wl;
+            TbPattern.Enabled = !wl;
+            TbWordList.Enabled = wl;
+            TbPrefix.Enabled = wl;
+            TbPostfix.Enabled = wl;
         }
     }
 }
