@@ -317,7 +317,7 @@ namespace ZalriTec
                 Lb[4].Text = "A";
                 Lb[5].Text = "T";
 
-                InitManager.Instance.GetCalcJoint(out CalcPos);
+                InitManager.Instance.GetCalcTrans(out CalcPos);
                 for (int i = 0; i < 16; i++)
                     TbCalc[i].Text = string.Format("{0:0.000000}", CalcPos[i]);
             }
@@ -402,12 +402,12 @@ namespace ZalriTec
 
             for (i = 0; (i < MainForm.AsDatei.NumAxis) && (i < 16); i++)
             {
-                // This parses with the current culture, not ASNumCulture. Only the first
+                // A comma is treated as a dot, then ASNumCulture parses the value. Only the first
                 // AsDatei.NumAxis rows are offset. A field that fails to parse counts as 0. For
                 // example, New 10.5 plus Calc 0.25 gives 10.750000.
-                if (!double.TryParse(TbCalc[i].Text, out values[i]))
+                if (!double.TryParse(TbCalc[i].Text.Replace(',', '.'), NumberStyles.Number, MainForm.AsDatei.ASNumCulture, out values[i]))
                     values[i] = 0;
-                if (!double.TryParse(TbNew[i].Text, out dval))
+                if (!double.TryParse(TbNew[i].Text.Replace(',', '.'), NumberStyles.Number, MainForm.AsDatei.ASNumCulture, out dval))
                     dval = 0;
                 dval += values[i];
                 TbNew[i].Text = string.Format("{0:0.000000}", dval);
