@@ -24,9 +24,20 @@ namespace ZalriTec
 		private void ColorSettingsForm_Load(object sender, EventArgs e)
 		{
 			Icon = MainForm.Instance.Icon;
-			// This is a new dictionary, but its ColorScheme values are the same objects
-			// SyntaxManager holds, so edits to a listed scheme reach them directly.
-			ColorSchemes = new Dictionary<int, ColorScheme>(SyntaxManager.Instance.ColorSchemes);
+			// This is a new dictionary holding copies of the ColorScheme objects
+			// SyntaxManager holds, and of their ColorItems (the ColorScheme copy shares
+			// them), so edits to a listed scheme stay here until OK.
+			ColorSchemes = new Dictionary<int, ColorScheme>();
+			foreach (KeyValuePair<int, ColorScheme> pair in SyntaxManager.Instance.ColorSchemes)
+			{
+				ColorScheme copy = new ColorScheme(pair.Value);
+				copy.ColorItems = new Dictionary<int, ColorItem>();
+				foreach (KeyValuePair<int, ColorItem> entry in pair.Value.ColorItems)
+				{
+					copy.ColorItems.Add(entry.Key, new ColorItem(entry.Value));
+				}
+				ColorSchemes.Add(pair.Key, copy);
+			}
 			// This is a separate instance, so the scheme to preselect below is found by Name, not
 			// by reference.
 			ActualColorScheme = new ColorScheme(SyntaxManager.Instance.ActualColorScheme);
