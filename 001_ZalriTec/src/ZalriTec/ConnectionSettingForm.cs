@@ -476,6 +476,8 @@ namespace ZalriTec
 					CbComPort.DataSource = strArrayNew;
 					CbComPort.SelectedIndex = CbComPort.Items.Count-1;
 					BtnAdd.Enabled = true;
+				} else {
+					CbComPort.SelectedItem = str;
 				}
 
 			} else {
