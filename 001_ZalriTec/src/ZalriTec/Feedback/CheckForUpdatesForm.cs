@@ -218,19 +218,29 @@ namespace ZalriTec.Feedback
                 return;
             }
 
-            while(RListReader.EndOfStream != true)
+            try
             {
-                Application.DoEvents();
-
-                dc = RListReader.ReadLine();
-
-                if((string.IsNullOrEmpty(dc) == false) && (dc.ToUpper().Contains(upd) == true))
+                while(RListReader.EndOfStream != true)
                 {
-                    res  = LoadZipFile(ref dc);
-                    b = true;
+                    Application.DoEvents();
 
-                    break;
+                    dc = RListReader.ReadLine();
+
+                    if((string.IsNullOrEmpty(dc) == false) && (dc.ToUpper().Contains(upd) == true))
+                    {
+                        res  = LoadZipFile(ref dc);
+                        b = true;
+
+                        break;
+                    }
                 }
+            }
+            catch(Exception)
+            {
+                LbResult.Text      = MainForm.rm.GetString("update_error", MainForm.cul);
+                LbResult.ForeColor = Color.DarkRed;
+                res = -1;
+                b   = true;
             }
 
             RListReader.Close();
