@@ -133,13 +133,18 @@ namespace ZalriTec.Feedback
 
             int year = 0, month = 0, day = 0, hour = 0, min = 0, sec = 0;
             // For "Ab_x.txt", aind is 2, so tstr starts at index 3. It must hold at least 14
-            // characters after ".txt" is cut off, or Substring throws.
+            // characters after ".txt" is cut off, or the name is rejected.
             string tstr = fname.Remove(0, aind + 1);
             // Upper-casing matches the extension in any letter case.
             aind = tstr.ToUpper().IndexOf(".TXT");
             if (aind >= 0)
             {
                 tstr = tstr.Remove(aind);
+            }
+
+            if (tstr.Length < 14)
+            {
+                return;
             }
 
             bool success = int.TryParse(tstr.Substring(0, 4), out year);
