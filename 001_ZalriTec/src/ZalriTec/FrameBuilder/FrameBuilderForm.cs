@@ -194,7 +194,7 @@ namespace ZalriTec.FrameBuilder {
                     return;
                 }
                 rx = rx.Remove(pos);
-                pos = rx.ToUpper().IndexOf(FrameId.NameArray.ToUpper());
+                pos = ("\r\n" + rx.ToUpper()).IndexOf("\r\n" + FrameId.NameArray.ToUpper() + " ");
                 if(pos > -1) {
                     pos2 = rx.ToUpper().IndexOf("\r\n", pos);
                     if(pos2 > -1) {
