@@ -2365,7 +2365,11 @@ namespace ZalriTec
             return obj is IdentData data &&
                    FName == data.FName &&
                    FTyp == data.FTyp &&
-                   EqualityComparer<int[]>.Default.Equals(FArrayIndex, data.FArrayIndex);
+                   (FArrayIndex == data.FArrayIndex ||
+                    (FArrayIndex != null && data.FArrayIndex != null &&
+                     FArrayIndex[0] == data.FArrayIndex[0] &&
+                     FArrayIndex[1] == data.FArrayIndex[1] &&
+                     FArrayIndex[2] == data.FArrayIndex[2]));
         }
 
         /// <summary>
