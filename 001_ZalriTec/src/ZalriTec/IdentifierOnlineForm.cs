@@ -8,7 +8,7 @@ namespace ZalriTec
   public class IdentifierOnlineForm : Form
   {
     /// <summary>
-    /// Holds the controller's data. It is created on the first fetch and reused, so each later load
+    /// Holds the controller's data. It is created when the window is first shown and reused, so each later load
     /// goes into the same object.
     /// </summary>
     private As_Datei.ASDatei AsDatei;
@@ -462,14 +462,15 @@ namespace ZalriTec
       Typ = As_Datei.ASTypes.Joints;
       STyp = As_Datei.ASSubTypes.None;
 
+      if (AsDatei == null)
+      {
+        AsDatei = new As_Datei.ASDatei();
+      }
+
       // Daten holen
       if (MainForm.CommThr.Started == true)
       {
         System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
-        if (AsDatei == null)
-        {
-          AsDatei = new As_Datei.ASDatei();
-        }
 
         string buff;
         int ret = MainForm.Instance.RecieveFromRobot(out buff, "", "", this, false);
@@ -502,11 +503,13 @@ namespace ZalriTec
 
     private void IdentifierOnlineForm_VisibleChanged(object sender, EventArgs e)
     {
-      // AsDatei is null until the first fetch in Shown, so this only acts when the window is shown
-      // again after Hide. Refresh reloads with the previous Typ and STyp, and the next two calls
+      // AsDatei is null until Shown, so this only acts when the window is shown
+      // again after Hide. Typ and STyp are reset to Joints, so Refresh and the next two calls
       // redraw the grid as Joints.
       if ((this.Visible == true) && (AsDatei != null))
       {
+        Typ = As_Datei.ASTypes.Joints;
+        STyp = As_Datei.ASSubTypes.None;
         SetCheckState(BtnJoints);
         BtnJoints.Checked = true;
         BtnRefresh_Click(this, new EventArgs());
@@ -613,9 +616,9 @@ namespace ZalriTec
           if ((e.ColumnIndex > 9) &&
               (DgvIdent.Columns[e.ColumnIndex] != commentDataGridViewTextBoxColumn))
           {
-            // index in den Daten == colindex + 3
-            if ((MainForm.AsDatei.NumAxis < e.ColumnIndex + 3) ||
-                (MainForm.CommThr.NumAxis < e.ColumnIndex + 3))
+            // index in den Daten == colindex - 3
+            if ((MainForm.AsDatei.NumAxis < e.ColumnIndex - 3) ||
+                (MainForm.CommThr.NumAxis < e.ColumnIndex - 3))
             {
               e.CellStyle.BackColor = System.Drawing.Color.LightSalmon;
             }
