@@ -45,6 +45,8 @@ namespace ZalriTec
 				if (result == DialogResult.Yes)
 				{
 					MnuASSave_Click(sender, e);
+					if (IsASDirty)
+						e.Cancel = true;
 				}
 				else if (result == DialogResult.Cancel)
 				{
@@ -822,6 +824,12 @@ namespace ZalriTec
 						if (result == DialogResult.Yes)
 						{
 							MnuASSave_Click(sender, e);
+							if (IsASDirty)
+							{
+								MainPg.Visible = false;
+								LbLoading.Visible = false;
+								return;
+							}
 						}
 						else if (result == DialogResult.Cancel)
 						{
