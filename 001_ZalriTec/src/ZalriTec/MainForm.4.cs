@@ -251,12 +251,12 @@ namespace ZalriTec
                 files.Add(fn);
             }
 
-            // The backup folder keeps at most 250 files. Names carry a yyyyMMdd_HHmmss stamp, so
-            // an ordinal sort lists the oldest first. With 253 files, the first 3 after sorting
+            // The backup folder keeps at most 250 files. Sorting by last write time lists the
+            // oldest first. With 253 files, the first 3 after sorting
             // are deleted. Every file in the folder is counted, not only Dasi backups.
             if (files.Count > 250)
             {
-                files.Sort();
+                files.Sort((a, b) => File.GetLastWriteTime(di.FullName + a).CompareTo(File.GetLastWriteTime(di.FullName + b)));
                 while (files.Count > 250)
                 {
                     fn = files[0];
