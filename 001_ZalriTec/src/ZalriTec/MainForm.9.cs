@@ -490,7 +490,8 @@ namespace ZalriTec
                         SyncAutoComplete();
 
                         // node entfernen
-                        node.Parent.Nodes.Remove(node);
+                        TreeNode parentNode = node.Parent;
+                        parentNode.Nodes.Remove(node);
 
                         // in der ProgListe suchen ... wenn gefunden Eintrag löschen
                         int index = -1;
@@ -510,7 +511,7 @@ namespace ZalriTec
                             AsDatei.PrgList.Remove(index);
                         }
 
-                        SetDirty(true, node.Parent, true);
+                        SetDirty(true, parentNode, true);
                     }
                 }
                 return;
@@ -555,9 +556,10 @@ namespace ZalriTec
                         }
                     }
                     // gruppe aus dem tree entfernt
-                    node.Parent.Nodes.Remove(node);
+                    TreeNode groupParent = node.Parent;
+                    groupParent.Nodes.Remove(node);
                     SyncAutoComplete();
-                    SetDirty(true, node.Parent, true);
+                    SetDirty(true, groupParent, true);
                 }
                 return;
             }
@@ -577,10 +579,9 @@ namespace ZalriTec
                         nodeData = (NodeData)tn.Tag;
                         if (nodeData != null)
                         {
-                            // Programs inside task and program groups are cleaned up here, but
-                            // NumPg groups fall through to the plain path below. That path only
-                            // removes the group node's own ident.
-                            if (nodeData.Typ == NodeDataTyp.ProgGroup || nodeData.Typ == NodeDataTyp.TaskGroup)
+                            // Programs inside task, program and NumPg groups are cleaned up here.
+                            if (nodeData.Typ == NodeDataTyp.ProgGroup || nodeData.Typ == NodeDataTyp.TaskGroup
+                                || nodeData.Typ == NodeDataTyp.NumPgGroup)
                             {
                                 // in die untergruppe wechseln!
                                 foreach (TreeNode tn2 in tn.Nodes)
@@ -868,6 +869,7 @@ namespace ZalriTec
                         CommThr.HasIDE_CMT ? IDECmntType.ASCmnt : IDECmntType.ProgCmnt
                     );
                     int result = 0;
+                    bool transferred = false;
                     List<string> sndCmds = new List<string>();
                     List<string> logCmds = new List<string>();
                     // Each flag array holds one slot per task: two foreground tasks and up to 20
@@ -960,6 +962,7 @@ namespace ZalriTec
                             if (ChkTasks(ref foreGroundKAbortTask, ref foreGroundKillTask, ref backGroundKAbortTask, ref backGroundKillTask, ref doMNumKill, ref doNumKill))
                             {
                                 result = SendToRobot(daten, null);
+                                transferred = true;
                             }
                             else
                             {
@@ -991,14 +994,14 @@ namespace ZalriTec
                         MessageBox.Show(ex2.Message, rm.GetString("error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                     PauseInspection = false;
-                    // result stays at 0 when an exception was caught or when task checking failed,
-                    // so those paths still reach SetASTreeSync.
+                    // result stays at 0 when an exception was caught or when task checking failed;
+                    // those paths do not reach SetASTreeSync because no data was transferred.
                     if (result < 0)
                     {
                         MessageBox.Show(string.Format(rm.GetString("error_send_data"), result), rm.GetString("error"),
                             MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
-                    else
+                    else if (transferred)
                     {
                         SetASTreeSync();
                         if (selDlg.DeleteUnused)
