@@ -165,9 +165,9 @@ namespace ZalriTec
                     }
 
                     // Dropping on a program inserts the source in front of it, in the target's
-                    // parent. If both nodes share a parent, this runs after the SameParents
-                    // reorder has already happened.
-                    if (dDst.Typ == NodeDataTyp.Progs)
+                    // parent. If both nodes share a parent, the SameParents reorder has already
+                    // placed it, so this is skipped.
+                    if ((dDst.Typ == NodeDataTyp.Progs) && (tnParent != Pare))
                     {
                         tnParent.Nodes.Remove(tnSelected);
                         Pare.Nodes.Insert(tnDest.Index, tnSelected);
