@@ -82,6 +82,7 @@ namespace ZalriTec
 				{
 					case NodeDataTyp.ASFile:				// Robotersteuerung
 						MnuASExport.Visible = true;
+						MnuASExport.Enabled = true;
 						MnuPrjDocExport.Visible  = true;
 						MnuASSeparator2.Visible = true;
 						MnuASSend.Visible = true;
