@@ -83,8 +83,8 @@ namespace ZalriTec
 						else
 						{
 							// New keys are added before the user sees the conflict dialog. If the
-							// dialog is cancelled these additions stay in the project even though
-							// no summary is shown.
+							// dialog is cancelled these additions stay in the project and are
+							// still reported in the summary.
 							AsDatei.IdentList.Add(iSource);
 							set_count++;
 						}
@@ -109,7 +109,7 @@ namespace ZalriTec
 								}
 							}
 						}
-						else
+						else if (set_count == 0)
 						{
 							ifform.Dispose();
 							data = "";
@@ -247,7 +247,7 @@ namespace ZalriTec
 								}
 							}
 						}
-						else
+						else if (set_count == 0)
 						{
 							ifform.Dispose();
 							data = "";
