@@ -154,6 +154,7 @@ namespace ZalriTec
                             }
                             else
                             {
+                                ret = -6;
                                 String tt = rm.GetString("error_abortkill") + "\r\n";
                                 // The loop runs over both foreground slots; i + 1 gives the task
                                 // numbers 1 and 2 shown to the user.
@@ -289,6 +290,7 @@ namespace ZalriTec
                             }
                             else
                             {
+                                ret = -6;
                                 String tt = rm.GetString("error_abortkill") + "\r\n";
                                 for (i = 0; i < 2; i++)
                                 {
@@ -341,6 +343,7 @@ namespace ZalriTec
                     }
                 }
                 spf.Nd = nd;
+                NodeData selnd = nd;
                 // The preselection walks one level of groups. A group node's children are
                 // collected, but the group itself never is.
                 foreach (TreeNode tn1 in tn.Nodes)
@@ -386,8 +389,8 @@ namespace ZalriTec
                     if (!string.IsNullOrEmpty(senddata))
                     {
                         LoadProgForm lpf = new LoadProgForm();
-                        lpf.IsTask = nd.Typ == NodeDataTyp.Tasks;
-                        lpf.IsNumPG = nd.Typ == NodeDataTyp.NumPgs;
+                        lpf.IsTask = selnd.Typ == NodeDataTyp.TaskDir || selnd.Typ == NodeDataTyp.TaskGroup;
+                        lpf.IsNumPG = selnd.Typ == NodeDataTyp.NumPgDir || selnd.Typ == NodeDataTyp.NumPgGroup;
                         lpf.ShowDialog();
                         if (lpf.DialogResult == DialogResult.OK)
                         {
@@ -462,6 +465,7 @@ namespace ZalriTec
                                     }
                                     else
                                     {
+                                        ret = -6;
                                         String tt = rm.GetString("error_abortkill") + "\r\n";
                                         for (i = 0; i < 2; i++)
                                         {
