@@ -95,7 +95,7 @@ namespace ZalriTec
             switch (Movement)
             {
                 case Movements.JMOVE:
-                    if (Position != "")
+                    if (!string.IsNullOrEmpty(Position))
                     {
                         if (Shift && Position.IndexOf("#") == -1)
                         {
