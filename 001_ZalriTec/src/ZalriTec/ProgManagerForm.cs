@@ -145,7 +145,7 @@ namespace ZalriTec
                     else if ((DirNode != null) && (DirNode.Tag != null))
                     {
                         PrgGrpData = (PmfProgGroup)DirNode.Tag;
-                        PrgItem = new PmfProgItem(GrpNr, PrgData, false, "", 0, null);
+                        PrgItem = new PmfProgItem(PrgGrpData.GroupNr, PrgData, false, "", 0, null);
                         PrgGrpData.ProgItems.Add(PrgItem);
                     }
                 }
@@ -491,6 +491,8 @@ namespace ZalriTec
             TargetItem = LvProgs.GetItemAt(ClientPoint.X, ClientPoint.Y);
             if (TargetItem != null)
                 TargetIdx = LvProgs.Items.IndexOf(TargetItem);
+            if ((TargetItem != null) && (TargetItem.Selected == true))
+                return;
 
             if (LvProgs.SelectedItems.Count > 0)
                 ItemIdx = LvProgs.Items.IndexOf(LvProgs.SelectedItems[0]);
@@ -652,6 +654,7 @@ namespace ZalriTec
                     DirNode.Tag = PrgGroup;
                     RootDir.Nodes.Add(DirNode);
 
+                    SaveNode(SelNode);
                     PmfProgGroup RootProgGrp = (PmfProgGroup)RootDir.Tag;
                     PmfProgItem PrgItem = new PmfProgItem(0, null, true, frm.GroupName, Cnt + 1, DirNode);
                     RootProgGrp.ProgItems.Add(PrgItem);
@@ -684,6 +687,7 @@ namespace ZalriTec
             if ((node == null) || ((node.Tag is PmfProgGroup) == false))
                 return;
 
+            SaveNode(SelNode);
             PrgGroup = (PmfProgGroup)node.Tag;
             RootProgGrp = (PmfProgGroup)RootDir.Tag;
             // Members of the deleted group are appended to the end of the root list with group
@@ -781,12 +785,18 @@ namespace ZalriTec
             if (frm.ShowDialog(this) == DialogResult.OK)
             {
                 LvProgs.SelectedItems.Clear();
-                foreach (ListViewItem item in LvProgs.Items)
+                try
                 {
-                    // FilterText is a regular expression, matched anywhere in the name unless
-                    // anchored. An invalid pattern throws ArgumentException out of Regex.IsMatch.
-                    if (Regex.IsMatch(item.Text, frm.FilterText))
-                        item.Selected = true;
+                    foreach (ListViewItem item in LvProgs.Items)
+                    {
+                        // FilterText is a regular expression, matched anywhere in the name unless
+                        // anchored. An invalid pattern throws ArgumentException out of Regex.IsMatch.
+                        if (Regex.IsMatch(item.Text, frm.FilterText))
+                            item.Selected = true;
+                    }
+                }
+                catch (ArgumentException)
+                {
                 }
                 ActiveControl = LvProgs;
             }
