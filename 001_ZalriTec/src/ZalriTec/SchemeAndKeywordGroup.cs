@@ -340,7 +340,7 @@ namespace ZalriTec
 			{
 
 				kw = Words[j].Trim();
-				if (Prefix.Contains('^'))
+				if (!Prefix.Contains('^'))
 					Keywords.Add(Prefix + kw);
 				else
 					Keywords.Add(kw);
