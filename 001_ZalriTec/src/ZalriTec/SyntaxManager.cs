@@ -144,8 +144,8 @@ namespace ZalriTec
 
 			XmlDocument docLanguage = new XmlDocument();
 			docLanguage.XmlResolver = null;
-			// Stays null unless a scheme name matches ActualScheme; Generate then falls back to
-			// scheme 0.
+			// Stays null when no scheme is loaded; when no scheme name matches ActualScheme,
+			// scheme 0 becomes the current one, as Generate colours with it.
 			_ActualColorScheme = null;
 			_ColorSchemes.Clear();
 
@@ -238,6 +238,8 @@ namespace ZalriTec
 					_ActualColorScheme = keyValuePair.Value;
 				}
 			}
+			if ( _ActualColorScheme == null )
+				_ColorSchemes.TryGetValue(0, out _ActualColorScheme);
 		}
 
 		void LoadSyntax()
