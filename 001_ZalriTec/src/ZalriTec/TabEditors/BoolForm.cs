@@ -496,6 +496,7 @@ namespace ZalriTec.TabEditors
                id.IsSignal=false;
                this.identDataBindingSource.Add(id);
                MainForm.AsDatei.IdentList.Add(id);
+               tmp_lst[id.GetHashCode()]=id;
                chg=true;
             }
          }
@@ -733,10 +734,13 @@ namespace ZalriTec.TabEditors
                if(DgvList.Rows[i].Selected)
                {
                   idd=(IdentData)identDataBindingSource[DgvList.Rows[i].Index];
-                  // The search ignores case and uses the first occurrence of the name. The line
-                  // runs up to the next CRLF, so the last line of a file with no trailing CRLF is
-                  // never read.
-                  ai=fileContent.ToUpper().IndexOf(idd.NameArray.ToUpper());
+                  // The search ignores case and uses the first line that begins with the name. The
+                  // line runs up to the next CRLF, so the last line of a file with no trailing CRLF
+                  // is never read.
+                  string upc=fileContent.ToUpper();
+                  string unm=idd.NameArray.ToUpper();
+                  ai=upc.IndexOf(unm);
+                  while(ai>-1&&!IsLineStartToken(upc, ai, unm.Length)) ai=upc.IndexOf(unm, ai+1);
                   if(ai>-1)
                   {
                      bi=fileContent.IndexOf("\r\n", ai);
@@ -761,6 +765,18 @@ namespace ZalriTec.TabEditors
                }
             }
          }
+      }
+
+
+      private static bool IsLineStartToken(string s, int pos, int len)
+      {
+         int end=pos+len;
+         if(end<s.Length&&!char.IsWhiteSpace(s[end])) return false;
+         for(int p=pos-1; p>=0&&s[p]!='\n'; p--)
+         {
+            if(!char.IsWhiteSpace(s[p])) return false;
+         }
+         return true;
       }
 
 
