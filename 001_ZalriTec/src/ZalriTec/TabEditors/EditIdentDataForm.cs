@@ -337,7 +337,7 @@ namespace ZalriTec.TabEditors
         /// Validates Id, which BtnOk_Click has already filled from the controls. It stops at the
         /// first failure with a warning and returns false.
         /// </summary>
-        private bool CheckValues()
+        private bool CheckValues(bool warnLength = true)
         {
             // Name is the type prefix, a letter, then letters, digits, '_' or '.'. For example
             // "#P1" passes and "#1P" fails.
@@ -493,9 +493,26 @@ namespace ZalriTec.TabEditors
                 }
             }
             // Too long a name only warns; validation still passes.
-            if (Id.Name.Length > maxlength)
+            if (warnLength && Id.Name.Length > maxlength)
                 MessageBox.Show(MainForm.rm.GetString("identform_name_to_long"), MainForm.rm.GetString("warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             return true;
+        }
+        private bool CheckNewIDs()
+        {
+            IdentData hold = Id;
+            bool ok = true;
+            foreach (IdentData nid in NewIDs)
+            {
+                Id = nid;
+                // The elements share Id's name, whose length has been warned about already.
+                if (!CheckValues(false))
+                {
+                    ok = false;
+                    break;
+                }
+            }
+            Id = hold;
+            return ok;
         }
         private void EnableSubTypes()
         {
@@ -642,18 +659,25 @@ namespace ZalriTec.TabEditors
             {
                 // Cleared on every attempt so a repeated OK does not accumulate renames.
                 RenameIDs.Clear();
-                // Range expansion only happens for non-Edit modes. Afterwards Id is null, and the
-                // code below relies on existid and NewIDs instead.
-                if (ArrayField && Mode != IdentMode.Edit)
+                // Range expansion only happens for non-Edit modes. Afterwards Id is null if elements
+                // were created, and the code below relies on existid and NewIDs instead.
+                if (ArrayField && IsArray && Mode != IdentMode.Edit)
                 {
                     NewIDs.Clear();
                     CreateArrays();
+                    if (!CheckNewIDs())
+                    {
+                        NewIDs.Clear();
+                        return;
+                    }
                     if (NewIDs.Count > 0)
+                    {
                         existid = NewIDs[0];
+                        Id.Dispose();
+                        Id = null;
+                    }
                     else
                         existid = Id;
-                    Id.Dispose();
-                    Id = null;
                 }
                 else
                 {
@@ -929,11 +953,14 @@ namespace ZalriTec.TabEditors
             double[] values = new double[20];
             int i;
             string val;
+            double cur;
             for (i = 0; i < DgvValues.RowCount && i < 20; i++)
             {
-                val = DgvValues.Rows[i].Cells[4].Value.ToString();
+                val = Convert.ToString(DgvValues.Rows[i].Cells[4].Value);
                 if (!double.TryParse(val, out values[i]))
                     values[i] = 0;
+                if (double.TryParse(Convert.ToString(DgvValues.Rows[i].Cells[1].Value), out cur))
+                    Id.Values[i] = cur;
                 Id.Values[i] += values[i];
                 DgvValues.Rows[i].Cells[1].Value = Id.Values[i];
             }
