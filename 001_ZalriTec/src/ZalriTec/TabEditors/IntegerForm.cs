@@ -809,7 +809,7 @@ namespace ZalriTec.TabEditors
             string id_row;
 
             od.Title = MainForm.rm.GetString("mainform_import_reals");
-            od.Filter = "Integer file (*.int)| *.rv|AS file (*.as)|*.as|All files (*.*)|*.*";
+            od.Filter = "Integer file (*.int)|*.int|AS file (*.as)|*.as|All files (*.*)|*.*";
             od.Multiselect = false;
             od.CheckFileExists = true;
             od.InitialDirectory = mainForm.ProjectDir;
