@@ -906,9 +906,9 @@ namespace ZalriTec.TabEditors
             {
                 id = (IdentData)identDataBindingSource[DgvList.SelectedRows[i].Index];
 
-                // The match is the first occurrence of the name anywhere in the block, and the
+                // The match is the first line whose first token is the name, and the
                 // line runs from there to the next CRLF.
-                idx = recievedCmd.IndexOf(id.NameArray.ToUpper());
+                idx = FindNameLine(recievedCmd, id.NameArray.ToUpper());
                 if (idx > -1)
                 {
                     LineEndIdx = recievedCmd.IndexOf("\r\n", idx);
@@ -995,7 +995,7 @@ namespace ZalriTec.TabEditors
                     {
                         id = (IdentData)identDataBindingSource[DgvList.Rows[i].Index];
 
-                        int idx = fileContent.ToUpper().IndexOf(id.NameArray.ToUpper());
+                        int idx = FindNameLine(fileContent.ToUpper(), id.NameArray.ToUpper());
                         if (idx > -1)
                         {
                             int CRIdx = fileContent.ToUpper().IndexOf("\r\n", idx);
@@ -1329,6 +1329,31 @@ namespace ZalriTec.TabEditors
         public void SetListActive()
         {
             this.ActiveControl = DgvList;
+        }
+
+        /// <summary>
+        /// Returns the index where the first line whose first token equals name starts that token,
+        /// or -1 if no such line exists.
+        /// </summary>
+        private static int FindNameLine(string text, string name)
+        {
+            int start = 0;
+            while (start < text.Length)
+            {
+                int end = text.IndexOf("\r\n", start);
+                string line = end < 0 ? text.Substring(start) : text.Substring(start, end - start);
+                string[] tok = line.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                if (tok.Length > 0 && tok[0] == name)
+                {
+                    return start + line.IndexOf(tok[0]);
+                }
+                if (end < 0)
+                {
+                    break;
+                }
+                start = end + 2;
+            }
+            return -1;
         }
     }
 }
