@@ -259,9 +259,9 @@ namespace ZalriTec.TabEditors
             // An identifier that is already a signal is left unchanged.
             if (id.IsSignal)
                 return;
-            // A scalar whose value is already a valid signal number becomes a signal directly.
-            // Otherwise the dialog below edits id itself.
-            if ((id.Value01 > 0 && id.Value01 <= 960) || (id.Value01 > 1000 && id.Value01 <= 1960) || (id.Value01 > 2000 && id.Value01 <= 2960) || (id.Value01 > 3000 && id.Value01 <= 3128))
+            // A scalar whose value is already a valid signal number that no other signal uses
+            // becomes a signal directly. Otherwise the dialog below edits id itself.
+            if (((id.Value01 > 0 && id.Value01 <= 960) || (id.Value01 > 1000 && id.Value01 <= 1960) || (id.Value01 > 2000 && id.Value01 <= 2960) || (id.Value01 > 3000 && id.Value01 <= 3128)) && !MainForm.AsDatei.SigExists(id))
             {
                 id.IsSignal = true;
                 if (id.IsSigOutput) mainForm.SigOutChanged(true);
@@ -626,7 +626,7 @@ namespace ZalriTec.TabEditors
                             id.SetArrayIndex(max_id, idx = (idx + 1));
                     }
 
-                    id.IsBool = true;
+                    id.IsSignal = id.IsBool = false;
                     identDataBindingSource.Add(id);
                     MainForm.AsDatei.IdentList.Add(id);
 
