@@ -383,7 +383,8 @@ namespace ZalriTec.TabEditors
                             nid.SetArrayIndex(qidx, ++iname);
                         }
                     }
-                    nid.IsBool = true;
+                    nid.IsSignal = true;
+                    nid.IsBool = false;
                     identDataBindingSource.Add(nid);
                     MainForm.AsDatei.IdentList.Add(nid);
                     // Adding the renamed copy to list makes later entries of the same paste avoid
@@ -401,8 +402,8 @@ namespace ZalriTec.TabEditors
                 else
                 {
                     IdentData nid = new IdentData(kvp.Value);
-                    nid.IsFrame = true;
-                    nid.IsBase = nid.IsTool = false;
+                    nid.IsSignal = true;
+                    nid.IsBool = false;
                     identDataBindingSource.Add(nid);
                     MainForm.AsDatei.IdentList.Add(nid);
                     chg = true;
