@@ -377,7 +377,8 @@ namespace ZalriTec.TabEditors
                         while (lst.ContainsKey(id.GetHashCode()))
                             id.SetArrayIndex(idx, ++NumCnt);
                     }
-                    id.IsBool = true;
+                    id.IsSignal = true;
+                    id.IsBool = false;
                     identDataBindingSource.Add(id);
                     MainForm.AsDatei.IdentList.Add(id);
                     // The renamed ident joins the lookup, so later entries of the same paste
@@ -395,8 +396,8 @@ namespace ZalriTec.TabEditors
                 {
                     IdentData id = new IdentData(ksp.Value);
 
-                    id.IsFrame = true;
-                    id.IsBase = id.IsTool = false;
+                    id.IsSignal = true;
+                    id.IsBool = false;
                     identDataBindingSource.Add(id);
                     MainForm.AsDatei.IdentList.Add(id);
                     changed = true;
