@@ -357,8 +357,9 @@ namespace ZalriTec.TabEditors
                         }
                     }
 
-                    // Items with a name clash are marked as bool before being added.
-                    id.IsBool = true;
+                    // Items with a name clash are marked as signals before being added.
+                    id.IsSignal = true;
+                    id.IsBool = false;
                     identDataBindingSource.Add(id);
                     MainForm.AsDatei.IdentList.Add(id);
                     // The renamed item's key is recorded so that later clipboard items are checked
