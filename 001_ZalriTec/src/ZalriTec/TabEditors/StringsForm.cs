@@ -101,6 +101,7 @@ namespace ZalriTec.TabEditors
       InitializeComponent();
 
       this.DgvList.ForeColor = System.Drawing.Color.Black;
+      this.Dgv = this.DgvList;
 
       // If adding an item fails, the error is shown and the grid keeps whatever was added before
       // it.
@@ -437,6 +438,7 @@ namespace ZalriTec.TabEditors
           IdentData id = new IdentData(v.Value);
           identDataBindingSource.Add(id);
           MainForm.AsDatei.IdentList.Add(id);
+          newList.Add(v.Key, id);
           added = true;
         }
 
