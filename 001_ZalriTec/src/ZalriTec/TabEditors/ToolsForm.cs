@@ -595,7 +595,8 @@ namespace ZalriTec.TabEditors
                         while (id_lst_all.ContainsKey(ndat.GetHashCode()))
                             ndat.Name = n + string.Format("{0}", nummer++);
                     }
-                    ndat.IsBool = true;
+                    ndat.IsTool = true;
+                    ndat.IsBase = ndat.IsFrame = false;
                     identDataBindingSource.Add(ndat);
                     MainForm.AsDatei.IdentList.Add(ndat);
                     // The new copy is recorded at once, so two clashing entries in the same paste
@@ -749,6 +750,7 @@ namespace ZalriTec.TabEditors
                 id = (IdentData)identDataBindingSource[DgvList.SelectedRows[i].Index];
                 id.GetAktValues(true);
                 identDataBindingSource.ResetItem(DgvList.SelectedRows[i].Index);
+                changed = true;
             }
             foreach (DataGridViewRow r in DgvList.Rows)
             {
