@@ -627,8 +627,8 @@ namespace ZalriTec
                 if (Id.IsArray)
                 {
                     Dictionary<int, IdentData> AllIDs = MainForm.AsDatei.IdentList.FindAll(Id.Typ, Id.Name, As_Datei.ASSubTypes.All);
-                    for (int i = 0; i < AllIDs.Count<KeyValuePair<int, IdentData>>(); i++)
-                        AllIDs[i].Name = Id.Name;
+                    foreach (IdentData a in AllIDs.Values)
+                        a.Name = Id.Name;
                 }
 
                 SearchAndReplaceIdentifierForm SAForm = new SearchAndReplaceIdentifierForm() { OldName = OldName, NewName = NeuBezeich, Type = Id.Typ };
@@ -645,8 +645,8 @@ namespace ZalriTec
             int[] index = new int[3] { -1, -1, -1 };
             Id.Typ = As_Datei.ASTypes.Reals;
             // A trailing index such as "X[2,5]" sets the indexes to 2, 5 and -1. An index that is
-            // not a number becomes 0. Without "]" all indexes stay -1, but the name is still
-            // treated as an array.
+            // not a number, or lies outside the Int16 range, becomes 0. Without "]" all indexes
+            // stay -1, but the name is still treated as an array.
             pos = NeuBezeich.IndexOf("[");
             if (pos > -1)
             {
@@ -659,10 +659,8 @@ namespace ZalriTec
                     // Only the first three comma parts are used. Any further parts are ignored.
                     for (int i = 0; (i < fr.Count()) && (i < 3); i++)
                     {
-                        if (decimal.TryParse(fr[i], out result))
+                        if (decimal.TryParse(fr[i], out result) && Math.Round(result) >= Int16.MinValue && Math.Round(result) <= Int16.MaxValue)
                         {
-                            // Convert.ToInt16 throws OverflowException when the value is outside
-                            // the Int16 range.
                             index[i] = Convert.ToInt16(result);
                         }
                         else
@@ -782,6 +780,8 @@ namespace ZalriTec
             edForm.AllowArrayField = arr;
             edForm.AllowTypEdit = false;
             edForm.ShowDialog();
+            if (edForm.DialogResult == DialogResult.OK)
+                mainForm.IntChanged(!edForm.SendOk);
         }
         #endregion
     }
