@@ -734,8 +734,11 @@ namespace ZalriTec
         // The wait cursor is reset after this block even when regeneration throws.
         mainForm.LoadInGUI(TextBox.Text, false);
       }
-      catch (Exception)
+      catch (Exception ex)
       {
+        Cursor.Current = Cursors.Default;
+        MessageBox.Show(ex.Message, MainForm.rm.GetString("warning"),
+                        MessageBoxButtons.OK, MessageBoxIcon.Warning);
       }
 
       Cursor.Current = Cursors.Default;
