@@ -357,15 +357,17 @@ internal partial class Module1
             while (row < n);
         }
 
-        // Pass 2: forward elimination. Each pivot row is divided through by its pivot, and its
-        // multiple is subtracted from every row below. A zero pivot gives infinities or NaN; no
-        // error is raised.
+        // Pass 2: forward elimination. Before each step the row with the largest absolute value in
+        // the column, among the rows not yet used, is swapped onto the diagonal. Each pivot row is
+        // divided through by its pivot, and its multiple is subtracted from every row below. Only a
+        // singular matrix leaves a zero pivot, which gives infinities or NaN; no error is raised.
         if (0 < n - 1)
         {
             int step = 1;
             do
             {
                 int prev = step - 1;
+                SwapPivotRow(a, b, n, prev);
                 double pivot = a[prev * n + prev];
                 if (step < n)
                 {
@@ -431,6 +433,37 @@ internal partial class Module1
                 index--;
             }
             while (index >= 0);
+        }
+    }
+
+    // Brings the row with the largest absolute value in column row, among rows row..n-1 of the
+    // current (partly eliminated) matrix, onto the diagonal. b is swapped with its row.
+    private static unsafe void SwapPivotRow(double* a, double* b, int n, int row)
+    {
+        int pivotRow = row;
+        double maxAbs = Math.Abs(a[row * n + row]);
+        for (int candidate = row + 1; candidate < n; candidate++)
+        {
+            double value = Math.Abs(a[candidate * n + row]);
+            if (value > maxAbs)
+            {
+                maxAbs = value;
+                pivotRow = candidate;
+            }
+        }
+
+        if (pivotRow != row)
+        {
+            for (int col = 0; col < n; col++)
+            {
+                double swap = a[row * n + col];
+                a[row * n + col] = a[pivotRow * n + col];
+                a[pivotRow * n + col] = swap;
+            }
+
+            double swapB = b[pivotRow];
+            b[pivotRow] = b[row];
+            b[row] = swapB;
         }
     }
 
