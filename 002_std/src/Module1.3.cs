@@ -944,7 +944,7 @@ internal partial class Module1
     /// Solves n1*x^4 + n2*x^3 + n3*x^2 + n4*x + n5 = 0 by substituting x = y - n2/(4*n1), which
     /// removes the cubic term and leaves the depressed quartic y^4 + p*y^2 + q*y + r. n1 must be
     /// nonzero. The four roots are passed to choice_jt3, and 10001 marks a root that has no real
-    /// value. The roots are in the shifted variable y, because the shift is never added back.
+    /// value. Each real root is shifted back from y to x before it is passed on.
     /// </summary>
     internal static unsafe double root4(double n1, double n2, double n3, double n4, double n5, Ttran_invprm_msr* prm, int* conf)
     {
@@ -1055,6 +1055,10 @@ internal partial class Module1
                 root4Value = (-sqrtResolvent - sqrt2) * 0.5;
             }
         }
+        if (root1 != 10001d) root1 = root1 - shift;
+        if (root2 != 10001d) root2 = root2 - shift;
+        if (root3Value != 10001d) root3Value = root3Value - shift;
+        if (root4Value != 10001d) root4Value = root4Value - shift;
         return choice_jt3(root1, root2, root3Value, root4Value, prm, conf);
     }
 
