@@ -393,9 +393,9 @@ internal partial class Module1
         double scale = System.Math.Pow(10d, digit - 1d);
         double scaled = scale * input;
         if (input >= 0d)
-            scaled = (int)(scaled + 0.5);
+            scaled = System.Math.Truncate(scaled + 0.5);
         else
-            scaled = (int)(scaled - 0.5);
+            scaled = System.Math.Truncate(scaled - 0.5);
         return scaled / scale;
     }
 
