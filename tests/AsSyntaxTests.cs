@@ -107,11 +107,13 @@ namespace Tests
         public void WholeTextIsIndentedAnew()
         {
             var box = new Box();
-            box.Text = ".PROGRAM t()\r\n      IF a THEN\r\nx   =   1\r\nELSE\r\ny = 2\r\n END\r\n.END ; done";
+            box.Text = ".PROGRAM t()\r\n      IF a THEN\r\nx   =   1\r\nELSE\r\ny = 2\r\n  $s  = \"a   b \"\r\n END\r\n.END ; done";
 
             new TextIndent(box).recalcIndent();
 
-            Assert.Equal(new[] { ".PROGRAM t()", "  IF a THEN", "    x = 1", "  ELSE", "    y = 2", "  END", ".END", "", "" },
+            // Runs of spaces collapse, but not inside a string literal.
+            Assert.Equal(new[] { ".PROGRAM t()", "  IF a THEN", "    x = 1", "  ELSE", "    y = 2", "    $s = \"a   b \"",
+                                 "  END", ".END", "", "" },
                          box.Lines.Select(l => l.TrimEnd()).ToArray());
         }
     }
