@@ -713,7 +713,17 @@ namespace Tests
         public void StyleChosenForAKeywordGroupIsStored()
         {
             ColorItem item = null;
-            FontStyle before = FontStyle.Regular;
+            FontStyle before = SyntaxManager.Instance.ActualColorScheme.ColorItems.Values.First().Style;
+            // Cancel drops the click on Underline.
+            UI.Answer(f =>
+            {
+                UI.Get<ListBox>(f, "LBoxStyles").SelectedIndex = 0;
+                var underline = UI.Get<CheckBox>(f, "CbUnderline");
+                typeof(CheckBox).GetMethod("OnClick", Any).Invoke(underline, new object[] { EventArgs.Empty });
+                UI.Press(f, "BtnCancel");
+            }, () => Menu("MnuColorSetting_Click"));
+            Assert.Equal(before, SyntaxManager.Instance.ActualColorScheme.ColorItems.Values.First().Style);
+
             UI.Answer(f =>
             {
                 var styles = UI.Get<ListBox>(f, "LBoxStyles");
