@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using System.IO;
+using AsConfig;
 using AsSyntax;
 using FastColoredTextBoxNS;
 using Xunit;
@@ -36,6 +38,23 @@ namespace Tests
             Assert.Equal("  WHILEX a DO ; IF in comment", box.Lines[1]);
             Assert.Equal(box.ForeColor, ColorAt(box, 1, 2));
             Assert.Equal(CommentColor, ColorAt(box, 1, 16));
+        }
+
+        // Every editor and the colour settings read the active scheme, so it may not be left unset.
+        [Fact]
+        public void ActiveSchemeNamingNoSchemeFallsBackToTheFirst()
+        {
+            string path = Path.Combine(ConfigManager.Instance.DataPath, "Color.xml");
+            string shipped = File.ReadAllText(path);
+            try
+            {
+                File.WriteAllText(path, shipped.Replace(">Standard</ActualScheme>", ">Gone</ActualScheme>"));
+                Assert.Equal("Standard", new ZalriTec.SyntaxManager().ActualColorScheme.Name);
+            }
+            finally
+            {
+                File.WriteAllText(path, shipped);
+            }
         }
 
         // The colour the editor draws a character in: the first text style (in table order) that covers it.
