@@ -1483,6 +1483,11 @@ namespace As_Datei
             while (l < fQuelle.Count)
             {
                 zeile = fQuelle[l].Trim();
+                if (zeile == "")
+                {
+                    l++;
+                    continue;
+                }
                 if (zeile[0] == '.' && zeile.Length > 1 && zeile[1] != '*' && Char.IsLetter(zeile[1]))
                 {
                     if (zeile.ToUpper().Equals(".END"))
@@ -1599,6 +1604,11 @@ namespace As_Datei
             while (l < fQuelle.Count)
             {
                 zeile = fQuelle[l].Trim();
+                if (zeile == "")
+                {
+                    l++;
+                    continue;
+                }
                 if (zeile[0] == '.' && zeile.Length > 1 && zeile[1] != '*' && Char.IsLetter(zeile[1]))
                 {
                     if (zeile.ToUpper().Equals(".END"))
