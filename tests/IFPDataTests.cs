@@ -1,3 +1,5 @@
+using System.Globalization;
+using System.Threading;
 using As_Datei;
 using Xunit;
 
@@ -26,6 +28,24 @@ namespace Tests
             var outOfRange = new IFPData("224,1,\"A\",\"\",\"\",\"\",10,15,4,15,1002,1");
             Assert.Equal(IFPType.None, outOfRange.Typ);
             Assert.Equal(-1, outOfRange.FieldNo);
+        }
+
+        [Fact]
+        public void DigitalSwitchLimitIsWrittenWithAPointOnACommaCultureAndReadBack()
+        {
+            CultureInfo old = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var ifp = new IFPData("4,6,\"SPEED\",\"\",10,15,4,0,0,1001,8,0,0,-1,12.5,0,0");
+                Assert.Equal(IFPType.DigitalSwitch, ifp.Typ);
+                Assert.Equal(",6,\"SPEED\",\"\",10,15,4,0,0,1001,8,0,0,-1,12.5,0,0", ifp.ToString());
+                Assert.Equal(12.5, new IFPData(ifp.FieldNo + ifp.ToString()).UpperLimit);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = old;
+            }
         }
     }
 }
