@@ -47,5 +47,16 @@ namespace Tests
                 Thread.CurrentThread.CurrentCulture = old;
             }
         }
+
+        [Fact]
+        public void BlankLinesInThePanelBlocksAreSkipped()
+        {
+            var asd = new ASDatei();
+            asd.LoadASData(".INTER_PANEL_D\r\n0,1,\"LAMP\",\"READY\",\"\",\"\",10,15,4,15,1001,0\r\n\r\n" +
+                "1,2,\"START\",\"\",\"\",\"\",10,4,15,1,0\r\n.END\r\n" +
+                ".INTER_PANEL_TITLE\r\n\"Page 1\",1\r\n\r\n\"Page 2\",0\r\n.END\r\n", true, true, true, ASTypes.All);
+            Assert.Equal(new[] { 0, 1 }, asd.IFPanel.PanelData.Keys);
+            Assert.Equal("Page 2", asd.IFPanel.PageTitle[1]);
+        }
     }
 }
