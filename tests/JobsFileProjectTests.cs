@@ -404,6 +404,28 @@ namespace Tests
                 left.Zip(right, (l, r) => l == r ? null : l + " / " + r).Where(d => d != null));
         }
 
+        // The compare writes the other file again as it was read (LoadASData, then Generate("*")).
+        static string WrittenAgain(string text)
+        {
+            var asd = new ASDatei();
+            asd.LoadASData(text, true, true, true, ASTypes.All);
+            return asd.Generate("*", IDECmntType.ProgCmnt).Replace("\r", "");
+        }
+
+        [Fact]
+        public void FileWrittenAgainKeepsASectionsEndAndEachProgramInItsGroup()
+        {
+            string text = WrittenAgain(".SYSDATA\r\n.END\r\n" +
+                ".PROGRAM a1()\r\n\tHOME\r\n.END\r\n.PROGRAM b1()\r\n\tHOME\r\n.END\r\n.PROGRAM a2()\r\n\tHOME\r\n.END\r\n" +
+                ".PROGRAM Comment___ () ; Comments for IDE. Do not use.\r\n\t; @@@ PROGRAM @@@\r\n" +
+                "\t; Group:A:1\r\n\t; 1:a1:F\r\n\t; Group:B:2\r\n\t; 2:b1:F\r\n\t; 1:a2:F\r\n.END\r\n");
+
+            Assert.StartsWith(".SYSDATA\n.END\n", text.TrimStart('\n'));
+            var after = new ASDatei();
+            after.LoadASData(text, true, true, true, ASTypes.All);
+            Assert.Equal(new[] { "a1:A", "b1:B", "a2:A" }, after.PrgList.Values.Select(p => p.Name + ":" + p.GroupName));
+        }
+
         [Fact]
         public void ExitAsksToSaveAndStoresTheProjectAndItsTabs()
         {
