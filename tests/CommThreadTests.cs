@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Resources;
@@ -107,6 +108,18 @@ namespace Tests
             Assert.Equal("t2", error.ProgName);
             Assert.Equal(2, error.LineNo);
             Assert.Equal(6, error.ColNo);
+        }
+
+        // A watched point the controller does not know shows as unknown, not as its error text split into axis values
+        // (a short name: all axes in one command).
+        [Fact]
+        public void AnUnknownWatchedPointShowsAsUnknown()
+        {
+            comm.Connect("Stand-in", "127.0.0.1", port);
+            IdentData point = new IdentData { Name = "q", Typ = As_Datei.ASTypes.Trans };
+
+            Assert.Equal(0, comm.InspectionList(new List<IdentData> { point }, true));
+            Assert.Equal(MainForm.rm.GetString("ident_unknown"), point.AktValueString);
         }
 
         // SetTool loads the tool, selects it and compares the values the controller shows after the log's header.
