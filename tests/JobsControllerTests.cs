@@ -635,6 +635,26 @@ namespace Tests
             Assert.Equal("100 0 0", Type("DEXT(HERE,1),DEXT(HERE,2),DEXT(HERE,3)"));
         }
 
+        // The frame builder has the controller build the frame from the four points and takes the frame's own line back,
+        // not that of a point listed before it whose name holds the frame's (grip for rip).
+        [Fact]
+        public void TheFrameBuilderTakesTheFrameTheControllerBuilt()
+        {
+            Connect();
+            var frame = new IdentData { Name = "rip", Typ = As_Datei.ASTypes.Trans };
+            using (var builder = new ZalriTec.FrameBuilder.FrameBuilderForm { FrameId = frame })
+            {
+                builder.Show();
+                string[] points = { "pick", "table", "ref1", "pick" };
+                for (int i = 0; i < 4; i++) builder.SetPkt(i, Ident(points[i]), false);
+                // The question is answered Yes, the closing note OK.
+                UI.Answer(f => { if (f.GetType().Name.Contains("MessageBox")) (UI.Find<Button>(f, b => b.Text == "Yes") ?? UI.Find<Button>(f, b => b.Text == "OK")).PerformClick(); },
+                    () => Call(builder, "BtnAccept_Click"));
+            }
+            Assert.Equal(Type("DEXT(rip,1),DEXT(rip,2),DEXT(rip,3)").Split(' ').Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)),
+                frame.Values.Take(3));
+        }
+
         [Fact]
         public void TheToolAndBaseEditorsSetTheRobotsCurrentOneAndTakeItsValues()
         {
