@@ -127,19 +127,23 @@ namespace ZalriTec.Feedback
             }
 
             FeedbackEntry fbe;
-            while (!reader.EndOfStream) {
-                // An entry is kept only if it has a file name, its Name matches the stored name
-                // and its download succeeds. Each kept file costs one more FTP request, so N
-                // matches make N+1 requests.
-                fbe = new FeedbackEntry(reader.ReadLine());
-                if (!string.IsNullOrEmpty(fbe.FileName)) {
-                    if (fbe.Name == FbName) {
-                        if (LoadFeedback(fbe)) {
-                            BsFeedback.Add(fbe);
-                            ++num;
+            try {
+                while (!reader.EndOfStream) {
+                    // An entry is kept only if it has a file name, its Name matches the stored name
+                    // and its download succeeds. Each kept file costs one more FTP request, so N
+                    // matches make N+1 requests.
+                    fbe = new FeedbackEntry(reader.ReadLine());
+                    if (!string.IsNullOrEmpty(fbe.FileName)) {
+                        if (fbe.Name == FbName) {
+                            if (LoadFeedback(fbe)) {
+                                BsFeedback.Add(fbe);
+                                ++num;
+                            }
                         }
                     }
                 }
+            }
+            catch (Exception) {
             }
 
             reader.Close();
