@@ -189,6 +189,8 @@ namespace ZalriTec
 					if (result == DialogResult.Yes)
 					{
 						MnuASSave_Click(sender, e);
+						if (IsASDirty)
+							return;
 					}
 					else if (result == DialogResult.Cancel)
 					{
@@ -815,6 +817,8 @@ namespace ZalriTec
 				if (result == DialogResult.Yes)
 				{
 					MnuASSave_Click(sender, e);
+					if (IsASDirty)
+						return;
 				}
 				else if (result == DialogResult.Cancel)
 				{

@@ -568,6 +568,8 @@ namespace ZalriTec
                     if (dRes == DialogResult.Yes)
                     {
                         MnuASSave_Click(sender, e);
+                        if (IsASDirty)
+                            return;
                     }
                     else if (dRes == DialogResult.Cancel)
                     {

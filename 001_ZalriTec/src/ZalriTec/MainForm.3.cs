@@ -709,6 +709,11 @@ namespace ZalriTec
 						if (result == DialogResult.Yes)
 						{
 							MnuASSave_Click(sender, e);
+							if (IsASDirty)
+							{
+								win.Dispose();
+								return;
+							}
 						}
 						else if (result == DialogResult.Cancel)
 						{
@@ -740,6 +745,11 @@ namespace ZalriTec
 						if (result == DialogResult.Yes)
 						{
 							MnuASSave_Click(sender, e);
+							if (IsASDirty)
+							{
+								win.Dispose();
+								return;
+							}
 						}
 						else if (result == DialogResult.Cancel)
 						{

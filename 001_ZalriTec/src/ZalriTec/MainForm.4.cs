@@ -404,6 +404,8 @@ namespace ZalriTec
                         MnuASSave_Click(sender, e);
                     else if (dr == DialogResult.Cancel)
                         return;
+                    if (dr == DialogResult.Yes && IsASDirty)
+                        return;
                 }
 
                 // The open file is closed only after the user chooses Yes or No. Cancel returns

@@ -144,6 +144,8 @@ namespace ZalriTec
                         MnuASSave_Click(sender, e);
                     else if (dr == DialogResult.Cancel)
                         return;
+                    if (dr == DialogResult.Yes && IsASDirty)
+                        return;
                 }
                 // The open goes ahead while connected only if the user answers Yes.
                 if (CommThr.Started)
@@ -306,6 +308,8 @@ namespace ZalriTec
                                     MnuASSave_Click(sender, e);
                                 else if (dr == DialogResult.Cancel)
                                     return;
+                                if (dr == DialogResult.Yes && IsASDirty)
+                                    return;
                             }
 
                             try
@@ -333,6 +337,8 @@ namespace ZalriTec
                                     if (dr == DialogResult.Yes)
                                         MnuASSave_Click(sender, e);
                                     else if (dr == DialogResult.Cancel)
+                                        return;
+                                    if (dr == DialogResult.Yes && IsASDirty)
                                         return;
                                 }
                                 if (CommThr.Started)
