@@ -447,6 +447,21 @@ namespace Tests
             Assert.Equal("Transformation positions", tabs.Attributes["Tabs"].Value);
         }
 
+        [Fact]
+        public void ExitIsCancelledWhenTheSaveItAskedForIsCancelled()
+        {
+            Open(Write("cell.as"));
+            main.asPath = "";
+            main.SetDirty(true, NodeDataTyp.PrjCmnt);
+            var closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+
+            // Yes to the save question, then Cancel in the file dialog of the file without a name.
+            UI.Answer(f => { if (!AnswerBox(f, "Yes")) UI.Click(f, "Cancel"); }, () => Call("MainForm_FormClosing", main, closing));
+
+            Assert.True(closing.Cancel);
+            Assert.True(Field<bool>("IsASDirty"));
+        }
+
         // ---- B. Customer / project catalogue ----
 
         TreeView Catalogue()
