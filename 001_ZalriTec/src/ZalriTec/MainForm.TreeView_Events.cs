@@ -241,7 +241,7 @@ namespace ZalriTec
                         SetDirty(true, tnDest, true);
                     }
 
-                    if (dDst.Typ == NodeDataTyp.Tasks)
+                    if ((dDst.Typ == NodeDataTyp.Tasks) && (tnParent != Pare))
                     {
                         tnParent.Nodes.Remove(tnSelected);
                         Pare.Nodes.Insert(tnDest.Index, tnSelected);
@@ -308,7 +308,7 @@ namespace ZalriTec
                         SetDirty(true, tnDest, true);
                     }
 
-                    if (dDst.Typ == NodeDataTyp.NumPgs)
+                    if ((dDst.Typ == NodeDataTyp.NumPgs) && (tnParent != Pare))
                     {
                         tnParent.Nodes.Remove(tnSelected);
                         Pare.Nodes.Insert(tnDest.Index, tnSelected);
