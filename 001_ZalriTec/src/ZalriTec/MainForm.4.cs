@@ -451,6 +451,7 @@ namespace ZalriTec
             ASSelect asSel;
             string data, MsgStr;
             int ret = 0;
+            bool sent = false;
             bool[] bkCH0 = new bool[2], bkCH1 = new bool[2];
             bool[] bkPC1 = new bool[20], bkPC2 = new bool[20];
             bool bknum1 = false, bknum2 = false;
@@ -562,6 +563,7 @@ namespace ZalriTec
                             if (ChkTasks(ref bkCH0, ref bkCH1, ref bkPC1, ref bkPC2, ref bknum1, ref bknum2))
                             {
                                 ret = SendToRobot(data, null);
+                                sent = ret >= 0;
                             }
                             else
                             {
@@ -596,7 +598,7 @@ namespace ZalriTec
                         MessageBox.Show(string.Format(rm.GetString("error_send_data"), ret), rm.GetString("error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
 
-                    if (asSel.DeleteUnused)
+                    if (asSel.DeleteUnused && sent)
                     {
                         coform = new CompareOnOffIdentForm();
                         coform.ShowDialog();

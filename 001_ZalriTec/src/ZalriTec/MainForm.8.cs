@@ -172,6 +172,7 @@ namespace ZalriTec {
                                     r = SendToRobot(s);
                                 }
                                 else {
+                                    r = -6;
                                     // s is reused here. From this point it holds the error text,
                                     // not the exported program data.
                                     s = rm.GetString("error_abortkill") + "\r\n";

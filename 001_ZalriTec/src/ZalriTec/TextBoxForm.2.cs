@@ -353,6 +353,7 @@ namespace ZalriTec
                                 }
                                 else
                                 {
+                                    ret = -6;
                                     progl = MainForm.rm.GetString("error_abortkill") + "\r\n";
                                     for (idx = 0; idx < 2; idx++)
                                     {
@@ -425,6 +426,7 @@ namespace ZalriTec
                         }
                         else
                         {
+                            ret = -6;
                             progl = MainForm.rm.GetString("error_abortkill") + "\r\n";
                             if (doNumKill || doNumAbort)
                                 progl = progl + "- NumPg\r\n";
