@@ -194,6 +194,7 @@ namespace ZalriTec {
                             }
                         }
                         catch (Exception ex) {
+                            r = -6;
                             MessageBox.Show(ex.Message, rm.GetString("error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
 

@@ -175,7 +175,7 @@ namespace ZalriTec
                         }
                     }
                     catch (Exception ex)
-                    { MessageBox.Show(ex.Message, rm.GetString("error"), MessageBoxButtons.OK, MessageBoxIcon.Error); }
+                    { ret = -6; MessageBox.Show(ex.Message, rm.GetString("error"), MessageBoxButtons.OK, MessageBoxIcon.Error); }
                     PauseInspection = false;
                     // Only codes -1 to -5 show the generic send error here. Codes of -6 and below
                     // produce no message at this point.
@@ -310,6 +310,7 @@ namespace ZalriTec
                     }
                     catch (Exception ex)
                     {
+                        ret = -6;
                         MessageBox.Show(ex.Message, rm.GetString("error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     PauseInspection = false;
@@ -485,6 +486,7 @@ namespace ZalriTec
                             }
                             catch (Exception ex)
                             {
+                                ret = -6;
                                 MessageBox.Show(ex.Message, rm.GetString("error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
                             PauseInspection = false;

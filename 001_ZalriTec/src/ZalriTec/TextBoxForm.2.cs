@@ -375,6 +375,7 @@ namespace ZalriTec
                         }
                         catch (Exception ex)
                         {
+                            ret = -6;
                             MessageBox.Show(ex.Message, MainForm.rm.GetString("error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                         MainForm.Instance.PauseInspection = false;
