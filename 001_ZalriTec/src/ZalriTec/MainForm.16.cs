@@ -742,10 +742,13 @@ namespace ZalriTec
                     }
                 }
 
-                // The match ignores case, then new_path.Length characters are cut from the front
-                // of the path, plus one leading backslash. Example: "D:\Prj\A\x.as" with new_path
-                // "D:\Prj" becomes "A\x.as".
-                if (path.ToUpper().Contains(new_path.ToUpper()))
+                // The match ignores case and needs new_path at the start of the path, ending at a
+                // separator; then new_path.Length characters are cut from the front of the path,
+                // plus one leading backslash. Example: "D:\Prj\A\x.as" with new_path "D:\Prj"
+                // becomes "A\x.as", while "D:\Prj2\x.as" stays as it is.
+                if (path.ToUpper().StartsWith(new_path.ToUpper())
+                    && (path.Length == new_path.Length || new_path.EndsWith("\\") || new_path.EndsWith("/")
+                        || path[new_path.Length] == '\\' || path[new_path.Length] == '/'))
                 {
                     path = path.Remove(0, new_path.Length);
                     if (path.StartsWith("\\") || new_path != "" && path.StartsWith("/"))
