@@ -694,6 +694,21 @@ namespace Tests
         }
 
         [Fact]
+        public void ACaseOnlyRenameOfAnArrayElementRenamesAllTheArraysElements()
+        {
+            File.WriteAllText(file, Sample.Replace("b_done = 0\r\n", "b_done = 0\r\ngrip[1] = 1\r\ngrip[2] = 2\r\n"));
+            Call(main, "CloseASFile");
+            main.OpenASFile(file, "");
+            TextBoxForm editor = Open("pick", ".PROGRAM pick(.cnt) ;Pick part\r\n\tGRIP[1] = .cnt\r\n.END");
+            RightClick(editor, "GRIP[1]");
+            Assert.True(Offered(editor, "MnuCaseSensitive"));
+
+            UI.Answer(f => { if (f is SearchAndReplaceIdentifierForm) f.Close(); else UI.Click(f, "Yes"); }, () => Item(editor, "MnuCaseSensitive"));
+
+            Assert.Equal(new[] { "GRIP", "GRIP" }, MainForm.AsDatei.IdentList.FindAll(ASTypes.Reals, "grip", ASSubTypes.All).Values.Select(i => i.Name));
+        }
+
+        [Fact]
         public void AnUndeclaredNameIsAddedAsTheTypesItsPrefixAllows()
         {
             TextBoxForm editor = Open("pick", ".PROGRAM pick(.cnt) ;Pick part\r\n\tLMOVE spot\r\n\t$note = \"x\"\r\n.END");
