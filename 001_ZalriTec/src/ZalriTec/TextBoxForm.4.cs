@@ -740,7 +740,7 @@ namespace ZalriTec
                     decimal result;
                     for (int i = 0; (i < fr.Count()) && (i < 3); i++)
                     {
-                        if (decimal.TryParse(fr[i], out result))
+                        if (decimal.TryParse(fr[i], out result) && Math.Round(result) >= Int16.MinValue && Math.Round(result) <= Int16.MaxValue)
                         {
                             index[i] = Convert.ToInt16(result);
                         }

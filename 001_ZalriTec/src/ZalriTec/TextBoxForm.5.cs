@@ -33,8 +33,9 @@ namespace ZalriTec
       Id.Typ = ASTypes.Strings;
 
       // The text in brackets holds up to three comma-separated indices. For example, "$A[2,5]"
-      // gives idx {2,5,-1} and the name "$A". A part that does not parse as a number becomes 0,
-      // parts after the third are ignored, and -1 marks an unused dimension.
+      // gives idx {2,5,-1} and the name "$A". A part that does not parse as a number, or lies
+      // outside the Int16 range, becomes 0, parts after the third are ignored, and -1 marks an
+      // unused dimension.
       StPos = NeuBezeich.IndexOf("[");                  // Feld? 
       if (StPos > -1)                                   // Ja!
       {
@@ -48,7 +49,7 @@ namespace ZalriTec
           for (int i = 0; (i < tmp.Count()) && (i < 3); i++)
           {
 
-            if (Decimal.TryParse(tmp[i], out dec))
+            if (Decimal.TryParse(tmp[i], out dec) && Math.Round(dec) >= Int16.MinValue && Math.Round(dec) <= Int16.MaxValue)
               idx[i] = Convert.ToInt16(dec);
             else
               idx[i] = 0;
@@ -130,7 +131,7 @@ namespace ZalriTec
           for (int i = 0; (i < tmp.Count()) && (i < 3); i++)
           {
 
-            if (Decimal.TryParse(tmp[i], out dec))
+            if (Decimal.TryParse(tmp[i], out dec) && Math.Round(dec) >= Int16.MinValue && Math.Round(dec) <= Int16.MaxValue)
               idx[i] = Convert.ToInt16(dec);
             else
               idx[i] = 0;
@@ -206,7 +207,7 @@ namespace ZalriTec
           for (int i = 0; (i < tmp.Count()) && (i < 3); i++)
           {
 
-            if (Decimal.TryParse(tmp[i], out dec))
+            if (Decimal.TryParse(tmp[i], out dec) && Math.Round(dec) >= Int16.MinValue && Math.Round(dec) <= Int16.MaxValue)
               idx[i] = Convert.ToInt16(dec);
             else
               idx[i] = 0;
