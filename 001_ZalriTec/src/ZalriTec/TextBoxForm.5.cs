@@ -95,9 +95,9 @@ namespace ZalriTec
       EId.AllowArrayEdit = isArray;
       EId.AllowArrayField = isArray;
       EId.AllowTypEdit = false;
-      // The dialog result is not used here. The identifier is taken over by the EditIdentDataForm
-      // event handler.
       DialogResult Ok = EId.ShowDialog();
+      if (Ok == DialogResult.OK)
+        mainForm.StrChanged(!EId.SendOk);
 
       // let's the event-function of identform-EditIdent do the work
       
@@ -175,6 +175,8 @@ namespace ZalriTec
       EId.AllowArrayField = isArray;
       EId.AllowTypEdit = false;
       DialogResult Ok = EId.ShowDialog();
+      if (Ok == DialogResult.OK)
+        mainForm.JointsChanged(!EId.SendOk);
 
       // let's the event-function of identform-EditIdent do the work
     }
@@ -250,6 +252,13 @@ namespace ZalriTec
       EId.AllowArrayField = isArray;
       EId.AllowTypEdit = false;
       DialogResult Ok = EId.ShowDialog();
+      if (Ok == DialogResult.OK)
+      {
+        if (Id.IsTool) mainForm.ToolsChanged(!EId.SendOk);
+        else if (Id.IsBase) mainForm.BaseChanged(!EId.SendOk);
+        else if (Id.IsFrame) mainForm.FramesChanged(!EId.SendOk);
+        else mainForm.TransChanged(!EId.SendOk);
+      }
 
       // let's the event-function of identform-EditIdent do the work
     }
