@@ -111,9 +111,9 @@ namespace ZalriTec
             {
                 result = string.Format("{0};{1}", MainForm.Instance.InspRecSw.ElapsedMilliseconds, Id.NameArray);
                 double w;
-                // Parsing uses the thread's current culture. Signals and bools hold the word shown
-                // (ON, TRUE), not the number; any other value that does not parse is logged as 0.
-                if (!double.TryParse(Id.AktValueString, out w))
+                // The controller's value is parsed with ASNumCulture. Signals and bools hold the word
+                // shown (ON, TRUE), not the number; any other value that does not parse is logged as 0.
+                if (!double.TryParse(Id.AktValueString, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, MainForm.AsDatei.ASNumCulture, out w))
                 {
                     w = Id.AktValueString == MainForm.rm.GetString("signal_on") || Id.AktValueString == "TRUE" ? -1 : 0.0;
                 }
