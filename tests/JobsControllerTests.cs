@@ -418,6 +418,41 @@ namespace Tests
             Assert.Equal("100 200 350", Type("DEXT(pick,1),DEXT(pick,2),DEXT(pick,3)"));
         }
 
+        [Fact]
+        public void ThePointDialogAddsTheOffsetToAValueWithADotUnderTheGermanUi()
+        {
+            Connect();
+            main.AddInspect(Ident("pick"));
+            Field<ContextMenuStrip>("CMenuInspection").Tag = 2;
+            double[] offsets;
+            InitManager.Instance.GetCalcTrans(out offsets);
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            // The culture the German UI sets (MainForm).
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de");
+            try
+            {
+                UI.Answer(f =>
+                {
+                    if (!(f is ChangePointValueForm)) return;
+                    var z = UI.Find<TextBox>(f, t => t.Name == "TbNew3");
+                    When(() => z.Text != "", () =>
+                    {
+                        UI.Find<TextBox>(f, t => t.Name == "TbCalc3").Text = "50";
+                        // A dot, as OK takes it (the robot's own notation).
+                        z.Text = "300.5";
+                        UI.Find<Button>(f, b => b.Name == "BtnCalc").PerformClick();
+                        Ok(f);
+                    });
+                }, () => Call("MnuInspEditValue_Click"));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                InitManager.Instance.SetCalcTrans(offsets);
+            }
+            Assert.Equal("100 200 350.5", Type("DEXT(pick,1),DEXT(pick,2),DEXT(pick,3)"));
+        }
+
         // A handler of another window.
         static void Call(Form form, string handler)
         {
