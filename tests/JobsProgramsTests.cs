@@ -383,6 +383,26 @@ namespace Tests
         }
 
         [Fact]
+        public void AProgramDraggedIntoAGroupBeforeANewGroupIsAddedIsListedOnce()
+        {
+            main.treeViewASDatei.SelectedNode = Node(NodeDataTyp.ProgDir);
+            UI.Answer(f =>
+            {
+                var dirs = UI.Field<TreeView>(f, "TvDirs");
+                var progs = UI.Field<ListView>(f, "LvProgs");
+                TreeNode handling = dirs.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Handling");
+                progs.Items.Cast<ListViewItem>().Single(i => i.Text == "main").Selected = true;
+                Point at = dirs.PointToScreen(new Point(handling.Bounds.X + 2, handling.Bounds.Y + 2));
+                Call(f, "TvDirs_DragDrop", dirs, new DragEventArgs(new DataObject(progs.SelectedItems[0]), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move));
+                UI.Answer(g => { if (g is GroupNameForm) { Set(g, "TbGroupName", "Motion"); Press(g, "btnOK"); } }, () => Press(f, "BtnAddDir"));
+                Press(f, "BtnOk");
+            }, () => Menu("MnuProgMan_Click", Node(NodeDataTyp.ProgDir)));
+
+            Assert.Single(MainForm.AsDatei.PrgList.Values, p => p.Name == "main");
+            Assert.Equal("Handling", Node(NodeDataTyp.Progs, "main").Parent.Text);
+        }
+
+        [Fact]
         public void DraggingAProgramOntoAGroupMovesItThere()
         {
             TreeView tree = main.treeViewASDatei;
