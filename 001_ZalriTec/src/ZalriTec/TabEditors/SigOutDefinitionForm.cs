@@ -319,7 +319,8 @@ namespace ZalriTec.TabEditors {
 							id.Name = name + string.Format("{0}", start_idx++);
 						}
 					}
-					id.IsBool = true;
+					id.IsSignal = true;
+					id.IsBool = false;
 					this.identDataBindingSource.Add(id);
 					MainForm.AsDatei.IdentList.Add(id);
 					// The new key is recorded so that later entries in the same paste do not
@@ -333,8 +334,8 @@ namespace ZalriTec.TabEditors {
 					}
 				} else {
 					IdentData id = new IdentData(kvp.Value);
-					id.IsFrame = true;
-					id.IsBase = id.IsTool = false;
+					id.IsSignal = true;
+					id.IsBool = false;
 					this.identDataBindingSource.Add(id);
 					MainForm.AsDatei.IdentList.Add(id);
 					insert = true;

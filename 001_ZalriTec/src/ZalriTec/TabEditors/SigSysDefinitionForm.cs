@@ -373,8 +373,8 @@ namespace ZalriTec.TabEditors
                 else
                 {
                     id2 = new IdentData(kvp.Value);
-                    id2.IsFrame = true;
-                    id2.IsBase = id2.IsTool = false;
+                    id2.IsSignal = true;
+                    id2.IsBool = false;
                     identDataBindingSource.Add(id2);
                     MainForm.AsDatei.IdentList.Add(id2);
                     hasChanged = true;
