@@ -654,6 +654,7 @@ namespace ZalriTec.TabEditors {
                     }
 
                     clonedIdent.IsBase = true;
+                    clonedIdent.IsFrame = clonedIdent.IsTool = false;
                     identDataBindingSource.Add(clonedIdent);
                     MainForm.AsDatei.IdentList.Add(clonedIdent);
                     // The new key is registered so that later clipboard items in the same paste

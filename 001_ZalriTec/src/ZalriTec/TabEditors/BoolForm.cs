@@ -479,6 +479,7 @@ namespace ZalriTec.TabEditors
                   }
                }
                id.IsBool=true;
+               id.IsSignal=false;
 
                this.identDataBindingSource.Add(id);
                MainForm.AsDatei.IdentList.Add(id);

@@ -652,6 +652,7 @@ namespace ZalriTec.TabEditors
                     }
 
                     Id_targ.IsFrame = true;
+                    Id_targ.IsBase = Id_targ.IsTool = false;
                     this.identDataBindingSource.Add(Id_targ);
                     MainForm.AsDatei.IdentList.Add(Id_targ);
                     // The renamed copy is registered under its new hash so that later entries of

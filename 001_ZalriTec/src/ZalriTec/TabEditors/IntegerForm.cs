@@ -443,7 +443,6 @@ namespace ZalriTec.TabEditors
                             id_neu.SetArrayIndex(dim, ++rue);
                         }
                     }
-                    id_neu.IsBase = true;
                     
                     identDataBindingSource.Add(id_neu);
                     MainForm.AsDatei.IdentList.Add(id_neu);

@@ -450,7 +450,6 @@ namespace ZalriTec.TabEditors
                             id.SetArrayIndex(ai, idx = idx + 1);
                         }
                     }
-                    id.IsBool = true;
                     identDataBindingSource.Add(id);
                     MainForm.AsDatei.IdentList.Add(id);
                     // The renamed entry is added to oldIdl so that later entries from the same

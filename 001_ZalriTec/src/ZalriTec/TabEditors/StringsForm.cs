@@ -421,7 +421,6 @@ namespace ZalriTec.TabEditors
             while (newList.ContainsKey(id.GetHashCode()))
               id.SetArrayIndex(x, ++c);
           }
-          id.IsBool = true;
           identDataBindingSource.Add(id);
           MainForm.AsDatei.IdentList.Add(id);
           // The renamed entry is recorded here, so a later entry in the same paste cannot take the

@@ -791,7 +791,7 @@ namespace ZalriTec.TabEditors
                             neu.SetArrayIndex(max, number = number + 1);
                         }
                     }
-                    neu.IsBool = true;
+                    neu.IsBase = neu.IsFrame = neu.IsTool = false;
                     identDataBindingSource.Add(neu);
                     MainForm.AsDatei.IdentList.Add(neu);
                     IDs.Add(neu.GetHashCode(), neu);
