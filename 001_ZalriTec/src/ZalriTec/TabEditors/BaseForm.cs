@@ -674,6 +674,7 @@ namespace ZalriTec.TabEditors {
                     clonedAsIdent.IsFrame = clonedAsIdent.IsTool = false;
                     identDataBindingSource.Add(clonedAsIdent);
                     MainForm.AsDatei.IdentList.Add(clonedAsIdent);
+                    identDataDict.Add(clonedAsIdent.GetHashCode(), clonedAsIdent);
                     dirty = true;
                 }
             }

@@ -672,6 +672,7 @@ namespace ZalriTec.TabEditors
                     Id_targ.IsBase = Id_targ.IsTool = false;
                     this.identDataBindingSource.Add(Id_targ);
                     MainForm.AsDatei.IdentList.Add(Id_targ);
+                    MyTargetIL.Add(Id_targ.GetHashCode(), Id_targ);
                     IsChanged = true;
                 }
             }

@@ -464,6 +464,7 @@ namespace ZalriTec.TabEditors
                     id_neu = new IdentData(item.Value);
                     identDataBindingSource.Add(id_neu);
                     MainForm.AsDatei.IdentList.Add(id_neu);
+                    id_lst.Add(id_neu.GetHashCode(), id_neu);
 
                     Full = true;
                 }

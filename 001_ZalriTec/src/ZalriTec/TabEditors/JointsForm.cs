@@ -467,6 +467,7 @@ namespace ZalriTec.TabEditors
                     IdentData id = new IdentData(kp.Value);
                     identDataBindingSource.Add(id);
                     MainForm.AsDatei.IdentList.Add(id);
+                    oldIdl.Add(id.GetHashCode(), id);
                     NewData = true;
                 }
             }

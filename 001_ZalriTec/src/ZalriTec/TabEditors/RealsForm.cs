@@ -649,6 +649,7 @@ namespace ZalriTec.TabEditors
 
                     identDataBindingSource.Add(_id);
                     MainForm.AsDatei.IdentList.Add(_id);
+                    existsids.Add(_id.GetHashCode(), _id);
                     bChanged = true;
                 }
             }

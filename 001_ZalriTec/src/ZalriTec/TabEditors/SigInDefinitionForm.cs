@@ -406,6 +406,7 @@ namespace ZalriTec.TabEditors
                     nid.IsBool = false;
                     identDataBindingSource.Add(nid);
                     MainForm.AsDatei.IdentList.Add(nid);
+                    list.Add(nid.GetHashCode(), nid);
                     chg = true;
                 }
             }

@@ -400,6 +400,7 @@ namespace ZalriTec.TabEditors
                     id.IsBool = false;
                     identDataBindingSource.Add(id);
                     MainForm.AsDatei.IdentList.Add(id);
+                    lst.Add(id.GetHashCode(), id);
                     changed = true;
                 }
             }

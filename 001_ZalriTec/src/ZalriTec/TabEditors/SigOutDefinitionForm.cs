@@ -338,6 +338,7 @@ namespace ZalriTec.TabEditors {
 					id.IsBool = false;
 					this.identDataBindingSource.Add(id);
 					MainForm.AsDatei.IdentList.Add(id);
+					id_lst.Add(id.GetHashCode(), id);
 					insert = true;
 				}
 			}

@@ -377,6 +377,7 @@ namespace ZalriTec.TabEditors
                     id2.IsBool = false;
                     identDataBindingSource.Add(id2);
                     MainForm.AsDatei.IdentList.Add(id2);
+                    idl_rb.Add(id2.GetHashCode(), id2);
                     hasChanged = true;
                 }
             }

@@ -615,6 +615,7 @@ namespace ZalriTec.TabEditors
                     ndat.IsBase = ndat.IsFrame = false;
                     identDataBindingSource.Add(ndat);
                     MainForm.AsDatei.IdentList.Add(ndat);
+                    id_lst_all.Add(ndat.GetHashCode(), ndat);
                     isChanged = true;
                 }
             }

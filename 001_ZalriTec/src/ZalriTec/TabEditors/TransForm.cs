@@ -811,6 +811,7 @@ namespace ZalriTec.TabEditors
                     neu.IsBase = neu.IsFrame = neu.IsTool = false;
                     identDataBindingSource.Add(neu);
                     MainForm.AsDatei.IdentList.Add(neu);
+                    IDs.Add(neu.GetHashCode(), neu);
                     dirty = true;
                 }
             }
