@@ -791,6 +791,7 @@ namespace ZalriTec.TabEditors {
                 id.GetAktValues(true);
                 identDataBindingSource.ResetItem(DgvList.SelectedRows[i].Index);
             }
+            if (DgvList.SelectedRows.Count > 0) mainForm.SetDirty(true, Nd.Typ, "", false);
 
             foreach (DataGridViewRow row in DgvList.Rows) {
                 if (DgvList.CurrentRow != row) {

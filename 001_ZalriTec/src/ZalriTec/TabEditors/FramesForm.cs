@@ -804,6 +804,7 @@ namespace ZalriTec.TabEditors
                 MyId.GetAktValues(true);
                 this.identDataBindingSource.ResetItem(this.DgvList.SelectedRows[i].Index);
             }
+            if (this.DgvList.SelectedRows.Count > 0) mainForm.SetDirty(true, Nd.Typ, "", false);
 
             // Deselection happens after the loop, because the loop walks SelectedRows by position
             // and would skip rows if they were unselected while it ran.
