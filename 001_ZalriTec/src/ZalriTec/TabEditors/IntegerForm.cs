@@ -875,7 +875,7 @@ namespace ZalriTec.TabEditors
             sd.OverwritePrompt = true;
             sd.InitialDirectory = mainForm.ProjectDir;
             sd.Title = MainForm.rm.GetString("mainform_export_reals");
-            sd.Filter = "Integer file (*.int)| *.rv|AS file (*.as)|*.as|All files (*.*)|*.*";
+            sd.Filter = "Integer file (*.int)|*.int|AS file (*.as)|*.as|All files (*.*)|*.*";
 
             if (sd.ShowDialog() == DialogResult.OK)
             {
