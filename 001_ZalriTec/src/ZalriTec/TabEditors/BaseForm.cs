@@ -874,7 +874,8 @@ namespace ZalriTec.TabEditors {
                 if (!DgvList.Rows[rowIdx].Selected) continue;
 
                 id = (IdentData)identDataBindingSource[DgvList.Rows[rowIdx].Index];
-                start = fileContent.ToUpper().IndexOf(id.NameArray.ToUpper());
+                // The first line that starts with the name and a space is taken.
+                start = ("\r\n" + fileContent.ToUpper()).IndexOf("\r\n" + id.NameArray.ToUpper() + " ");
                 if (start < 0) continue;
 
                 end = fileContent.ToUpper().IndexOf("\r\n", start);

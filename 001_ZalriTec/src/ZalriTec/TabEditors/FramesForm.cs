@@ -901,10 +901,10 @@ namespace ZalriTec.TabEditors
                     if (this.DgvList.Rows[i].Selected == true)
                     {
                         MyId = (IdentData)identDataBindingSource[this.DgvList.Rows[i].Index];
-                        // The lookup is case-insensitive and takes the first place in the file
-                        // where the name text occurs. From there up to the next CRLF is treated as
-                        // the frame's line.
-                        orgidx = text.ToUpper().IndexOf(MyId.NameArray.ToUpper());
+                        // The lookup is case-insensitive and takes the first line of the file that
+                        // starts with the name and a space. From there up to the next CRLF is
+                        // treated as the frame's line.
+                        orgidx = ("\r\n" + text.ToUpper()).IndexOf("\r\n" + MyId.NameArray.ToUpper() + " ");
                         if (orgidx > -1)
                         {
                             idx = text.ToUpper().IndexOf("\r\n", orgidx);

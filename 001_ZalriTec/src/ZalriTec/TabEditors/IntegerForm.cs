@@ -831,11 +831,11 @@ namespace ZalriTec.TabEditors
                     if (row.Selected)
                     {
                         id = (IdentData)identDataBindingSource[row.Index];
-                        // The search is case-insensitive and takes the first occurrence of the
-                        // array name anywhere in the file. The value is the third space-separated
+                        // The search is case-insensitive and takes the first line that starts with
+                        // the array name and a space. The value is the third space-separated
                         // token on that line, parsed with en-US rules, so "." is the decimal
                         // point. A token that does not parse stores 0.
-                        int idx = content.ToUpper().IndexOf(id.NameArray.ToUpper());
+                        int idx = ("\r\n" + content.ToUpper()).IndexOf("\r\n" + id.NameArray.ToUpper() + " ");
                         if (idx > -1)
                         {
                             // A match on a last line without a trailing CRLF is skipped.

@@ -1020,10 +1020,10 @@ namespace ZalriTec.TabEditors
                     if (DgvList.Rows[i].Selected)
                     {
                         id = (IdentData)identDataBindingSource[DgvList.Rows[i].Index];
-                        // Names are matched case-insensitively against the first occurrence
-                        // anywhere in the file. The line runs from there to the next CRLF; a match
-                        // with no CRLF after it is skipped.
-                        startPos = as_file.ToUpper().IndexOf(id.NameArray.ToUpper());
+                        // Names are matched case-insensitively against the first line that starts
+                        // with the name and a space. The line runs from there to the next CRLF; a
+                        // match with no CRLF after it is skipped.
+                        startPos = ("\r\n" + as_file.ToUpper()).IndexOf("\r\n" + id.NameArray.ToUpper() + " ");
                         if (startPos > -1)
                         {
                             endPos = as_file.ToUpper().IndexOf("\r\n", startPos);

@@ -726,12 +726,12 @@ namespace ZalriTec.TabEditors
                 {
                     id = (IdentData)identDataBindingSource[row.Index];
 
-                    // For each selected row, the first case-insensitive occurrence of its
-                    // NameArray is searched in the file. The text up to the next CRLF is split on
+                    // For each selected row, the first line of the file that starts with its
+                    // NameArray and a space is searched case-insensitively. The text up to the next CRLF is split on
                     // spaces, and the third token becomes the value. For example, "abc = 2.5"
                     // gives 2.5. The value is parsed with en-US rules, so the decimal separator is
                     // '.'. A token that does not parse stores 0.
-                    int iSig = asCode.ToUpper().IndexOf(id.NameArray.ToUpper());
+                    int iSig = ("\r\n" + asCode.ToUpper()).IndexOf("\r\n" + id.NameArray.ToUpper() + " ");
                     if (iSig > -1)
                     {
                         int iSigval = asCode.ToUpper().IndexOf("\r\n", iSig);

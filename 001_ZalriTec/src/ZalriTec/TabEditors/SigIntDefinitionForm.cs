@@ -717,9 +717,9 @@ namespace ZalriTec.TabEditors
                     if (DgvList.Rows[r].Selected)
                     {
                         id = (IdentData)this.identDataBindingSource[DgvList.Rows[r].Index];
-                        // The row's NameArray is searched case-insensitively anywhere in the file,
-                        // and only the first hit counts.
-                        idx = slist.ToUpper().IndexOf(id.NameArray.ToUpper());
+                        // The row's NameArray is searched case-insensitively at the start of a
+                        // line, followed by a space, and only the first hit counts.
+                        idx = ("\r\n" + slist.ToUpper()).IndexOf("\r\n" + id.NameArray.ToUpper() + " ");
                         if (idx > -1)
                         {
                             // A hit on a last line without a trailing CRLF is not read.

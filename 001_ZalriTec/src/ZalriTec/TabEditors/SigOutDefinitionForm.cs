@@ -602,10 +602,11 @@ namespace ZalriTec.TabEditors {
 				for (int j = 0; j < this.DgvList.Rows.Count; j++) {
 					if (this.DgvList.Rows[j].Selected) {
 						id = (IdentData)this.identDataBindingSource[this.DgvList.Rows[j].Index];
-						// The name is searched case-insensitively and only its first occurrence is
-						// used. The value is the third space-separated field up to the CRLF, e.g.
+						// The name is searched case-insensitively at line starts, followed by a
+						// space, and only its first such line is used. The value is the third
+						// space-separated field up to the CRLF, e.g.
 						// "SIG1 = 3.5" gives 3.5.
-						int pos = fileData.ToUpper().IndexOf(id.NameArray.ToUpper());
+						int pos = ("\r\n" + fileData.ToUpper()).IndexOf("\r\n" + id.NameArray.ToUpper() + " ");
 						if (pos > -1) {
 							int pos2 = fileData.ToUpper().IndexOf("\r\n", pos);
 							// A match on the final line with no trailing CRLF is not read.

@@ -667,7 +667,8 @@ namespace ZalriTec.TabEditors
                     if (DgvList.Rows[i].Selected)
                     {
                         id = (IdentData)identDataBindingSource[DgvList.Rows[i].Index];
-                        idx1 = filetext.ToUpper().IndexOf(id.NameArray.ToUpper());
+                        // The first line that starts with the name and a space is taken.
+                        idx1 = ("\r\n" + filetext.ToUpper()).IndexOf("\r\n" + id.NameArray.ToUpper() + " ");
                         if (idx1 > -1)
                         {
                             // A match on a last line without a trailing "\r\n" is skipped.

@@ -690,11 +690,11 @@ namespace ZalriTec.TabEditors
           if (DgvList.Rows[i].Selected)
           {
             id = (IdentData)identDataBindingSource[DgvList.Rows[i].Index];
-            // The search is case-insensitive and takes the first place anywhere in the file where
-            // the element name occurs. The value is the first double-quoted text between there and
+            // The search is case-insensitive and takes the first line of the file that starts with
+            // the element name and a space. The value is the first double-quoted text between there and
             // the next CRLF. For example, the line abc[2] "hello" gives hello. If no CRLF follows
             // the name, the row is skipped.
-            a = vals.ToUpper().IndexOf(id.NameArray.ToUpper());
+            a = ("\r\n" + vals.ToUpper()).IndexOf("\r\n" + id.NameArray.ToUpper() + " ");
             if (a > -1)
             {
               b = vals.ToUpper().IndexOf("\r\n", a);

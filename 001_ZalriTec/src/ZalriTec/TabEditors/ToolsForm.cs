@@ -839,9 +839,9 @@ namespace ZalriTec.TabEditors
                     if (DgvList.Rows[i].Selected)
                     {
                         id = (IdentData)identDataBindingSource[DgvList.Rows[i].Index];
-                        // Matching is case-insensitive and takes the first occurrence of the name
-                        // with its array part anywhere in the file text.
-                        int pos1 = txt.ToUpper().IndexOf(id.NameArray.ToUpper());
+                        // Matching is case-insensitive and takes the first line of the file text
+                        // that starts with the name with its array part and a space.
+                        int pos1 = ("\r\n" + txt.ToUpper()).IndexOf("\r\n" + id.NameArray.ToUpper() + " ");
                         if (pos1 > -1)
                         {
                             // The line runs from the match to the next CRLF; a match with no CRLF

@@ -1219,10 +1219,10 @@ namespace ZalriTec.TabEditors
             for (int i = 0; i < DgvList.SelectedRows.Count; i++)
             {
                 id = (IdentData)identDataBindingSource[DgvList.SelectedRows[i].Index];
-                // Each selected point takes the line that starts at the first occurrence of its
-                // NameArray. The tokens are the name followed by the values, so at least 7 are
+                // Each selected point takes the first line that starts with its NameArray and a
+                // space. The tokens are the name followed by the values, so at least 7 are
                 // needed: "P1 100 0 200 0 90 0" fills values 1 to 6.
-                idx1 = text.IndexOf(id.NameArray.ToUpper());
+                idx1 = ("\r\n" + text).IndexOf("\r\n" + id.NameArray.ToUpper() + " ");
                 if (idx1 > -1)
                 {
                     idx2 = text.IndexOf("\r\n", idx1);
@@ -1342,7 +1342,7 @@ namespace ZalriTec.TabEditors
                     if (DgvList.Rows[i].Selected)
                     {
                         id = (IdentData)identDataBindingSource[DgvList.Rows[i].Index];
-                        idx1 = mem.ToUpper().IndexOf(id.NameArray.ToUpper());
+                        idx1 = ("\r\n" + mem.ToUpper()).IndexOf("\r\n" + id.NameArray.ToUpper() + " ");
                         if (idx1 > -1)
                         {
                             idx2 = mem.ToUpper().IndexOf("\r\n", idx1);
