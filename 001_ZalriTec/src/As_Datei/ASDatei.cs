@@ -122,7 +122,7 @@ namespace As_Datei
         #endregion
 
         // Progress message to main form
-        private const uint WM_LOAD_PROGRESS = 0x0400 + 12;
+        private const uint WM_LOAD_PROGRESS = Globals.MSG_LOADSAVE_PG;
 
         // WIN-API functions (through Globals, which also serves them under Mono)
         static bool PostMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam) => Globals.PostMessage(hWnd, Msg, wParam, lParam);

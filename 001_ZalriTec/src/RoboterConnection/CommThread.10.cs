@@ -92,8 +92,8 @@ namespace RoboterConnection
         rt = String.Format(" [{0}: {1}]\r\n", _ErrorText, result);
 
       // The text goes into unmanaged memory via StringToHGlobalUni, and the pointer is handed to
-      // the main window with message 1028. Nothing here frees it.
-      PostMessage(Globals.MainformHandle, 1028, (IntPtr)0, Marshal.StringToHGlobalUni(rt));
+      // the main window with MSG_LOG_TEXT. Nothing here frees it.
+      PostMessage(Globals.MainformHandle, Globals.MSG_LOG_TEXT, (IntPtr)0, Marshal.StringToHGlobalUni(rt));
     }
 
     private void ThrGetLanguage()
@@ -327,7 +327,7 @@ namespace RoboterConnection
     }
     private void ThrAddLog(string logtxt)
     {
-      PostMessage(Globals.MainformHandle, 1028, (IntPtr)0, Marshal.StringToHGlobalUni(logtxt + "\r\n"));
+      PostMessage(Globals.MainformHandle, Globals.MSG_LOG_TEXT, (IntPtr)0, Marshal.StringToHGlobalUni(logtxt + "\r\n"));
     }
 
     private void ThrAddLogFile(string logtxt)
@@ -565,7 +565,7 @@ namespace RoboterConnection
       }
       if (hasError)
       {
-        PostMessage(Globals.ProgErrorWinHandle, 1027, IntPtr.Zero, IntPtr.Zero);
+        PostMessage(Globals.ProgErrorWinHandle, Globals.MSG_PROG_ERROR, IntPtr.Zero, IntPtr.Zero);
       }
       return (hasError);
     }

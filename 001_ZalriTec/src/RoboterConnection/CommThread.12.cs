@@ -76,14 +76,14 @@ namespace RoboterConnection
                     msg = EncodeText(str_new);
                     if (is_read)
                     {
-                        // 0x00000404 is sent with an unmanaged copy of the text in lParam;
+                        // MSG_LOG_TEXT is sent with an unmanaged copy of the text in lParam;
                         // SendMessage blocks until the window has handled it, so the window reads
                         // the pointer before this call returns.
-                        SendMessage(Globals.RecieveWinHandle, 0x00000404, (IntPtr)0, Marshal.StringToHGlobalUni(msg));
+                        SendMessage(Globals.RecieveWinHandle, Globals.MSG_LOG_TEXT, (IntPtr)0, Marshal.StringToHGlobalUni(msg));
                     }
                     else
                     {
-                        SendMessage(Globals.SendWinHandle, 0x00000404, (IntPtr)0, Marshal.StringToHGlobalUni(msg));
+                        SendMessage(Globals.SendWinHandle, Globals.MSG_LOG_TEXT, (IntPtr)0, Marshal.StringToHGlobalUni(msg));
                     }
                     // Remembering the forwarded text stops the same message from being sent again
                     // on every tick.
@@ -134,11 +134,11 @@ namespace RoboterConnection
                 msg = EncodeText(str_new);
                 if (is_read)
                 {
-                    SendMessage(Globals.RecieveWinHandle, 0x00000404, (IntPtr)0, Marshal.StringToHGlobalUni(msg));
+                    SendMessage(Globals.RecieveWinHandle, Globals.MSG_LOG_TEXT, (IntPtr)0, Marshal.StringToHGlobalUni(msg));
                 }
                 else
                 {
-                    SendMessage(Globals.SendWinHandle, 0x00000404, (IntPtr)0, Marshal.StringToHGlobalUni(msg));
+                    SendMessage(Globals.SendWinHandle, Globals.MSG_LOG_TEXT, (IntPtr)0, Marshal.StringToHGlobalUni(msg));
                 }
             }
 

@@ -147,19 +147,19 @@ namespace RoboterConnection
 
         _Commu.command("");
 
-        // Each progress report posts message 1026 to whichever transfer windows are open and sets
+        // Each progress report posts MSG_PROGRESS to whichever transfer windows are open and sets
         // _ResetTimeout so long transfers are not cut off.
         prgr = (val, total) =>
           {
             if (Globals.SendWinHandle != IntPtr.Zero)
             {
-              PostMessage(Globals.SendWinHandle, 1026,
+              PostMessage(Globals.SendWinHandle, Globals.MSG_PROGRESS,
                 new IntPtr(val), new IntPtr(total));
             }
 
             if (Globals.RecieveWinHandle != IntPtr.Zero)
             {
-              PostMessage(Globals.RecieveWinHandle, 1026,
+              PostMessage(Globals.RecieveWinHandle, Globals.MSG_PROGRESS,
                 new IntPtr(val), IntPtr.Zero);
             }
 

@@ -67,7 +67,7 @@ namespace RoboterConnection
                     //execute commands
                     for (int i = 0; i < _CommandList.Count && !_CancelLoop; i++)
                     {
-                        PostMessage(IdeGlobals.CommandWinHandle, 1032u, (IntPtr)i,
+                        PostMessage(IdeGlobals.CommandWinHandle, IdeGlobals.MSG_COMMAND_LIST, (IntPtr)i,
                             (IntPtr)_CommandList.Count);
 
                         //command wait
@@ -84,17 +84,17 @@ namespace RoboterConnection
                                 int.TryParse(_CommandList[i].Substring(n + 1), out timeout_dur);
                             }
 
-                            PostMessage(IdeGlobals.MainformHandle, 1028u, (IntPtr)0,
+                            PostMessage(IdeGlobals.MainformHandle, IdeGlobals.MSG_LOG_TEXT, (IntPtr)0,
                                 Marshal.StringToHGlobalUni(_LogList[i] + "\r\n"));
 
                             Thread.Sleep(timeout_dur);
                             
-                            PostMessage(IdeGlobals.CommandWinHandle, 1033u, (IntPtr)i,
+                            PostMessage(IdeGlobals.CommandWinHandle, IdeGlobals.MSG_COMMAND_LIST1, (IntPtr)i,
                                 (IntPtr)_CommandList.Count);
                         }
                         else
                         {
-                            PostMessage(IdeGlobals.MainformHandle, 1028u, (IntPtr)0, Marshal.StringToHGlobalUni(_LogList[i]));
+                            PostMessage(IdeGlobals.MainformHandle, IdeGlobals.MSG_LOG_TEXT, (IntPtr)0, Marshal.StringToHGlobalUni(_LogList[i]));
 
                             ret_val = ThrCommandInt(_CommandList[i]);
 
@@ -102,7 +102,7 @@ namespace RoboterConnection
                             ThrSetLogResult(ret_val);
                             if (ret_val == 0)
                             {
-                                PostMessage(IdeGlobals.CommandWinHandle, 1033u, (IntPtr)i,
+                                PostMessage(IdeGlobals.CommandWinHandle, IdeGlobals.MSG_COMMAND_LIST1, (IntPtr)i,
                                     (IntPtr)_CommandList.Count);
                             }
                         }

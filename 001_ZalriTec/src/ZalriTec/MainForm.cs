@@ -42,10 +42,10 @@ namespace ZalriTec
 
         // Windows-Meldungen der Anwendung (WM_USER + n)
         private const int MSG_END_UPDATE_CHECK = (int)Globals.MSG_UPDATE;
-        private const int MSG_EXCEPTION = 0x404;
-        private const int MSG_UPDATE_CYCLE = 0x405;
-        private const int MSG_LOADING = 0x407;
-        private const int MSG_PM_UPD_PROGRESS = 0x40C;
+        private const int MSG_EXCEPTION = (int)Globals.MSG_LOG_TEXT;
+        private const int MSG_UPDATE_CYCLE = (int)Globals.MSG_TERM_HBEAT;
+        private const int MSG_LOADING = (int)Globals.MSG_CANCEL_TRANS;
+        private const int MSG_PM_UPD_PROGRESS = (int)Globals.MSG_LOADSAVE_PG;
 
         public const int ImgAsFileSource = 0;
 

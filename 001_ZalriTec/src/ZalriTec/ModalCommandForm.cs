@@ -45,16 +45,16 @@ namespace ZalriTec
         }
 
         /// <summary>
-        /// 0x408 moves the "current" marker and 0x409 marks a command finished. WParam is the
-        /// zero-based command index and LParam the total. For example, WParam 2 with LParam 5 gives
-        /// "Transfer: 3 / 5 Commands" and acts on item index 2.
+        /// MSG_COMMAND_LIST moves the "current" marker and MSG_COMMAND_LIST1 marks a command
+        /// finished. WParam is the zero-based command index and LParam the total. For example,
+        /// WParam 2 with LParam 5 gives "Transfer: 3 / 5 Commands" and acts on item index 2.
         /// </summary>
         protected override void WndProc(ref Message msg)
         {
             int i;
             int val;
             //WM_RECIEVE_STEP
-            if (msg.Msg == 0x408)
+            if (msg.Msg == Globals.MSG_COMMAND_LIST)
             {
                 if (PgRecieve.Style == ProgressBarStyle.Marquee)
                     PgRecieve.Style = ProgressBarStyle.Blocks;
@@ -91,7 +91,7 @@ namespace ZalriTec
                 return;
             }
             //WM_RECIEVE_STEP_DONE
-            if (msg.Msg == 0x409)
+            if (msg.Msg == Globals.MSG_COMMAND_LIST1)
             {
                 if (PgRecieve.Style == ProgressBarStyle.Marquee)
                     PgRecieve.Style = ProgressBarStyle.Blocks;

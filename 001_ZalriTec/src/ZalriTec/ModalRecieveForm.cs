@@ -50,7 +50,7 @@ namespace ZalriTec
         }
 
         /// <summary>
-        /// With 0x402, a WParam of 0 or more is the byte count so far, and the label shows it
+        /// With MSG_PROGRESS, a WParam of 0 or more is the byte count so far, and the label shows it
         /// because no total is known. A negative value marks the end: the bar is filled and the
         /// last count is shown with the localized "done". For example, 2048 followed by -1 shows
         /// "Transfer: 2048 Bytes" and then the done text.
@@ -59,7 +59,7 @@ namespace ZalriTec
         {
             int val;
             //WM_RECIEVE_TICKLE
-            if (msg.Msg == 0x402)
+            if (msg.Msg == Globals.MSG_PROGRESS)
             {
                 val = (Int32)msg.WParam;
                 if (val >= 0)
@@ -76,7 +76,7 @@ namespace ZalriTec
                 return;
             }
             //WM_LOG_SET_TEXT
-            if (msg.Msg == 0x404)
+            if (msg.Msg == Globals.MSG_LOG_TEXT)
             {
                 // LParam carries a Unicode string in HGlobal memory, which this handler frees. It
                 // must be copied before it is freed. The whole log text is replaced each time, not

@@ -36,7 +36,7 @@ namespace ZalriTec
         }
 
         /// <summary>
-        /// Here 0x402 carries the bytes sent in WParam and the total in LParam. For example, 512
+        /// Here MSG_PROGRESS carries the bytes sent in WParam and the total in LParam. For example, 512
         /// with 2048 shows "Transfer: 512 / 2048 Bytes". The clamps keep Maximum at least 1 and
         /// never below Value. A negative WParam marks the end.
         /// </summary>
@@ -47,7 +47,7 @@ namespace ZalriTec
             string str;
             bool an_er = false;
             //WM_SEND_TICKLE
-            if (msg.Msg == 0x402)
+            if (msg.Msg == Globals.MSG_PROGRESS)
             {
                 if (PgSend.Style == ProgressBarStyle.Marquee)
                     PgSend.Style = ProgressBarStyle.Blocks;
@@ -73,7 +73,7 @@ namespace ZalriTec
                 return;
             }
             //WM_LOG_SET_TEXT
-            if (msg.Msg == 0x404)
+            if (msg.Msg == Globals.MSG_LOG_TEXT)
             {
                 // LParam carries a Unicode string in HGlobal memory, which this handler frees
                 // after copying it into the log.

@@ -35,14 +35,14 @@ namespace ZalriTec
 
 
         /// <summary>
-        /// Messages from 0x400 to 0x7FFF never reach base.WndProc. 0x403 rebuilds the tree, shows
-        /// or focuses the form and recenters it on its parent.
+        /// Messages from WM_USER to WM_USER_END never reach base.WndProc. MSG_PROG_ERROR rebuilds
+        /// the tree, shows or focuses the form and recenters it on its parent.
         /// </summary>
         protected override void WndProc(ref Message msg)
         {
-            if (msg.Msg >= 0x400 && msg.Msg <= 0x7fff)
+            if (msg.Msg >= Globals.WM_USER && msg.Msg <= Globals.WM_USER_END)
             {
-                if (msg.Msg == (0x400 + 3))
+                if (msg.Msg == Globals.MSG_PROG_ERROR)
                 {
                     ShowData();
                     if (Visible == false) { Show(MainForm.Instance); }
@@ -111,7 +111,8 @@ namespace ZalriTec
 
         private void BtnClose_Click(object sender, EventArgs e)
         {
-            // Hides instead of closing, so the same instance can be reshown by the 0x403 message.
+            // Hides instead of closing, so the same instance can be reshown by the MSG_PROG_ERROR
+            // message.
             Hide();
             MainForm.Instance.Focus();
         }

@@ -45,9 +45,9 @@ namespace ZalriTec
 
         protected override void WndProc(ref Message msg)
         {
-            if(msg.Msg >= 1024 && msg.Msg <= 32767)
+            if(msg.Msg >= Globals.WM_USER && msg.Msg <= Globals.WM_USER_END)
             {
-                if(msg.Msg == 1026)
+                if(msg.Msg == Globals.MSG_PROGRESS)
                 {
                     Application.DoEvents();
                 }
@@ -58,7 +58,7 @@ namespace ZalriTec
 
         private void BtnClose_Click(object sender, EventArgs e)
         {
-            PostMessage(Globals.MainformHandle, 0x407, 0, (System.IntPtr)0);
+            PostMessage(Globals.MainformHandle, Globals.MSG_CANCEL_TRANS, 0, (System.IntPtr)0);
         }
 
         private void TransProgressForm_VisibleChanged(object sender, EventArgs e)
