@@ -42,7 +42,7 @@ namespace ZalriTec
 
         // Windows-Meldungen der Anwendung (WM_USER + n)
         private const int MSG_END_UPDATE_CHECK = (int)Globals.MSG_UPDATE;
-        private const int MSG_EXCEPTION = (int)Globals.MSG_LOG_TEXT;
+        private const int MSG_LOG_TEXT = (int)Globals.MSG_LOG_TEXT;
         private const int MSG_UPDATE_CYCLE = (int)Globals.MSG_TERM_HBEAT;
         private const int MSG_LOADING = (int)Globals.MSG_CANCEL_TRANS;
         private const int MSG_PM_UPD_PROGRESS = (int)Globals.MSG_LOADSAVE_PG;
@@ -602,7 +602,7 @@ namespace ZalriTec
                 UpdWin.NewVersion = this.UpdateChecker.OnlineVersionStr;
                 UpdWin.ShowDialog(this);
             }
-            else if (msg.Msg == MSG_EXCEPTION)  // Meldung eines Fehlers über PostMessage
+            else if (msg.Msg == MSG_LOG_TEXT)  // Log-Text über PostMessage
             {
                 // The sender allocated a Unicode string with unmanaged memory and passed its
                 // pointer in LParam. It is read here and freed right after, so this handler owns
