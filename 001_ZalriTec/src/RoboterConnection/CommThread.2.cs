@@ -69,17 +69,17 @@ namespace RoboterConnection
 
       if (_IsSerial)
       {
-        _TimeoutStrt = 1000;
+        _TimeoutStrt = _ComTimeoutStrt;
         _TimeoutEnd = _ComTimeoutEnd;
-        _TimeoutSend = 40000;
-        _TimeoutRecieve = 40000;
+        _TimeoutSend = _ComTimeoutSend;
+        _TimeoutRecieve = _ComTimeoutRecieve;
       }
             else
             {
-        _TimeoutStrt = 1000;
+        _TimeoutStrt = _TcpTimeoutStrt;
         _TimeoutEnd = _TcpTimeoutEnd;
-        _TimeoutSend = 4000;
-        _TimeoutRecieve = 4000;
+        _TimeoutSend = _TcpTimeoutSend;
+        _TimeoutRecieve = _TcpTimeoutRecieve;
       }
 
       Type type;
