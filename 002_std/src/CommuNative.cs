@@ -33,26 +33,19 @@ internal partial class Module1
 
     internal static unsafe CommuSession Session(CCommu* commu) => (CommuSession)GCHandle.FromIntPtr(commu->session).Target;
 
-    // disconnect()
-    internal static unsafe bool bzw(CCommu* commu) => Session(commu).Disconnect();
+    internal static unsafe bool Disconnect(CCommu* commu) => Session(commu).Disconnect();
 
-    // IsConnected
-    internal static unsafe bool cai(CCommu* commu) => Session(commu).IsConnected;
+    internal static unsafe bool IsConnected(CCommu* commu) => Session(commu).IsConnected;
 
-    // name()
-    internal static unsafe char* bzt(CCommu* commu) => Text(Session(commu).Name);
+    internal static unsafe char* Name(CCommu* commu) => Text(Session(commu).Name);
 
-    // LoadSaveMsg
-    internal static unsafe char* caf(CCommu* commu) => Text(Session(commu).LoadSaveMsg);
+    internal static unsafe char* LoadSaveMsg(CCommu* commu) => Text(Session(commu).LoadSaveMsg);
 
-    // TimeoutValue
-    internal static unsafe void caj(CCommu* commu, uint value) => Session(commu).Timeout = (int)value;
+    internal static unsafe void SetTimeout(CCommu* commu, uint value) => Session(commu).Timeout = (int)value;
 
-    // stopLog()
-    internal static unsafe bool cah(CCommu* commu) => Session(commu).StopLog();
+    internal static unsafe bool StopLog(CCommu* commu) => Session(commu).StopLog();
 
-    // getVersion()
-    internal static unsafe char* cak(CCommu* commu) => Text(CommuSession.Version);
+    internal static unsafe char* GetVersion(CCommu* commu) => Text(CommuSession.Version);
 
     private static unsafe char* Text(string s)
     {

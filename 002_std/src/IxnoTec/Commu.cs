@@ -18,14 +18,14 @@ namespace IxnoTec
     public CmdRawInquiry cmdRawInquiry;
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public unsafe bool disconnect() => Module1.bzw(this.commu_);
+    public unsafe bool disconnect() => Module1.Disconnect(this.commu_);
 
     public unsafe bool IsConnected
     {
-      [return: MarshalAs(UnmanagedType.U1)] get => Module1.cai(this.commu_);
+      [return: MarshalAs(UnmanagedType.U1)] get => Module1.IsConnected(this.commu_);
     }
 
-    public unsafe string name() => new string(Module1.bzt(this.commu_));
+    public unsafe string name() => new string(Module1.Name(this.commu_));
 
     /// <summary>
     /// A null command with a zero timeout appears to read pending output without sending anything.
@@ -53,18 +53,18 @@ namespace IxnoTec
     /// <summary>
     /// Returns the native message text from the last load or save.
     /// </summary>
-    public unsafe string LoadSaveMsg => new string(Module1.caf(this.commu_));
+    public unsafe string LoadSaveMsg => new string(Module1.LoadSaveMsg(this.commu_));
 
     public unsafe uint TimeoutValue
     {
       // Write-only setter; the value goes straight to the native connection.
-      set => Module1.caj(this.commu_, value);
+      set => Module1.SetTimeout(this.commu_, value);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public unsafe bool stopLog() => Module1.cah(this.commu_);
+    public unsafe bool stopLog() => Module1.StopLog(this.commu_);
 
-    public unsafe string getVersion() => new string(Module1.cak(this.commu_));
+    public unsafe string getVersion() => new string(Module1.GetVersion(this.commu_));
 
     public void Dispose()
     {
