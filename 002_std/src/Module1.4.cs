@@ -1,6 +1,6 @@
 internal partial class Module1
 {
-    internal static unsafe void matmul4x4_bu015x(Mat4x4 *left, Mat4x4 *right, Mat4x4 *result)
+    internal static unsafe void matmul4x4(Mat4x4 *left, Mat4x4 *right, Mat4x4 *result)
     {
         // Treats each matrix as 16 contiguous doubles in row-major order, so element (row, col)
         // sits at row * 4 + col.
@@ -21,7 +21,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void matmul3x3_bu015x(Mat3x3 *left, Mat3x3 *right, Mat3x3 *result)
+    internal static unsafe void matmul3x3(Mat3x3 *left, Mat3x3 *right, Mat3x3 *result)
     {
         double* leftData = (double*)left;
         double* rightData = (double*)right;
@@ -485,9 +485,9 @@ internal partial class Module1
         parent[p] = Nil;
     }
 
-    internal static unsafe void WriteBufferByte(std.StringBuffer2 *Tidydformat, sbyte *_Val)
+    internal static unsafe void WriteBufferByte(std.StringBuffer2 *buffer, sbyte *_Val)
     {
-        int* fields = (int*)Tidydformat;
+        int* fields = (int*)buffer;
         uint address = (uint)_Val;
         uint last = (uint)fields[1];
         if (address < last && (uint)fields[0] <= address)
@@ -498,7 +498,7 @@ internal partial class Module1
             // When the write position has reached capacity, the buffer grows by one, and that may
             // move it.
             if ((int)last == fields[2])
-                ReserveBuffer(Tidydformat, 1u);
+                ReserveBuffer(buffer, 1u);
             sbyte* target = (sbyte*)fields[1];
             if (target != null)
                 *target = *(sbyte*)(fields[0] + (int)offset);
@@ -506,7 +506,7 @@ internal partial class Module1
         else
         {
             if ((int)last == fields[2])
-                ReserveBuffer(Tidydformat, 1u);
+                ReserveBuffer(buffer, 1u);
             sbyte* target = (sbyte*)fields[1];
             if (target != null)
                 *target = *_Val;

@@ -15,7 +15,7 @@ namespace ZalriTec
     {
         #region Methods
 
-        #region Corundum
+        #region NodeChangers
         /// <summary>
         /// Refreshes the tool table in both an open tab and a detached window, then marks the tool
         /// node dirty; set_sync is passed on to SetDirty.
@@ -222,7 +222,7 @@ namespace ZalriTec
             }
         }
 
-        #endregion CorundumFunctions
+        #endregion
 
         public void PageToForm(TabPage page, 
             bool pos_size=false, int x=0, int y=0, int w=0, int h=0, bool max=false)

@@ -3,5 +3,5 @@ namespace IxnoTec
     /// <summary>
     /// Callback with two integers; callers that invoke it define what they mean.
     /// </summary>
-    public delegate void Progress (int p0, int p1);
+    public delegate void Progress (int done, int total);
 }
