@@ -50,8 +50,7 @@ public class Idents
 	}
 	public Dictionary<int, IdentData> FindAll()
 	{
-		Dictionary<int, IdentData> gol = new Dictionary<int, IdentData>(IdentList);
-		return gol;
+		return new Dictionary<int, IdentData>(IdentList);
 
 	}
 	public Dictionary<int, IdentData> FindAllOnce()

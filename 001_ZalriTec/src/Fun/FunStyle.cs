@@ -22,11 +22,11 @@ namespace Fun
                 // Half the time of day in ms. Its value mod 360 sets the turn angle, so the angle
                 // changes by 1 degree every 2 ms.
                 int milliseconds = (int)(DateTime.Now.TimeOfDay.TotalMilliseconds / 2);
-                int hue = (int)(milliseconds % 360);
+                int hue = milliseconds % 360;
 
                 // Each next character lags 20 steps behind. Doubling the value spreads the wave
                 // over 0..718 degrees.
-                int shift = (int)((milliseconds - (place.iChar - range.Start.iChar) * 20) % 360) * 2;
+                int shift = ((milliseconds - (place.iChar - range.Start.iChar) * 20) % 360) * 2;
                 int x = position.X + (place.iChar - range.Start.iChar) * range.tb.CharWidth;
 
                 Range r2 = range.tb.GetRange(place, new Place(place.iChar + 1, place.iLine));

@@ -219,8 +219,7 @@ namespace RoboterConnection
         /// </summary>
         private string ChkASCzech(string as_msg)
         {
-            string result = this.ChkASEnglish(as_msg);
-            return result;
+            return this.ChkASEnglish(as_msg);
         }
 
         /// <summary>
@@ -532,8 +531,7 @@ namespace RoboterConnection
         /// </summary>
         private string ChkCmdCzech(string as_msg)
         {
-            string result = this.ChkCmdEnglish(as_msg);
-            return result;
+            return this.ChkCmdEnglish(as_msg);
         }
 
         /// <summary>
@@ -675,8 +673,7 @@ namespace RoboterConnection
         {
             this._LastLog = as_msg;
             this._ResetTimeout = true;
-            bool result = false;
-            return result;
+            return false;
         }
     }
 }

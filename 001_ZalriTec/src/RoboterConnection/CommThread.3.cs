@@ -112,7 +112,7 @@ namespace RoboterConnection
         _JobReady = _Job;
         _Job = CommJob.Ready;
         _HighPrio = false;
-        return (int)_ReturnValue;
+        return _ReturnValue;
       }
       return _ReturnValue;
     }

@@ -18,7 +18,7 @@ namespace RoboterConnection
 
             // One hundredth of the connection timeout, used below as a count of 10 ms sleeps, so
             // the pause is about a tenth of the timeout; 3000 ms gives 30 sleeps, roughly 300 ms.
-            int ctime = (int)((double)_ConnectionTimeMs * 0.01);
+            int ctime = (int)(_ConnectionTimeMs * 0.01);
 
             // Without a started worker the job is dropped to idle and reported as success.
             if (!_Started)
@@ -28,12 +28,12 @@ namespace RoboterConnection
                 return 0;
             }
 
-            if (!((dynamic)_Commu).IsConnected)
+            if (!_Commu.IsConnected)
             {
                 iRes = this.ThrReconnect();
             }
 
-            if (iRes == 0 && ((dynamic)_Commu).IsConnected)
+            if (iRes == 0 && _Commu.IsConnected)
             {
                 try
                 {
@@ -43,7 +43,7 @@ namespace RoboterConnection
                 
                     _LastLog = "";
 
-                    retValue = ((dynamic)_Commu).command(command);
+                    retValue = _Commu.command(command);
                     // The first element of the reply is the controller's result code; a value
                     // outside the Int16 range throws and ends up as -6.
                     iRes = System.Convert.ToInt16(retValue[0]);
@@ -87,12 +87,12 @@ namespace RoboterConnection
                 return 0;
             }
 
-            if (!((dynamic)_Commu).IsConnected)
+            if (!_Commu.IsConnected)
             {
                 iRes = this.ThrReconnect();
             }
 
-            if (iRes == 0 && ((dynamic)_Commu).IsConnected)
+            if (iRes == 0 && _Commu.IsConnected)
             { 
                 if(!_IsLogging) this.ThrLogging(false);
 
@@ -102,7 +102,7 @@ namespace RoboterConnection
 
                     _LastLog = "";
 
-                    retValue = ((dynamic)_Commu).command(command);
+                    retValue = _Commu.command(command);
                     iRes = System.Convert.ToInt16(retValue[0]);
                     retValue.Clear();
 

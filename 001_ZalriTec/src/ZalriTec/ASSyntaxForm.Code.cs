@@ -159,7 +159,7 @@ namespace ZalriTec
 
             KwGd.Name = TbName.Text;
             KwGd.Comment = TbComment.Text;
-            KwGd.Words = TbWordList.Text.Split((char[])new char[2] { '\r', '\n' },
+            KwGd.Words = TbWordList.Text.Split(new char[2] { '\r', '\n' },
                 StringSplitOptions.RemoveEmptyEntries).ToList();
             KwGd.Pattern = TbPattern.Text;
             KwGd.Prefix = TbPrefix.Text;
@@ -314,7 +314,7 @@ namespace ZalriTec
             if (kg == null || Upd)
                 return;
 
-            kg.Words = TbWordList.Text.Split((char[])new char[2] { '\r', '\n' },
+            kg.Words = TbWordList.Text.Split(new char[2] { '\r', '\n' },
                 StringSplitOptions.RemoveEmptyEntries).ToList();
         }
 

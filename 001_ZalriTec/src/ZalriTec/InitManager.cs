@@ -427,7 +427,7 @@ namespace ZalriTec
             foreach (XmlNode node in xml)
             {
                 string pfad = "";
-                pfad = (string)node.Attributes["Command"].Value;
+                pfad = node.Attributes["Command"].Value;
                 _CmdHistory.Add(pfad);
             }
         }

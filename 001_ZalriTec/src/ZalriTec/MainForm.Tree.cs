@@ -42,7 +42,7 @@ namespace ZalriTec
         {
             foreach (TabPage tp in MainTabCntrl.TabPages.Cast<TabPage>().ToList())
             {
-                if ((object)tp != CmTabs.Tag)
+                if (tp != CmTabs.Tag)
                     MainTabCntrl.TabPages.Remove(tp);
             }
         }
@@ -163,7 +163,7 @@ namespace ZalriTec
                     // The file path is whatever follows the last CRLF in the tooltip, so a tooltip
                     // "Robot cell A\r\nprog\main.as" gives sep = 12 and fn = "prog\main.as". With
                     // no CRLF, sep is -1 and the whole tooltip is taken as the path.
-                    string fn = pth.Substring((int)(sep + 2), pth.Length - sep - 2);
+                    string fn = pth.Substring(sep + 2, pth.Length - sep - 2);
                     // A path without a drive marker such as "C:\" (or a leading '/' under Mono) is
                     // treated as relative and resolved against the configured project folder. UNC
                     // paths fall into this branch too.
@@ -319,7 +319,7 @@ namespace ZalriTec
                                 // Same tooltip rule as the double-click handler: the path is the
                                 // text after the last CRLF, or the whole tooltip when there is
                                 // none.
-                                string fn = pth.Substring((int)(sep + 2), pth.Length - sep - 2);
+                                string fn = pth.Substring(sep + 2, pth.Length - sep - 2);
                                 if (!fn.Contains(":\\") && !fn.StartsWith("/"))
                                 {
                                     fn = ConfigManager.Instance.GetProjectPath() + "\\" + fn;

@@ -341,10 +341,10 @@ namespace ZalriTec
 
                 // NumericUpDown throws if a stored value lies outside its Minimum and Maximum.
                 // UdAbst allows -9999 to 9999.
-                UdSpeed.Value = (decimal)MoveSetting.Speed;
-                UdAccel.Value = (decimal)MoveSetting.Accel;
-                UdDecel.Value = (decimal)MoveSetting.Decel;
-                UdAbst.Value = (decimal)MoveSetting.Distance;
+                UdSpeed.Value = MoveSetting.Speed;
+                UdAccel.Value = MoveSetting.Accel;
+                UdDecel.Value = MoveSetting.Decel;
+                UdAbst.Value = MoveSetting.Distance;
                 // Setting the index raises CBoxMove_SelectedIndexChanged, which enables the
                 // distance field to match.
                 CBoxMove.SelectedIndex = (int)MoveSetting.Movement;

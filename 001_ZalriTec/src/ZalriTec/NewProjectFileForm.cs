@@ -42,7 +42,7 @@ namespace ZalriTec
 		{
 			// The culture is set on the thread before InitializeComponent so that the designer
 			// resources load in the configured language.
-			string culture = (string)AsConfig.ConfigManager.Instance.GetLanguage();
+			string culture = AsConfig.ConfigManager.Instance.GetLanguage();
 			System.Threading.Thread.CurrentThread.CurrentUICulture
 				= new System.Globalization.CultureInfo(culture); 
 			System.Threading.Thread.CurrentThread.CurrentCulture

@@ -148,7 +148,7 @@ namespace ZalriTec
             IdList = MainForm.AsDatei.IdentList.FindAll(ASTypes.Program, ProgError.ProgName, ASSubTypes.All);
             if (IdList.Count > 0)
             {
-                KeyValuePair<int, IdentData> IdKvp = (KeyValuePair<int, IdentData>)(IdList.ElementAt(0));
+                KeyValuePair<int, IdentData> IdKvp = IdList.ElementAt(0);
                 IdentData ProgId = IdKvp.Value;
 
                 // Removing CR lets CRLF and LF sources split into the same lines. LineNo is used

@@ -73,7 +73,7 @@ namespace ZalriTec
             CbProxy.Checked = ConfigManager.Instance.UseProxy;
             TbProxyServer.Text = ConfigManager.Instance.ProxyServer;
             CbTimeoutInspect.Checked = ConfigManager.Instance.TimeoutInspect;
-            NudTimeoutInspect.Value = (decimal)ConfigManager.Instance.TimeoutInspectS;
+            NudTimeoutInspect.Value = ConfigManager.Instance.TimeoutInspectS;
             NudTimeoutInspect.Enabled = label4.Enabled = CbTimeoutInspect.Checked;
             // Both buttons sit in the same group box, so checking one clears the other.
             if (!ConfigManager.Instance.IdentOnline)
@@ -228,7 +228,7 @@ namespace ZalriTec
             {
                 ConfigManager.Instance.TimeoutInspect = CbTimeoutInspect.Checked;
             };
-            if ((decimal)ConfigManager.Instance.TimeoutInspectS != NudTimeoutInspect.Value)
+            if (ConfigManager.Instance.TimeoutInspectS != NudTimeoutInspect.Value)
             {
                 // The value is cast to int, which drops any fractional part. The range is limited
                 // by the control's Minimum and Maximum from the resources.

@@ -48,7 +48,7 @@ namespace ZalriTec
 
                 foreach (KeyValuePair<int, IdentData> item in SigList)
                 {
-                    IdentData id = item.Value as IdentData;
+                    IdentData id = item.Value;
 
                     SigNum = (int)id.Value01;
 
@@ -192,7 +192,7 @@ namespace ZalriTec
 
                 foreach (KeyValuePair<int, IdentData> item in SigList)
                 {
-                    IdentData id = item.Value as IdentData;
+                    IdentData id = item.Value;
 
                     SigNum = (int)id.Value01;
 
@@ -322,7 +322,7 @@ namespace ZalriTec
 
                 foreach (KeyValuePair<int, IdentData> item in SigList)
                 {
-                    IdentData id = item.Value as IdentData;
+                    IdentData id = item.Value;
 
                     SigNum = (int)id.Value01;
 
@@ -457,7 +457,7 @@ namespace ZalriTec
 
                     foreach (KeyValuePair<int, IdentData> item in SigList)
                     {
-                        IdentData id = item.Value as IdentData;
+                        IdentData id = item.Value;
 
                         SigNum = (int)id.Value01;
 
@@ -514,7 +514,7 @@ namespace ZalriTec
                     // InspectEnabled is volatile so that switching inspection off on the UI thread
                     // stops this scan part-way.
                     if (!InspectEnabled) break;
-                    id = item.Value as IdentData;
+                    id = item.Value;
                     BlockNum = (int)id.Value01;
                     if (BlockNum >= ReqList[ListIdx])
                     {

@@ -174,11 +174,11 @@ namespace ZalriTec
                         if (sf.ShowDialog(this) == DialogResult.OK)
                         {
                             int from = (int)sf.Id.Value01;
-                            int num = (int)AllIDs.Count;
+                            int num = AllIDs.Count;
                             // dir is one past the last number to assign. For example, from 1001
                             // with 4 elements gives dir 1005 and numbers 1001-1004.
                             int dir = from + num;
-                            int cur = (int)from;
+                            int cur = from;
 
                             // The block limit follows from the chosen kind: output 960, input
                             // 1960, intern 2960, system 3128. If no kind is set, the limit is 0,
@@ -193,7 +193,7 @@ namespace ZalriTec
                             }
 
                             // ermittelt nun das die neuen Signale noch frei sind
-                            for (int j = (int)from; j < dir; j++)
+                            for (int j = from; j < dir; j++)
                             {
                                 if (sd.ContainsKey(j))
                                 {

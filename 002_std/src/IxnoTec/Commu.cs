@@ -30,25 +30,25 @@ namespace IxnoTec
     /// <summary>
     /// A null command with a zero timeout appears to read pending output without sending anything.
     /// </summary>
-    public ArrayList commandRaw() => this.commandRaw((string) null, 0);
+    public ArrayList commandRaw() => this.commandRaw(null, 0);
 
     /// <summary>
     /// Overloads that take only a command apply a default timeout of 500.
     /// </summary>
     public ArrayList commandRaw(string cmd) => this.commandRaw(cmd, 500);
 
-    public ArrayList command() => this.command((string) null, 0);
+    public ArrayList command() => this.command(null, 0);
 
     public ArrayList command(string cmd) => this.command(cmd, 500);
 
     /// <summary>
     /// A null program name passes no program selection to the full overload.
     /// </summary>
-    public int load(string fname) => this.load(fname, (string) null);
+    public int load(string fname) => this.load(fname, null);
 
-    public int save(string fname) => this.save(fname, (string) null, (string) null);
+    public int save(string fname) => this.save(fname, null, null);
 
-    public int save(string fname, string prog) => this.save(fname, prog, (string) null);
+    public int save(string fname, string prog) => this.save(fname, prog, null);
 
     /// <summary>
     /// Returns the native message text from the last load or save.
@@ -69,7 +69,7 @@ namespace IxnoTec
     public void Dispose()
     {
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 }

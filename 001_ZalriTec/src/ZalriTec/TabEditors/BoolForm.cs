@@ -157,7 +157,7 @@ namespace ZalriTec.TabEditors
 
             // e.X and e.Y are relative to the cell, so the cell's offset is added to get grid
             // coordinates.
-            CMListe.Show((Control)DgvList, cdr.Left+e.X, cdr.Top+e.Y);
+            CMListe.Show(DgvList, cdr.Left+e.X, cdr.Top+e.Y);
          }
       }
 
@@ -166,7 +166,7 @@ namespace ZalriTec.TabEditors
       {
          // SelRow is not changed here, so menu actions work on the row of the last right-clicked
          // cell.
-         if(e.Button==MouseButtons.Right) this.CMListe.Show((Control)this.DgvList, e.X, e.Y);
+         if(e.Button==MouseButtons.Right) this.CMListe.Show(this.DgvList, e.X, e.Y);
       }
 
 

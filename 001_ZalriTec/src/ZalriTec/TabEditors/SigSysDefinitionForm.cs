@@ -49,7 +49,7 @@ namespace ZalriTec.TabEditors
                 // The dictionary is keyed by signal number, and only 3001–3128 belong on this
                 // page. Any failure while filling is shown, and the page opens with the rows added
                 // up to that point.
-                SortedDictionary<int, IdentData> sl = MainForm.AsDatei.IdentList.GetSignals() as SortedDictionary<int, IdentData>;
+                SortedDictionary<int, IdentData> sl = MainForm.AsDatei.IdentList.GetSignals();
                 foreach (KeyValuePair<int, IdentData> kv in sl)
                 {
                     if (kv.Key >= 3001 && kv.Key <= 3128)
@@ -772,7 +772,7 @@ namespace ZalriTec.TabEditors
                 }
 
                 lines = filetext.Split(new string[] { "\r\n" }, StringSplitOptions.None);
-                idl = MainForm.AsDatei.IdentList.GetSignals() as SortedDictionary<int, IdentData>;
+                idl = MainForm.AsDatei.IdentList.GetSignals();
                 idl_rb = MainForm.AsDatei.IdentList.FindAll(As_Datei.ASTypes.Reals, As_Datei.ASSubTypes.All, As_Datei.ASSigTypes.All);
 
                 foreach (string line in lines)
@@ -1000,7 +1000,7 @@ namespace ZalriTec.TabEditors
         /// </summary>
         public void DataChanged()
         {
-            SortedDictionary<int, IdentData> sl = MainForm.AsDatei.IdentList.GetSignals() as SortedDictionary<int, IdentData>;
+            SortedDictionary<int, IdentData> sl = MainForm.AsDatei.IdentList.GetSignals();
             identDataBindingSource.Clear();
             foreach (KeyValuePair<int, IdentData> kv in sl)
             {

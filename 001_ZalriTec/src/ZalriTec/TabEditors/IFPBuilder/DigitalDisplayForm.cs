@@ -48,13 +48,13 @@ namespace ZalriTec.TabEditors.IFPBuilder
             {
                 // NumericUpDown throws when Value is outside Minimum..Maximum (1..16 here, 2..5
                 // for EdFigures). The control then keeps its previous value.
-                EdAnzSig.Value = (decimal)IFP.NumSigs;
+                EdAnzSig.Value = IFP.NumSigs;
             }
             catch (Exception) { }
 
             try
             {
-                EdFigures.Value = (decimal)IFP.Figures;
+                EdFigures.Value = IFP.Figures;
             }
             catch (Exception) { }
 
@@ -130,13 +130,13 @@ namespace ZalriTec.TabEditors.IFPBuilder
 
             try
             {
-                EdAnzSig.Value = (decimal)IFP.NumSigs;
+                EdAnzSig.Value = IFP.NumSigs;
             }
             catch (Exception) { }
 
             try
             {
-                EdFigures.Value = (decimal)IFP.Figures;
+                EdFigures.Value = IFP.Figures;
             }
             catch (Exception) { }
 
