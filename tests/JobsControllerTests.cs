@@ -10,7 +10,7 @@ using ZalriTec;
 
 namespace Tests
 {
-    // The controller commands and the monitoring jobs (groups I, J and the robot items of the editors), as the user
+    // The controller commands and the monitoring jobs (with the robot items of the editors), as the user
     // reaches them in the main window, against a stand-in controller of the test's own.
     public class JobsControllerTests : IDisposable
     {
@@ -47,7 +47,7 @@ namespace Tests
             if (MainForm.CommThr.IsConnected) Call("Disconnect");
             server.Stop();
             // The editors go first, focus away. (Under Mono, closing the project left every other tab and its editor
-            // with the disposed identifiers, and removing a focused tab threw: branches jobs-a and jobs-b1 mend that.)
+            // with the disposed identifiers, and removing a focused tab threw: the program mends that.)
             var tabs = Field<TabControl>("MainTabCntrl");
             tabs.SelectedIndex = -1;
             foreach (TabPage page in tabs.TabPages.Cast<TabPage>().ToList())

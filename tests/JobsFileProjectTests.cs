@@ -100,7 +100,7 @@ namespace Tests
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
         readonly MainForm main = TheProgram.Main;
-        readonly string dir = Path.Combine(Path.GetTempPath(), "jobs-a-" + Guid.NewGuid().ToString("N"));
+        readonly string dir = Path.Combine(Path.GetTempPath(), "jobs-file-project-" + Guid.NewGuid().ToString("N"));
 
         public JobsFileProjectTests()
         {
@@ -173,7 +173,7 @@ namespace Tests
             main.treeViewASDatei_NodeMouseDoubleClick(main, new TreeNodeMouseClickEventArgs(n, MouseButtons.Left, 2, 0, 0));
         }
 
-        // ---- A. AS file / project ----
+        // ---- AS file / project ----
 
         [Fact]
         public void NewFileFromATemplateHoldsItsProgramsAndAsksForANameOnSave()
@@ -462,7 +462,7 @@ namespace Tests
             Assert.True(Field<bool>("IsASDirty"));
         }
 
-        // ---- B. Customer / project catalogue ----
+        // ---- Customer / project catalogue ----
 
         TreeView Catalogue()
         {
@@ -631,7 +631,7 @@ namespace Tests
             }
         }
 
-        // ---- E. Tabs and windows ----
+        // ---- Tabs and windows ----
 
         TabPage Tab(string text)
         {
@@ -704,7 +704,7 @@ namespace Tests
             Assert.True(window.IsDisposed);
         }
 
-        // ---- F. Options, help, info ----
+        // ---- Options, help, info ----
 
         [Fact]
         public void SettingsStoreTheAuthorAndTheUpdateCheck()
