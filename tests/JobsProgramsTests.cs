@@ -314,8 +314,8 @@ namespace Tests
 
             Assert.True(Program("pick").IsMain);
             Assert.False(Program("main").IsMain);
-            Assert.Equal(12, Pick.ImageIndex);
-            Assert.Equal(0, Node(NodeDataTyp.Progs, "main").ImageIndex);
+            Assert.Equal((int)ASFileImage.MainProg, Pick.ImageIndex);
+            Assert.Equal((int)ASFileImage.Source, Node(NodeDataTyp.Progs, "main").ImageIndex);
             Assert.Contains("MainProg:pick", Saved());
 
             Menu("MnuUnsetMainProg_Click", Pick);

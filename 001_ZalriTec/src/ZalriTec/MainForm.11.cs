@@ -488,7 +488,7 @@ namespace ZalriTec
 
                 if (id.IsProgGrp)
                 {
-                    As_Datei.NodeData subNodeData = new As_Datei.NodeData(id.Name, NodeDataTyp.ProgGroup, ASTypes.None, ASSubTypes.None, 6);
+                    As_Datei.NodeData subNodeData = new As_Datei.NodeData(id.Name, NodeDataTyp.ProgGroup, ASTypes.None, ASSubTypes.None, (int)ASFileImage.FolderGray);
                     //Programmgruppe
                     if (id.IsPC)
                     {
@@ -502,14 +502,14 @@ namespace ZalriTec
                     }
 
                     parentProgDir.Tag = subNodeData;
-                    parentProgDir.ImageIndex = parentProgDir.SelectedImageIndex = 6;
+                    parentProgDir.ImageIndex = parentProgDir.SelectedImageIndex = (int)ASFileImage.FolderGray;
 
                     parentProgDir.ToolTipText = rmNames.GetString("group", cul) + " " + parentProgDir.Text;
                     parentProgDir.NodeFont = new Font(treeViewASDatei.Font, FontStyle.Bold);
                 }
                 else
                 {
-                    NodeData nodeData = new NodeData(id.Name, NodeDataTyp.Progs, ASTypes.Program, ASSubTypes.None, 0, id);
+                    NodeData nodeData = new NodeData(id.Name, NodeDataTyp.Progs, ASTypes.Program, ASSubTypes.None, (int)ASFileImage.Source, id);
                     
                     if (!id.IsPC && !id.IsNumPg)
                     {
@@ -521,10 +521,10 @@ namespace ZalriTec
 
                             if (parentProgDir == null)
                             {
-                                As_Datei.NodeData subNodeData = new As_Datei.NodeData(id.GroupName, NodeDataTyp.ProgGroup, ASTypes.None, ASSubTypes.None, 6);
+                                As_Datei.NodeData subNodeData = new As_Datei.NodeData(id.GroupName, NodeDataTyp.ProgGroup, ASTypes.None, ASSubTypes.None, (int)ASFileImage.FolderGray);
                                 parentProgDir = ProgDirNode.Nodes.Add(id.GroupName);
                                 parentProgDir.Tag = subNodeData;
-                                parentProgDir.ImageIndex = parentProgDir.SelectedImageIndex = 6;
+                                parentProgDir.ImageIndex = parentProgDir.SelectedImageIndex = (int)ASFileImage.FolderGray;
                                 parentProgDir.ToolTipText = rmNames.GetString("group", cul) + " " + parentProgDir.Text;
                                 parentProgDir.NodeFont = new Font(treeViewASDatei.Font, FontStyle.Bold);
                             }
@@ -549,10 +549,10 @@ namespace ZalriTec
 
                             if (parentProgDir == null)
                             {
-                                As_Datei.NodeData subNodeData = new As_Datei.NodeData(id.GroupName, NodeDataTyp.TaskGroup, ASTypes.None, ASSubTypes.None, 6);
+                                As_Datei.NodeData subNodeData = new As_Datei.NodeData(id.GroupName, NodeDataTyp.TaskGroup, ASTypes.None, ASSubTypes.None, (int)ASFileImage.FolderGray);
                                 parentProgDir = TaskDirNode.Nodes.Add(id.GroupName);
                                 parentProgDir.Tag = subNodeData;
-                                parentProgDir.ImageIndex = parentProgDir.SelectedImageIndex = 6;
+                                parentProgDir.ImageIndex = parentProgDir.SelectedImageIndex = (int)ASFileImage.FolderGray;
                                 parentProgDir.ToolTipText = rmNames.GetString("group", cul) + " " + parentProgDir.Text;
                                 parentProgDir.NodeFont = new Font(treeViewASDatei.Font, FontStyle.Bold);
                             }
@@ -575,10 +575,10 @@ namespace ZalriTec
 
                             if (parentProgDir == null)
                             {
-                                As_Datei.NodeData subNodeData = new As_Datei.NodeData(id.GroupName, NodeDataTyp.NumPgGroup, ASTypes.None, ASSubTypes.None, 6);
+                                As_Datei.NodeData subNodeData = new As_Datei.NodeData(id.GroupName, NodeDataTyp.NumPgGroup, ASTypes.None, ASSubTypes.None, (int)ASFileImage.FolderGray);
                                 parentProgDir = NumPgDirNode.Nodes.Add(id.GroupName);
                                 parentProgDir.Tag = subNodeData;
-                                parentProgDir.ImageIndex = parentProgDir.SelectedImageIndex = 6;
+                                parentProgDir.ImageIndex = parentProgDir.SelectedImageIndex = (int)ASFileImage.FolderGray;
                                 parentProgDir.ToolTipText = rmNames.GetString("group", cul) + " " + parentProgDir.Text;
                                 parentProgDir.NodeFont = new Font(treeViewASDatei.Font, FontStyle.Bold);
                             }
@@ -592,15 +592,15 @@ namespace ZalriTec
                         }
                     }
 
-                    // Main programs get image 12, all others image 0. NodeData keeps the same
-                    // index as the node.
+                    // Main programs get image MainProg, all others image Source. NodeData keeps
+                    // the same index as the node.
                     if (nodeData.Ident.IsMain)
                     {
-                        nodeData.ImageIndex = node.ImageIndex = node.SelectedImageIndex = 12;
+                        nodeData.ImageIndex = node.ImageIndex = node.SelectedImageIndex = (int)ASFileImage.MainProg;
                     }
                     else
                     {
-                        nodeData.ImageIndex = node.ImageIndex = node.SelectedImageIndex = 0;
+                        nodeData.ImageIndex = node.ImageIndex = node.SelectedImageIndex = (int)ASFileImage.Source;
                     }
 
                     node.Tag = nodeData;

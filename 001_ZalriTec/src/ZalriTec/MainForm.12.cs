@@ -662,7 +662,7 @@ namespace ZalriTec
             string reformat = AsDatei.FormatText(prog.PrgCode);
             prog.PrgCode = reformat;
             TreeNode pgm = new TreeNode(prog.Name);
-            pgm.SelectedImageIndex = pgm.ImageIndex = nd.ImageIndex = 0;
+            pgm.SelectedImageIndex = pgm.ImageIndex = nd.ImageIndex = (int)ASFileImage.Source;
             pgm.Tag = nd;
             nd.Ident = prog;
             nd.Name = prog.Name;

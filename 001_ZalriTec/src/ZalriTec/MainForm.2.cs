@@ -576,7 +576,7 @@ namespace ZalriTec
                                                     // ImageIndex and SelectedImageIndex are set to the
                                                     // same value so that selecting the node does not
                                                     // change its icon.
-                                                    pdir.ImageIndex = pdir.SelectedImageIndex = (ndprg.Ident.IsMain) ? 12 : 0;
+                                                    pdir.ImageIndex = pdir.SelectedImageIndex = (ndprg.Ident.IsMain) ? (int)ASFileImage.MainProg : (int)ASFileImage.Source;
                                                 }
                                             }
                                         }

@@ -56,10 +56,10 @@ namespace ZalriTec
                         NodeData ndata = (NodeData)node.Tag;
                         if (ndata != null)
                         {
-                            // Image index 0 is a normal program and 12 is the main program. The
+                            // Image Source marks a normal program and MainProg the main program. The
                             // tree node, the open tab and the detached form must all be switched
                             // together so they stay consistent.
-                            node.ImageIndex = node.SelectedImageIndex = 0;
+                            node.ImageIndex = node.SelectedImageIndex = (int)ASFileImage.Source;
 
                             SetDirty(true, node.Parent, true);
 
@@ -70,9 +70,9 @@ namespace ZalriTec
                             Form frm = FindForm(ndata.Typ, prg.Name);
                             if (frm != null)
                             {
-                                // The form icon is built from image 0 here in both branches. Only
-                                // the tree node and the tab use index 12 to show the main state.
-                                Bitmap bitmap = new Bitmap(IlASFile.Images[0]);
+                                // The form icon is built from image Source here in both branches.
+                                // Only the tree node and the tab use MainProg to show the main state.
+                                Bitmap bitmap = new Bitmap(IlASFile.Images[(int)ASFileImage.Source]);
                                 IntPtr Hicon = bitmap.GetHicon();
                                 frm.Icon = Icon.FromHandle(Hicon);
                             }
@@ -81,7 +81,7 @@ namespace ZalriTec
                             TabPage tab = FindTab(ndata.Typ, prg.Name);
                             if (tab != null)
                             {
-                                tab.ImageIndex = 0;
+                                tab.ImageIndex = (int)ASFileImage.Source;
                             }
                         }
                     }
@@ -92,7 +92,7 @@ namespace ZalriTec
 
                 // The new main node is not passed to RefreshSingleNode the way the old one is.
                 // Only its image and its parent's dirty state change here.
-                treeNode.ImageIndex = treeNode.SelectedImageIndex = 12;
+                treeNode.ImageIndex = treeNode.SelectedImageIndex = (int)ASFileImage.MainProg;
 
                 SetDirty(true, treeNode.Parent, true);
 
@@ -100,14 +100,14 @@ namespace ZalriTec
                 Form frmNeu = FindForm(data.Typ, data.Ident.Name);
                 if (frmNeu != null)
                 {
-                    Bitmap bitmap = new Bitmap(IlASFile.Images[0]);
+                    Bitmap bitmap = new Bitmap(IlASFile.Images[(int)ASFileImage.Source]);
                     IntPtr Hicon = bitmap.GetHicon();
                     frmNeu.Icon = Icon.FromHandle(Hicon);
                 }
                 TabPage tabNeu = FindTab(data.Typ, data.Ident.Name);
                 if (tabNeu != null)
                 {
-                    tabNeu.ImageIndex = 12;
+                    tabNeu.ImageIndex = (int)ASFileImage.MainProg;
                 }
             }
         }
@@ -129,7 +129,7 @@ namespace ZalriTec
                 // afterwards there may be no main program at all.
                 data.Ident.IsMain = false;
 
-                treeNode.ImageIndex = treeNode.SelectedImageIndex = 0;
+                treeNode.ImageIndex = treeNode.SelectedImageIndex = (int)ASFileImage.Source;
 
                 SetDirty(true, treeNode.Parent, true);
 
@@ -140,14 +140,14 @@ namespace ZalriTec
                 Form frmNeu = FindForm(data.Typ, data.Ident.Name);
                 if (frmNeu != null)
                 {
-                    Bitmap bitmap = new Bitmap(IlASFile.Images[0]);
+                    Bitmap bitmap = new Bitmap(IlASFile.Images[(int)ASFileImage.Source]);
                     IntPtr Hicon = bitmap.GetHicon();
                     frmNeu.Icon = Icon.FromHandle(Hicon);
                 }
                 TabPage tabNeu = FindTab(data.Typ, data.Ident.Name);
                 if (tabNeu != null)
                 {
-                    tabNeu.ImageIndex = 0;
+                    tabNeu.ImageIndex = (int)ASFileImage.Source;
                 }
             }
         }
@@ -293,7 +293,7 @@ namespace ZalriTec
 
                     // Neuen Knoten anlegen
                     TreeNode nNode = new TreeNode(NPFDlg2.PrgName);
-                    nNode.SelectedImageIndex = nNode.ImageIndex = subData.ImageIndex = 0;
+                    nNode.SelectedImageIndex = nNode.ImageIndex = subData.ImageIndex = (int)ASFileImage.Source;
                     nNode.Tag = subData;
                     subData.Ident = iData;
                     iData.PrgCode = aCode;
@@ -412,11 +412,11 @@ namespace ZalriTec
                     }
                     if (!exists)
                     {
-                        TreeNode tn = new TreeNode(GNFDlg.GroupName, 6, 6);
+                        TreeNode tn = new TreeNode(GNFDlg.GroupName, (int)ASFileImage.FolderGray, (int)ASFileImage.FolderGray);
                         // The type passed here is a default. It is overwritten below according to
                         // the directory that opened the menu.
                         NodeData data = new NodeData(GNFDlg.GroupName, NodeDataTyp.ProgGroup,
-                            ASTypes.None, ASSubTypes.None, 6, null);
+                            ASTypes.None, ASSubTypes.None, (int)ASFileImage.FolderGray, null);
 
                         // Gruppe in der passenden Programmliste (Tasks/Programme) anlegen
                         if (((NodeData)node.Tag).Typ == NodeDataTyp.ProgDir)

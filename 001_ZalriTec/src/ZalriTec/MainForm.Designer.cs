@@ -241,7 +241,7 @@ namespace ZalriTec
 					node.NodeFont = new Font(treeViewASDatei.Font, fs);
 					node.StateImageIndex = node_data.IsSync ? 0 : -1;
 					node.StateImageIndex = node_data.IsSync ? -1 : 0;
-					node.ImageIndex = node.SelectedImageIndex = node_data.Ident.IsMain ? 12 : 0;
+					node.ImageIndex = node.SelectedImageIndex = node_data.Ident.IsMain ? (int)ASFileImage.MainProg : (int)ASFileImage.Source;
 
 					break;
 
@@ -257,7 +257,7 @@ namespace ZalriTec
 
 			// IDs = images!
 			FileNode = treeViewASDatei.Nodes.Add(rmNames.GetString("as_file"));
-			FileNode.ImageIndex = FileNode.SelectedImageIndex = 1;
+			FileNode.ImageIndex = FileNode.SelectedImageIndex = (int)ASFileImage.FileNode;
 			NodeData nd = new NodeData(rmNames.GetString("as_file"), NodeDataTyp.ASFile, ASTypes.None, ASSubTypes.None, FileNode.ImageIndex, null);
 			FileNode.Tag = nd;
 
@@ -266,7 +266,7 @@ namespace ZalriTec
 			// Source
 			//-------------------------------------------------
 			SourceNode = FileNode.Nodes.Add(quelltext);
-			SourceNode.ImageIndex = SourceNode.SelectedImageIndex = 0;
+			SourceNode.ImageIndex = SourceNode.SelectedImageIndex = (int)ASFileImage.Source;
 			nd = new NodeData(quelltext, NodeDataTyp.Source, ASTypes.None, ASSubTypes.None, SourceNode.ImageIndex, null);
 			SourceNode.Tag = nd;
 
@@ -274,7 +274,7 @@ namespace ZalriTec
 			// Settings
 			//-------------------------------------------------
 			SettingsNode = FileNode.Nodes.Add(robot_settings);
-            SettingsNode.ImageIndex = SettingsNode.SelectedImageIndex = 11;
+            SettingsNode.ImageIndex = SettingsNode.SelectedImageIndex = (int)ASFileImage.Robot;
 			nd = new NodeData(robot_settings, NodeDataTyp.RobotSettings, ASTypes.None, ASSubTypes.None, SettingsNode.ImageIndex, null);
 			SettingsNode.Tag = nd;
 
@@ -282,7 +282,7 @@ namespace ZalriTec
 			// Errorlog
 			//-------------------------------------------------
 			ErrorlogNode = FileNode.Nodes.Add(error_log);
-			ErrorlogNode.ImageIndex = ErrorlogNode.SelectedImageIndex = 13;
+			ErrorlogNode.ImageIndex = ErrorlogNode.SelectedImageIndex = (int)ASFileImage.Error;
 			nd = new NodeData(error_log, NodeDataTyp.Errorlog, ASTypes.None, ASSubTypes.None, ErrorlogNode.ImageIndex, null);
 			ErrorlogNode.Tag = nd;
 
@@ -290,7 +290,7 @@ namespace ZalriTec
 			// Operation-Log
 			//-------------------------------------------------
 			OpLogNode = FileNode.Nodes.Add(operation_log);
-			OpLogNode.ImageIndex = OpLogNode.SelectedImageIndex = 14;
+			OpLogNode.ImageIndex = OpLogNode.SelectedImageIndex = (int)ASFileImage.OpLog;
 			nd = new NodeData(operation_log, NodeDataTyp.OpLog, ASTypes.None, ASSubTypes.None, OpLogNode.ImageIndex, null);
 			OpLogNode.Tag = nd;
 
@@ -298,7 +298,7 @@ namespace ZalriTec
 			// Program Execution -Log
 			//-------------------------------------------------
 			ProgExNode = FileNode.Nodes.Add(progex_log);
-			ProgExNode.ImageIndex = ProgExNode.SelectedImageIndex = 15;
+			ProgExNode.ImageIndex = ProgExNode.SelectedImageIndex = (int)ASFileImage.ProgEx;
 			nd = new NodeData(progex_log, NodeDataTyp.ProgExLog, ASTypes.None, ASSubTypes.None, ProgExNode.ImageIndex, null);
 			ProgExNode.Tag = nd;
 
@@ -314,7 +314,7 @@ namespace ZalriTec
 			// Interface-Panel
 			//-------------------------------------------------
 			IFPNode = FileNode.Nodes.Add(ifpanel);
-			IFPNode.ImageIndex = IFPNode.SelectedImageIndex = 18;
+			IFPNode.ImageIndex = IFPNode.SelectedImageIndex = (int)ASFileImage.IFPanel;
 			nd = new NodeData(ifpanel, NodeDataTyp.IFPanel, ASTypes.None, ASSubTypes.None, IFPNode.ImageIndex, null);
 			IFPNode.Tag = nd;
 
@@ -325,7 +325,7 @@ namespace ZalriTec
 			// transformations
 			//-------------------------------------------------
 			TransNode = FileNode.Nodes.Add(trans);
-			TransNode.ImageIndex = TransNode.SelectedImageIndex = 5;
+			TransNode.ImageIndex = TransNode.SelectedImageIndex = (int)ASFileImage.Position;
 			nd = new NodeData(trans, NodeDataTyp.Trans, ASTypes.Trans, ASSubTypes.None, TransNode.ImageIndex, null);
 			TransNode.Tag = nd;
 
@@ -333,7 +333,7 @@ namespace ZalriTec
 			// positions
 			//-------------------------------------------------
 			JointNode = FileNode.Nodes.Add(praez);
-			JointNode.ImageIndex = JointNode.SelectedImageIndex = 5;
+			JointNode.ImageIndex = JointNode.SelectedImageIndex = (int)ASFileImage.Position;
 			nd = new NodeData(praez, NodeDataTyp.Joints, ASTypes.Joints, ASSubTypes.None, JointNode.ImageIndex, null);
 			JointNode.Tag = nd;
 
@@ -341,7 +341,7 @@ namespace ZalriTec
 			// double/reals
 			//-------------------------------------------------
 			RealsNode = FileNode.Nodes.Add(reals);
-			RealsNode.ImageIndex = RealsNode.SelectedImageIndex = 4;
+			RealsNode.ImageIndex = RealsNode.SelectedImageIndex = (int)ASFileImage.Variable;
 			nd = new NodeData(reals, NodeDataTyp.Reals, ASTypes.Reals, ASSubTypes.None, RealsNode.ImageIndex, null);
 			RealsNode.Tag = nd;
 
@@ -349,7 +349,7 @@ namespace ZalriTec
 			// integer (ints)
 			//-------------------------------------------------
 			IntegerNode = FileNode.Nodes.Add(ints);
-			IntegerNode.ImageIndex = IntegerNode.SelectedImageIndex = 4;
+			IntegerNode.ImageIndex = IntegerNode.SelectedImageIndex = (int)ASFileImage.Variable;
 			nd = new NodeData(ints, NodeDataTyp.Integer, ASTypes.Integer, ASSubTypes.None, IntegerNode.ImageIndex, null);
 			IntegerNode.Tag = nd;
 
@@ -357,7 +357,7 @@ namespace ZalriTec
 			// strings (strs)
 			//-------------------------------------------------
 			StringNode = FileNode.Nodes.Add(strings);
-			StringNode.ImageIndex = StringNode.SelectedImageIndex = 4;
+			StringNode.ImageIndex = StringNode.SelectedImageIndex = (int)ASFileImage.Variable;
 			nd = new NodeData(strings, NodeDataTyp.Strings, ASTypes.Strings, ASSubTypes.None, StringNode.ImageIndex, null);
 			StringNode.Tag = nd;
 
@@ -365,7 +365,7 @@ namespace ZalriTec
 			// Output Signals  (sig)
 			//-------------------------------------------------
 			SignalOutNode = FileNode.Nodes.Add(signaloutdef);
-			SignalOutNode.ImageIndex = SignalOutNode.SelectedImageIndex = 16;
+			SignalOutNode.ImageIndex = SignalOutNode.SelectedImageIndex = (int)ASFileImage.Signal;
 			nd = new NodeData(signaloutdef, NodeDataTyp.SigOut, ASTypes.Reals, ASSubTypes.Signal, SignalOutNode.ImageIndex, null);
 			SignalOutNode.Tag = nd;
 
@@ -373,7 +373,7 @@ namespace ZalriTec
 			//Input Signals  (sig)
 			//-------------------------------------------------
 			SignalInNode = FileNode.Nodes.Add(signalindef);
-			SignalInNode.ImageIndex = SignalInNode.SelectedImageIndex = 16;
+			SignalInNode.ImageIndex = SignalInNode.SelectedImageIndex = (int)ASFileImage.Signal;
 			nd = new NodeData(signalindef, NodeDataTyp.SigIn, ASTypes.Reals, ASSubTypes.Signal, SignalInNode.ImageIndex, null);
 			SignalInNode.Tag = nd;
 
@@ -381,7 +381,7 @@ namespace ZalriTec
 			//internal Signals  (sig)
 			//-------------------------------------------------
 			SignalIntNode = FileNode.Nodes.Add(signalintdef);
-			SignalIntNode.ImageIndex = SignalIntNode.SelectedImageIndex = 16;
+			SignalIntNode.ImageIndex = SignalIntNode.SelectedImageIndex = (int)ASFileImage.Signal;
 			nd = new NodeData(signalintdef, NodeDataTyp.SigInt, ASTypes.Reals, ASSubTypes.Signal, SignalIntNode.ImageIndex, null);
 			SignalIntNode.Tag = nd;
 
@@ -389,7 +389,7 @@ namespace ZalriTec
 			//System Signals  (sig)
 			//-------------------------------------------------
 			SignalSysNode = FileNode.Nodes.Add(signalsysdef);
-			SignalSysNode.ImageIndex = SignalSysNode.SelectedImageIndex = 16;
+			SignalSysNode.ImageIndex = SignalSysNode.SelectedImageIndex = (int)ASFileImage.Signal;
 			nd = new NodeData(signalsysdef, NodeDataTyp.SigSys, ASTypes.Reals, ASSubTypes.Signal, SignalSysNode.ImageIndex, null);
 			SignalSysNode.Tag = nd;
 
@@ -397,7 +397,7 @@ namespace ZalriTec
 			// Bool
 			//-------------------------------------------------
 			BoolNode = FileNode.Nodes.Add(booldef);
-			BoolNode.ImageIndex = BoolNode.SelectedImageIndex = 17;
+			BoolNode.ImageIndex = BoolNode.SelectedImageIndex = (int)ASFileImage.Boolean;
 			nd = new NodeData(booldef, NodeDataTyp.Bool, ASTypes.Reals, ASSubTypes.Bool, BoolNode.ImageIndex, null);
 			BoolNode.Tag = nd;
 
@@ -405,7 +405,7 @@ namespace ZalriTec
 			// Tools
 			//-------------------------------------------------
 			ToolNode = FileNode.Nodes.Add(tools);
-			ToolNode.ImageIndex = ToolNode.SelectedImageIndex = 5;
+			ToolNode.ImageIndex = ToolNode.SelectedImageIndex = (int)ASFileImage.Position;
 			nd = new NodeData(tools, NodeDataTyp.Tools, ASTypes.Trans, ASSubTypes.Tool, ToolNode.ImageIndex, null);
 			ToolNode.Tag = nd;
 
@@ -413,7 +413,7 @@ namespace ZalriTec
 			// Bases
 			//-------------------------------------------------
 			BaseNode = FileNode.Nodes.Add(base_name);
-			BaseNode.ImageIndex = BaseNode.SelectedImageIndex = 5;
+			BaseNode.ImageIndex = BaseNode.SelectedImageIndex = (int)ASFileImage.Position;
 			nd = new NodeData(base_name, NodeDataTyp.Base, ASTypes.Trans, ASSubTypes.Base, BaseNode.ImageIndex, null);
 			BaseNode.Tag = nd;
 
@@ -421,7 +421,7 @@ namespace ZalriTec
 			// Frames
 			//-------------------------------------------------
 			FrameNode = FileNode.Nodes.Add(frames);
-			FrameNode.ImageIndex = FrameNode.SelectedImageIndex = 5;
+			FrameNode.ImageIndex = FrameNode.SelectedImageIndex = (int)ASFileImage.Position;
 			nd = new NodeData(frames, NodeDataTyp.Frame, ASTypes.Trans, ASSubTypes.Frame, FrameNode.ImageIndex, null);
 			FrameNode.Tag = nd;
 
@@ -429,7 +429,7 @@ namespace ZalriTec
 			// programs
 			//-------------------------------------------------
 			ProgDirNode = FileNode.Nodes.Add(programme);
-			ProgDirNode.ImageIndex = ProgDirNode.SelectedImageIndex = 2;
+			ProgDirNode.ImageIndex = ProgDirNode.SelectedImageIndex = (int)ASFileImage.FolderBlack;
 			nd = new NodeData(programme, NodeDataTyp.ProgDir, ASTypes.None, ASSubTypes.None, ProgDirNode.ImageIndex, null);
 			ProgDirNode.Tag = nd;
 
@@ -437,7 +437,7 @@ namespace ZalriTec
 			// tasks
 			//-------------------------------------------------
 			TaskDirNode = FileNode.Nodes.Add(tasks);
-			TaskDirNode.ImageIndex = TaskDirNode.SelectedImageIndex = 2;
+			TaskDirNode.ImageIndex = TaskDirNode.SelectedImageIndex = (int)ASFileImage.FolderBlack;
 			nd = new NodeData(tasks, NodeDataTyp.TaskDir, ASTypes.None, ASSubTypes.None, TaskDirNode.ImageIndex, null);
 			TaskDirNode.Tag = nd;
 
@@ -445,7 +445,7 @@ namespace ZalriTec
 			// numbered programs
 			//-------------------------------------------------
             NumPgDirNode = new TreeNode(numpgs);
-			NumPgDirNode.ImageIndex = NumPgDirNode.SelectedImageIndex = 2;
+			NumPgDirNode.ImageIndex = NumPgDirNode.SelectedImageIndex = (int)ASFileImage.FolderBlack;
 			nd = new NodeData(numpgs, NodeDataTyp.NumPgDir, ASTypes.None, ASSubTypes.None, NumPgDirNode.ImageIndex, null);
 			NumPgDirNode.Tag = nd;
 			FileNode.Nodes.Add(NumPgDirNode);

@@ -266,7 +266,7 @@ namespace ZalriTec
                 {
                     // This NodeData always has the ProgGroup type, even when the node goes under
                     // the task or numbered-program directory.
-                    DataGrp = new NodeData(Ident.Name, NodeDataTyp.ProgGroup, ASTypes.None, ASSubTypes.None, 6);
+                    DataGrp = new NodeData(Ident.Name, NodeDataTyp.ProgGroup, ASTypes.None, ASSubTypes.None, (int)ASFileImage.FolderGray);
 
                     if (Ident.IsPC)
                     {
@@ -282,14 +282,14 @@ namespace ZalriTec
                     }
 
                     t.Tag = DataGrp;
-                    t.ImageIndex = t.SelectedImageIndex = 6;
+                    t.ImageIndex = t.SelectedImageIndex = (int)ASFileImage.FolderGray;
                     t.ToolTipText = rmNames.GetString("group", cul) + " " + t.Text;
                     t.NodeFont = new Font(treeViewASDatei.Font, FontStyle.Bold);
                 }
 
                 else
                 {
-                    Data = new NodeData(Ident.Name, NodeDataTyp.Progs, ASTypes.Program, ASSubTypes.None, 0, Ident);
+                    Data = new NodeData(Ident.Name, NodeDataTyp.Progs, ASTypes.Program, ASSubTypes.None, (int)ASFileImage.Source, Ident);
 
                     // Plain programs are neither task nor numbered program; the IsProgGrp check
                     // repeats the outer branch.
@@ -306,10 +306,10 @@ namespace ZalriTec
                             t = FindNode(NodeDataTyp.ProgGroup, Ident.GroupName);
                             if (t == null)
                             {
-                                DataGrp = new NodeData(Ident.GroupName, NodeDataTyp.ProgGroup, ASTypes.None, ASSubTypes.None, 6);
+                                DataGrp = new NodeData(Ident.GroupName, NodeDataTyp.ProgGroup, ASTypes.None, ASSubTypes.None, (int)ASFileImage.FolderGray);
                                 t = ProgDirNode.Nodes.Add(Ident.GroupName);
                                 t.Tag = DataGrp;
-                                t.ImageIndex = t.SelectedImageIndex = 6;
+                                t.ImageIndex = t.SelectedImageIndex = (int)ASFileImage.FolderGray;
                                 t.ToolTipText = rmNames.GetString("group", cul) + " " + t.Text;
                                 t.NodeFont = new Font(treeViewASDatei.Font, FontStyle.Bold);
                             }
@@ -332,10 +332,10 @@ namespace ZalriTec
                             t = FindNode(NodeDataTyp.TaskGroup, Ident.GroupName);
                             if (t == null)
                             {
-                                DataGrp = new NodeData(Ident.GroupName, NodeDataTyp.TaskGroup, ASTypes.None, ASSubTypes.None, 6);
+                                DataGrp = new NodeData(Ident.GroupName, NodeDataTyp.TaskGroup, ASTypes.None, ASSubTypes.None, (int)ASFileImage.FolderGray);
                                 t = TaskDirNode.Nodes.Add(Ident.GroupName);
                                 t.Tag = DataGrp;
-                                t.ImageIndex = t.SelectedImageIndex = 6;
+                                t.ImageIndex = t.SelectedImageIndex = (int)ASFileImage.FolderGray;
                                 t.ToolTipText = rmNames.GetString("group", cul) + " " + t.Text;
                                 t.NodeFont = new Font(treeViewASDatei.Font, FontStyle.Bold);
                             }
@@ -356,10 +356,10 @@ namespace ZalriTec
                             t = FindNode(NodeDataTyp.NumPgGroup, Ident.GroupName);
                             if (t == null)
                             {
-                                DataGrp = new NodeData(Ident.GroupName, NodeDataTyp.NumPgGroup, ASTypes.None, ASSubTypes.None, 6);
+                                DataGrp = new NodeData(Ident.GroupName, NodeDataTyp.NumPgGroup, ASTypes.None, ASSubTypes.None, (int)ASFileImage.FolderGray);
                                 t = NumPgDirNode.Nodes.Add(Ident.GroupName);
                                 t.Tag = DataGrp;
-                                t.ImageIndex = t.SelectedImageIndex = 6;
+                                t.ImageIndex = t.SelectedImageIndex = (int)ASFileImage.FolderGray;
                                 t.ToolTipText = rmNames.GetString("group", cul) + " " + t.Text;
                                 t.NodeFont = new Font(treeViewASDatei.Font, FontStyle.Bold);
                             }
@@ -374,12 +374,12 @@ namespace ZalriTec
 
                     if (Data.Ident.IsMain)
                     {
-                        // Image 12 marks the main program, image 0 any other program.
-                        Data.ImageIndex = Node.ImageIndex = Node.SelectedImageIndex = 12;
+                        // Image MainProg marks the main program, image Source any other program.
+                        Data.ImageIndex = Node.ImageIndex = Node.SelectedImageIndex = (int)ASFileImage.MainProg;
                     }
                     else
                     {
-                        Data.ImageIndex = Node.ImageIndex = Node.SelectedImageIndex = 0;
+                        Data.ImageIndex = Node.ImageIndex = Node.SelectedImageIndex = (int)ASFileImage.Source;
                     }
                     Node.Tag = Data;
                     Node.NodeFont = new Font(treeViewASDatei.Font, FontStyle.Bold);
@@ -513,7 +513,7 @@ namespace ZalriTec
 
                     nd = new NodeData() { ASTyp = ASTypes.Program, Typ = ntyp };
                     node = new TreeNode(newIdentificationForm.PrgName);
-                    node.SelectedImageIndex = node.ImageIndex = nd.ImageIndex = 0;
+                    node.SelectedImageIndex = node.ImageIndex = nd.ImageIndex = (int)ASFileImage.Source;
                     node.Tag = nd;
                     nd.Ident = i;
                     nd.Name = i.Name;
