@@ -211,7 +211,7 @@ namespace ZalriTec
         private void LoadKndGrp(XmlNode xnode, TreeNode pnode, string pfad)
         {
             pnode.Text = xnode.Attributes["name"].Value;
-            pnode.ImageIndex = pnode.SelectedImageIndex = 8;
+            pnode.ImageIndex = pnode.SelectedImageIndex = (int)ClientTreeImage.ClientDir;
             pnode.ToolTipText = xnode.Attributes["comment"].Value;
             pnode.Tag = As_Datei.PrjKndTyp.KndGroup;
 
@@ -243,7 +243,7 @@ namespace ZalriTec
         private void LoadKnd(XmlNode xnode, TreeNode pnode, string pfad)
         {
             pnode.Text = xnode.Attributes["name"].Value;
-            pnode.ImageIndex = pnode.SelectedImageIndex = 3;
+            pnode.ImageIndex = pnode.SelectedImageIndex = (int)ClientTreeImage.Client;
             pnode.ToolTipText = xnode.Attributes["comment"].Value;
             pnode.Tag = As_Datei.PrjKndTyp.Knd;
 
@@ -276,7 +276,7 @@ namespace ZalriTec
         private void LoadPrjGrp(XmlNode xnode, TreeNode pnode, string pfad)
         {
             pnode.Text = xnode.Attributes["name"].Value;
-            pnode.ImageIndex = pnode.SelectedImageIndex = 9;
+            pnode.ImageIndex = pnode.SelectedImageIndex = (int)ClientTreeImage.FactoryDir;
             pnode.ToolTipText = xnode.Attributes["comment"].Value;
             pnode.Tag = As_Datei.PrjKndTyp.PrjGroup;
 
@@ -305,7 +305,7 @@ namespace ZalriTec
         private void LoadPrj(XmlNode xnode, TreeNode pnode, string pfad)
         {
             pnode.Text = xnode.Attributes["name"].Value;
-            pnode.ImageIndex = pnode.SelectedImageIndex = 7;
+            pnode.ImageIndex = pnode.SelectedImageIndex = (int)ClientTreeImage.Factory;
             pnode.ToolTipText = xnode.Attributes["comment"].Value;
             pnode.Tag = As_Datei.PrjKndTyp.Prj;
 
@@ -334,7 +334,7 @@ namespace ZalriTec
             string root = ConfigManager.Instance.GetProjectPath();
             pnode.Text = xnode.Attributes["name"].Value;
             path = xnode.Attributes["path"].Value;
-            pnode.ImageIndex = pnode.SelectedImageIndex = 1;
+            pnode.ImageIndex = pnode.SelectedImageIndex = (int)ASFileImage.FileNode;
             pnode.ToolTipText = xnode.Attributes["comment"].Value;
             // The tooltip holds the comment and the raw path on separate lines. WritePrj splits it
             // again at the last "\r\n", so a comment may contain line breaks but the path may not.

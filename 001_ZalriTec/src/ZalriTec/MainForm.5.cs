@@ -55,7 +55,7 @@ namespace ZalriTec
                 // handler splits at the last "\r\n" to get them back, so the path must stay last.
                 node.ToolTipText = newProjFormDlg.Beschreibung + "\r\n" + newProjFormDlg.Pfad;
                 node.Tag = PrjKndTyp.File;
-                node.ImageIndex = node.SelectedImageIndex = 1;
+                node.ImageIndex = node.SelectedImageIndex = (int)ASFileImage.FileNode;
                 // The tooltip is set before the path is resolved, so the tree keeps the path
                 // exactly as entered, which may be relative.
                 nodes.Add(node);
@@ -110,7 +110,7 @@ namespace ZalriTec
                 TreeNode node = new TreeNode(newProjFormDlg.Dateiname);
                 node.ToolTipText = newProjFormDlg.Beschreibung + "\r\n" + newProjFormDlg.Pfad;
                 node.Tag = PrjKndTyp.File;
-                node.ImageIndex = node.SelectedImageIndex = 1;
+                node.ImageIndex = node.SelectedImageIndex = (int)ASFileImage.FileNode;
                 nodes.Add(node);
                 cnod.Expand();
                 treeViewProjekte.SelectedNode = node;

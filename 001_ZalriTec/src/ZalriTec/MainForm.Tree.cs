@@ -423,8 +423,8 @@ namespace ZalriTec
                 }
                 TreeNode i = new TreeNode(ncf.Kundenname);
                 i.ToolTipText = ncf.Beschreibung;
-                // Image index 3 is the customer icon in the tree's image list.
-                i.ImageIndex = i.SelectedImageIndex = 3;
+                // Client is the customer icon in the tree's image list.
+                i.ImageIndex = i.SelectedImageIndex = (int)ClientTreeImage.Client;
                 i.Tag = PrjKndTyp.Knd;
                 tnc.Add(i);
                 if (tn != null)
@@ -545,8 +545,8 @@ namespace ZalriTec
                 }
                 TreeNode i = new TreeNode(ncf.Kundenname);
                 i.ToolTipText = ncf.Beschreibung;
-                // Image index 8 is the customer-group icon.
-                i.ImageIndex = i.SelectedImageIndex = 8;
+                // ClientDir is the customer-group icon.
+                i.ImageIndex = i.SelectedImageIndex = (int)ClientTreeImage.ClientDir;
                 i.Tag = PrjKndTyp.KndGroup;
                 treeViewProjekte.Nodes.Add(i);
                 treeViewProjekte.SelectedNode = i;
@@ -664,8 +664,8 @@ namespace ZalriTec
                 }
                 TreeNode i = new TreeNode(ncf.Kundenname);
                 i.ToolTipText = ncf.Beschreibung;
-                // Image index 9 is the project-group icon.
-                i.ImageIndex = i.SelectedImageIndex = 9;
+                // FactoryDir is the project-group icon.
+                i.ImageIndex = i.SelectedImageIndex = (int)ClientTreeImage.FactoryDir;
                 i.Tag = PrjKndTyp.PrjGroup;
                 tnc.Add(i);
                 if (tn != null)
@@ -786,8 +786,8 @@ namespace ZalriTec
                     return;
                 }
                 TreeNode i = new TreeNode(ncf.Kundenname);
-                // Image index 7 is the project icon.
-                i.ImageIndex = i.SelectedImageIndex = 7;
+                // Factory is the project icon.
+                i.ImageIndex = i.SelectedImageIndex = (int)ClientTreeImage.Factory;
                 i.ToolTipText = ncf.Beschreibung;
                 i.Tag = PrjKndTyp.Prj;
                 tnc.Add(i);
