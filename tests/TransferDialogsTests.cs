@@ -13,7 +13,7 @@ namespace Tests
 {
     // The choices the connection, transfer and controller dialogs hand to their callers, set the
     // way a user sets them. The callers turn DoKill1/DoKill2/DoNumKill and DoPcKill[i] with
-    // To.Order[i] into ABORT/KILL, NUMABORT/NUMKILL and PCABORT n:/PCKILL n: (MainForm.4.cs).
+    // To.Order[i] into ABORT/KILL, NUMABORT/NUMKILL and PCABORT n:/PCKILL n: (MainForm.MenusAndTabStrip.cs).
     public class TransferDialogsTests
     {
         // The connected controller as the dialogs read it (its robot type; "WD" = dual-arm), and

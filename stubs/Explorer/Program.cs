@@ -1,5 +1,5 @@
 // Stand-in for Windows' file manager ("Explorer"), a host program that Linux lacks. File > Open backup folder
-// (MainForm.17.cs MnuOpenDaSi_Click) starts it as Process.Start("Explorer", folder); the launcher script "Explorer"
+// (MainForm.RobotCallsAndEvents.cs MnuOpenDaSi_Click) starts it as Process.Start("Explorer", folder); the launcher script "Explorer"
 // beside this file, on the PATH that start.sh sets, runs it with mono. It lists the folder's files (name, size, date),
 // read-only; a missing folder is said so in the window.
 using System;

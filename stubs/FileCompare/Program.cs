@@ -1,5 +1,6 @@
 // Stand-in for the outside file compare program (ConfigManager.WinMergePath) that the compare jobs start
-// (MainForm.15.cs MnuAsCompare_Click, MainForm.4.cs MnuCompareOnOff_Click, TextBoxForm.2.cs OnlineOfflineVergleich).
+// (MainForm.InspectionAndTools.cs MnuAsCompare_Click, MainForm.MenusAndTabStrip.cs MnuCompareOnOff_Click,
+// TextBoxForm.IdentLookupAndTransfer.cs OnlineOfflineVergleich).
 // It takes the arguments those callers pass:
 //   /e /maximize /ul /ur /wl /wr /dl "left title" /dr "right title" "left file" "right file"
 // and shows the line differences of the two files, read-only. /e: Escape closes the window. /maximize: opens maximized.
