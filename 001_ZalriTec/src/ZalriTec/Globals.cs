@@ -46,6 +46,17 @@ namespace ZalriTec
         /// <summary>Running under Mono, which has no user32.</summary>
         public static readonly bool OnMono = Type.GetType("Mono.Runtime") != null;
 
+        /// <summary>
+        /// True when path lies in folder: it starts with folder, ignoring case, and a separator ('\'
+        /// or '/') follows it or ends it. "D:\Prj\A\x.as" lies in "D:\Prj", "D:\Prj2\x.as" does not.
+        /// </summary>
+        public static bool IsInFolder(string path, string folder)
+        {
+            return path.ToUpper().StartsWith(folder.ToUpper())
+                && (path.Length == folder.Length || folder.EndsWith("\\") || folder.EndsWith("/")
+                    || path[folder.Length] == '\\' || path[folder.Length] == '/');
+        }
+
         [DllImport("user32.dll", EntryPoint = "PostMessage")]
         private static extern bool PostMessageWin(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
 

@@ -746,9 +746,7 @@ namespace ZalriTec
                 // separator; then new_path.Length characters are cut from the front of the path,
                 // plus one leading backslash. Example: "D:\Prj\A\x.as" with new_path "D:\Prj"
                 // becomes "A\x.as", while "D:\Prj2\x.as" stays as it is.
-                if (path.ToUpper().StartsWith(new_path.ToUpper())
-                    && (path.Length == new_path.Length || new_path.EndsWith("\\") || new_path.EndsWith("/")
-                        || path[new_path.Length] == '\\' || path[new_path.Length] == '/'))
+                if (Globals.IsInFolder(path, new_path))
                 {
                     path = path.Remove(0, new_path.Length);
                     if (path.StartsWith("\\") || new_path != "" && path.StartsWith("/"))

@@ -139,12 +139,7 @@ namespace ZalriTec
 						// The comparison ignores case. A path under the project path is stored
 						// relative, so with "C:\Prj" the path "C:\Prj\sub\a.as" becomes
 						// "sub\a.as".
-						if (pfad.ToUpper().StartsWith(AsConfig.ConfigManager.Instance.GetProjectPath().ToUpper())
-							&& (pfad.Length == AsConfig.ConfigManager.Instance.GetProjectPath().Length
-								|| AsConfig.ConfigManager.Instance.GetProjectPath().EndsWith("\\")
-								|| AsConfig.ConfigManager.Instance.GetProjectPath().EndsWith("/")
-								|| pfad[AsConfig.ConfigManager.Instance.GetProjectPath().Length] == '\\'
-								|| pfad[AsConfig.ConfigManager.Instance.GetProjectPath().Length] == '/'))
+						if (Globals.IsInFolder(pfad, AsConfig.ConfigManager.Instance.GetProjectPath()))
 						{
 							pfad = pfad.Remove(0,AsConfig.ConfigManager.Instance.GetProjectPath().Length);
 							if (pfad.StartsWith("\\") || AsConfig.ConfigManager.Instance.GetProjectPath() != "" && pfad.StartsWith("/"))
@@ -160,12 +155,7 @@ namespace ZalriTec
 					dateiname = tbDateiName.Text;
 					beschreibung = rtbBeschreibung.Text;
 					pfad = tbDateiPfad.Text;
-					if (pfad.ToUpper().StartsWith(AsConfig.ConfigManager.Instance.GetProjectPath().ToUpper())
-						&& (pfad.Length == AsConfig.ConfigManager.Instance.GetProjectPath().Length
-							|| AsConfig.ConfigManager.Instance.GetProjectPath().EndsWith("\\")
-							|| AsConfig.ConfigManager.Instance.GetProjectPath().EndsWith("/")
-							|| pfad[AsConfig.ConfigManager.Instance.GetProjectPath().Length] == '\\'
-							|| pfad[AsConfig.ConfigManager.Instance.GetProjectPath().Length] == '/'))
+					if (Globals.IsInFolder(pfad, AsConfig.ConfigManager.Instance.GetProjectPath()))
 					{
 						pfad = pfad.Remove(0,AsConfig.ConfigManager.Instance.GetProjectPath().Length);
 						if (pfad.StartsWith("\\") || AsConfig.ConfigManager.Instance.GetProjectPath() != "" && pfad.StartsWith("/"))
