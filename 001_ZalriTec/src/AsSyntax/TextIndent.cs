@@ -136,29 +136,7 @@ namespace AsSyntax
 
         public String undoIndentText()
         {
-            List<String> textList = listHelper.deleteDump(textBox.Text.Split('\n', '\r').ToList());
-            String returnString = "";
-            foreach (string lineText in textList)
-            {
-                List<String> tempList = lineText.Split(' ').ToList();
-                bool inString = false;
-                foreach (string word in tempList)
-                {
-                    // Words are rejoined with one space each, so runs of spaces collapse and every
-                    // line gains a trailing space; inside a string literal the empty words are
-                    // kept, so its spaces stay as they are.
-                    if (inString || word.Trim() != "")
-                    {
-                        returnString += word + " ";
-                    }
-                    if (word.Count(c => c == '"') % 2 == 1)
-                    {
-                        inString = !inString;
-                    }
-                }
-                returnString += "\r\n";
-            }
-            return returnString;
+            return undoIndentText(textBox.Text);
         }
         public String undoIndentText(String text)
         {
@@ -170,6 +148,9 @@ namespace AsSyntax
                 bool inString = false;
                 foreach (string word in tempList)
                 {
+                    // Words are rejoined with one space each, so runs of spaces collapse and every
+                    // line gains a trailing space; inside a string literal the empty words are
+                    // kept, so its spaces stay as they are.
                     if (inString || word.Trim() != "")
                     {
                         returnString += word + " ";
