@@ -2050,7 +2050,7 @@ namespace As_Datei
             {
                 if (ad)
                 {
-                    orig = fQuelle[i].Substring(3);
+                    orig = fQuelle[i].Substring(Math.Min(3, fQuelle[i].Length));
                     zeile = orig.Trim();
                 }
                 else
@@ -2122,7 +2122,7 @@ namespace As_Datei
             {
                 if (ad)
                 {
-                    orig = fQuelle[i].Substring(3);
+                    orig = fQuelle[i].Substring(Math.Min(3, fQuelle[i].Length));
                     zeile = orig.Trim();
                 }
                 else
