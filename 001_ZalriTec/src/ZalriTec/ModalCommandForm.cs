@@ -139,18 +139,23 @@ namespace ZalriTec
             // The handle is published only for the duration of the call and is reset to
             // IntPtr.Zero afterwards, so it does not point at this form once it closes.
             Globals.CommandWinHandle = this.Handle;
-            MainForm.CommThr.SendCommandList(CommLst, LogLst);
+            ReturnCode = MainForm.CommThr.SendCommandList(CommLst, LogLst);
             Globals.CommandWinHandle = IntPtr.Zero;
 
-            // Closes with OK whatever SendCommandList did, and ReturnCode stays unchanged.
-            DialogResult = System.Windows.Forms.DialogResult.OK;
+            // ReturnCode is the list's result, negative on a link failure. A run cancelled in the
+            // abort dialog keeps Cancel as the dialog's result and gives -101, the code of a
+            // cancelled wait.
+            if (CancelThread)
+                ReturnCode = -101;
+            else
+                DialogResult = System.Windows.Forms.DialogResult.OK;
         }
 
         /// <summary>
         /// The choices escalate. BreakLoops only cancels the loop. Reconnect also disconnects and
         /// connects again to the same target. AbortConnection additionally aborts the communication
-        /// thread and replaces both the CommThread and its thread before reconnecting. The dialog
-        /// closes with Cancel even when the choice is declined.
+        /// thread and replaces both the CommThread and its thread before reconnecting. A declined
+        /// choice lets the run go on, and the dialog then closes with OK.
         /// </summary>
         private void BtnCancel_Click(object sender, EventArgs e)
         {
@@ -162,6 +167,7 @@ namespace ZalriTec
 
             if (frm.ShowDialog (this) == System.Windows.Forms.DialogResult.OK)
             {
+                CancelThread = true;
                 if (frm.BreakLoops || frm.Reconnect || frm.AbortConnection)
                     MainForm.CommThr.CancelLoop();
 
